@@ -1,0 +1,12 @@
+using System.Data.OleDb;
+
+namespace SelsaVan.DBUpdate
+{
+    public class SQLStatementDokumentAngebotWiederholungsStatusV14
+    {
+        public static string getSQLStatement(string targetPath)
+        {
+            return "ALTER TABLE DokumentAngebot ALTER COLUMN WiederholungStatus YESNO";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Data.OleDb;
+
+namespace SelsaVan.DBUpdate
+{
+    public class SQLStatementDokumentAuftragPositionV13
+    {
+        public static string getSQLStatement(string targetPath)
+        {
+            return "ALTER TABLE DokumentAuftragPosition ADD COLUMN IsAlternativposition BIT";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Data.OleDb;
+
+namespace SelsaVan.DBUpdate
+{
+    public class SQLStatementDokumentBestellungWiederholungsStatusV14
+    {
+        public static string getSQLStatement(string targetPath)
+        {
+            return "ALTER TABLE DokumentBestellung ALTER COLUMN WiederholungStatus YESNO";
+        }
+    }
+}

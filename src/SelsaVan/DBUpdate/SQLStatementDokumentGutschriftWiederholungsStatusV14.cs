@@ -1,0 +1,12 @@
+using System.Data.OleDb;
+
+namespace SelsaVan.DBUpdate
+{
+    public class SQLStatementDokumentGutschriftWiederholungsStatusV14
+    {
+        public static string getSQLStatement(string targetPath)
+        {
+            return "ALTER TABLE DokumentGutschrift ALTER COLUMN WiederholungStatus YESNO";
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SelsaVan.DBUpdate
+{
+    public class SQLStatementDokumentRechnungV16
+    {
+        public static string getSQLStatement(string targetPath)
+        {
+            return "UPDATE DokumentRechnung INNER JOIN DokumentRechnungWiederholung ON (DokumentRechnung.ID = DokumentRechnungWiederholung.ID_DokumentRechnung) SET DokumentRechnung.Wiederholungstatus = 0 WHERE DokumentRechnungWiederholung.TotWiederholung > DokumentRechnungWiederholung.Max AND DokumentRechnungWiederholung.BisGesamt = 0";
+        }
+    }
+}

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using WelleNex.DbModel.DAL;
+using WelleNex.Einstellungen;
+using WelleNex.Extensions;
+using WelleNex._Resources.Languages;
+
+namespace WelleNex.DbModel.TableDescription
+{
+   [Serializable]
+   public sealed class DokumentAngebot : Dokument
+   {
+      #region Konstruktor
+
+      public DokumentAngebot()
+         : this(false)
+      {
+      }
+
+      public DokumentAngebot(bool ladeSettings)
+      {
+         typ = Strings.ANGEBOT;
+         if (ladeSettings)
+         {
+            Betreff = CreateBetreff();
+            Datum = DateTime.Today;
+            bool logo;
+            bool success = bool.TryParse(Settings.Instance.Logo, out logo);
+            if (success)
+               ZeigeLogo = logo;
+            IsBrutto = Settings.Instance.Einzelpreise == "1";
+            ZeigeSumme = true;
+            CurCode = Settings.Instance.Waehrung;
+
+            StandardText stx = StandardText.GetDefaultStandardText(typeof (DokumentAngebot),
+                                                                   StandardText.StandardTextType.PayCondition);
+            if (stx != null)
+               ZahlungsBedingungen = stx.Value;
+
+            stx = StandardText.GetDefaultStandardText(typeof (DokumentAngebot),
+                                                      StandardText.StandardTextType.ExtraText);
+            if (stx != null)
+               ExtraText = stx.Value;
+
+            stx = StandardText.GetDefaultStandardText(typeof (DokumentAngebot),
+                                                      StandardText.StandardTextType.ShortText);
+            if (stx != null)
+               Vortext = stx.Value;
+
+            stx = StandardText.GetDefaultStandardText(typeof (DokumentAngebot),
+                                                      StandardText.StandardTextType.EndText);
+            if (stx != null)
+               Schlusstext = stx.Value;
+            TemplateDatei = Settings.Instance.Standardvorlage;
+         }
+      }
+
+      public DokumentAngebot(Dokument oBase) : this()
+      {
+         CopyBaseToChild.DoCopy(oBase, this);
+      }
+
+      #endregion
+
+      #region Properties
+
+      [DisplayName("ActionLog")]
+      public override TrulyObservableCollection<ActionLog> ActionLog
+      {
+         get
+         {
+            if (ActionLogs == null)
+               ActionLogs = new TrulyObservableCollection<ActionLog>(
+                  StaticTables.Actionlog.Collection.Where(status => status.Source_ID_DokumentAngebot == ID));
+            return ActionLogs;
+         }
+
+         set
+         {
+            ActionLogs = value;
+            if (ActionLogs != null)
+               ActionLogs.CollectionChanged += (sender, args) => OnPropertyChanged("ActionLog");
+            OnPropertyChanged("ActionLog");
+         }
+      }
+
+      [DisplayName("DokumentPositionen")]
+      public override TrulyObservableCollection<DokumentPosition> Positionen
+      {
+         get
+         {
+            if (_dokumentPositionen == null)
+            {
+               if (ID > 0)
+                  _dokumentPositionen = new TrulyObservableCollection<DokumentPosition>(
+                     StaticTables.AngebotsPositionen.Collection.Where(
+                        status => status.ID_DokumentAngebot == ID));
+               else
+                  _dokumentPositionen = new TrulyObservableCollection<DokumentPosition>();
+            }
+            return _dokumentPositionen;
+         }
+
+         set
+         {
+            _dokumentPositionen = value;
+            OnPropertyChanged("Positionen");
+         }
+      }
+
+      #endregion
+
+      #region Methoden
+
+      public override object Clone()
+      {
+         return MemberwiseClone();
+      }
+
+      public override NumberString CreateBetreff()
+      {
+         if (Settings.Instance.NetworkInUse == "1")
+            Settings.Instance.RefreshNummern();
+         return new NumberString(Settings.Instance.BetreffAngebot + Settings.Instance.NummerAngebot);
+      }
+
+      public override string GetPdfPfad()
+      {
+         return Settings.Instance.PdfAngebot;
+      }
+
+      public override void SetPdfPfad(string path)
+      {
+         Settings.Instance.PdfAngebot = path;
+      }
+
+      public override DokumentPosition NewPosition()
+      {
+         return new DokumentAngebotPosition(true);
+      }
+
+      public bool CheckForDoubleNumber()
+      {
+         StaticTables.Angebote.Refresh();
+         return StaticTables.Angebote.Collection.Any(angebot => angebot.Betreff.Value == Betreff.Value);
+      }
+
+      #endregion
+
+      #region interface IDbModel
+
+      public override bool Refresh()
+      {
+         DokumentAngebot refreshedObject = DAL.DokumentAngebot.GetOne(ID);
+         if (refreshedObject != null)
+         {
+            var properties =
+               refreshedObject.GetType()
+                              .GetProperties()
+                              .Where(x => x.CanRead && x.CanWrite && DalBase.IsDataBaseSupportedType(x.PropertyType));
+            foreach (var propertyInfo in properties)
+            {
+               propertyInfo.SetValue(this, propertyInfo.GetValue(refreshedObject));
+            }
+            return true;
+         }
+         return false;
+      }
+
+      public override bool RefreshAll()
+      {
+         return StaticTables.Angebote.Refresh();
+      }
+
+      #endregion
+
+   }
+}

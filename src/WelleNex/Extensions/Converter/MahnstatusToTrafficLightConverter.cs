@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Data;
+using System.Windows.Media.Imaging;
+using System.IO;
+using System.Windows.Media;
+using System.Windows;
+using WelleNex.DbModel.TableDescription;
+
+namespace WelleNex.Extensions.Converter
+{
+    [ValueConversion(typeof(int), typeof(BitmapImage))]
+    public class MahnstatusToTrafficLightConverter : IValueConverter
+    {
+        #region IValueConverter Members
+
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo cultureBindingHelper)
+        {
+            if (value is int)
+            {
+                int val = (int)value;
+                MemoryStream stream = new MemoryStream();
+                System.Drawing.Bitmap img;
+                switch (val)
+                {
+                    case -1: img = WelleNex.Properties.Resources.bullet_ball_glass_red; break;
+                    case 0: img = WelleNex.Properties.Resources.bullet_ball_glass_yellow; break;
+                    case 1: img = WelleNex.Properties.Resources.bullet_ball_glass_yellow; break;
+                    case 2: img = WelleNex.Properties.Resources.bullet_ball_glass_yellow; break;
+                    case 3: img = WelleNex.Properties.Resources.bullet_ball_glass_yellow; break;
+                    case 4: img = WelleNex.Properties.Resources.bullet_ball_glass_yellow; break;
+                    default: img = WelleNex.Properties.Resources.ecp; break;
+                }
+                img.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                BitmapImage bmi = new BitmapImage();
+                bmi.BeginInit();
+                bmi.StreamSource = stream;
+                bmi.EndInit();
+                return bmi;
+            }
+            else
+                return value;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo cultureBindingHelper)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        #endregion
+    }
+}

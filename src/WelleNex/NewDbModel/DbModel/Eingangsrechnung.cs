@@ -1,0 +1,325 @@
+using System;
+using System.Collections.ObjectModel;
+using WelleNex.NewDbModel.DbDescription;
+using WelleNex.NewDbModel.Manager;
+using WelleNex.NewDbModel.VisibilityCheckers;
+
+namespace WelleNex.NewDbModel.DbModel
+{
+    public class Eingangsrechnung : DbModelBase
+    {
+        #region Constructors
+
+        public Eingangsrechnung()
+            : base(new EingangsrechnungDescription())
+        {
+            DatumFaelligkeit = DateTime.Now;
+            DatumPosteingang = DateTime.Now;
+            DatumRechnung = DateTime.Now;
+        }
+
+        public Eingangsrechnung(DbDescriptionBase dbObject) : base(dbObject)
+        {
+        }
+
+        #endregion
+
+        #region Members
+
+        private string _verwendungszweck;
+        private DateTime? _datumRechnung;
+        private int _idEingangsrechnungenRechnungsarten;
+        private int _idDistributors;
+        private string _blz;
+        private int _idCarriers;
+        private DateTime? _datumFaelligkeit;
+        private DateTime? _datumPosteingang;
+        private string _rechnungsnummer;
+        private bool _bezahlt;
+        private decimal _betragNetto;
+        private int _idCustomers;
+        private string _konto;
+        private string _vorlageName;
+        private string _buchungsnummer;
+        private string _kommentar;
+        private string _rechnungssteller;
+        private decimal _betragBrutto;
+
+        private ObservableCollection<EingangsrechnungPosition> _aEingangsrechnungenPositionen;
+        private ObservableCollection<EingangsrechnungZahlung> _aEingangsrechnungenZahlungen;
+        private ObservableCollection<EingangsrechnungSkonto> _aEingangsrechnungenSkonto;
+        private EingangsrechnungRechnungsart _eingangsrechnungenRechnungsarten;
+        private Carrier _carriers;
+        private Customer _customers;
+        private Distributor _distributors;
+
+        #endregion
+
+        #region Properties
+
+        public string Verwendungszweck
+        {
+            get { return _verwendungszweck; }
+            set
+            {
+                if (_verwendungszweck == value)
+                    return;
+                _verwendungszweck = value;
+                OnPropertyChanged("Verwendungszweck");
+            }
+        }
+
+        public DateTime? DatumRechnung
+        {
+            get { return _datumRechnung; }
+            set
+            {
+                if (_datumRechnung == value)
+                    return;
+                _datumRechnung = value;
+                OnPropertyChanged("DatumRechnung");
+            }
+        }
+
+        public int ID_EingangsrechnungRechnungsart
+        {
+            get { return _idEingangsrechnungenRechnungsarten; }
+            set
+            {
+                if (_idEingangsrechnungenRechnungsarten == value)
+                    return;
+                _idEingangsrechnungenRechnungsarten = value;
+                OnPropertyChanged("ID_EingangsrechnungRechnungsart");
+            }
+        }
+
+        public int ID_Distributor
+        {
+            get { return _idDistributors; }
+            set
+            {
+                if (_idDistributors == value)
+                    return;
+                ID_Carrier = 0;
+                ID_Customer = 0;
+                _idDistributors = value;
+                OnPropertyChanged("ID_Distributor");
+            }
+        }
+
+        public string Blz
+        {
+            get { return _blz; }
+            set
+            {
+                if (_blz == value)
+                    return;
+                _blz = value;
+                OnPropertyChanged("Blz");
+            }
+        }
+
+        public int ID_Carrier
+        {
+            get { return _idCarriers; }
+            set
+            {
+                if (_idCarriers == value)
+                    return;
+                ID_Customer = 0;
+                ID_Distributor = 0;
+                _idCarriers = value;
+                OnPropertyChanged("ID_Carrier");
+            }
+        }
+
+        public DateTime? DatumFaelligkeit
+        {
+            get { return _datumFaelligkeit; }
+            set
+            {
+                if (_datumFaelligkeit == value)
+                    return;
+                _datumFaelligkeit = value;
+                OnPropertyChanged("DatumFaelligkeit");
+            }
+        }
+
+        public DateTime? DatumPosteingang
+        {
+            get { return _datumPosteingang; }
+            set
+            {
+                if (_datumPosteingang == value)
+                    return;
+                _datumPosteingang = value;
+                OnPropertyChanged("DatumPosteingang");
+            }
+        }
+
+        public string Rechnungsnummer
+        {
+            get { return _rechnungsnummer; }
+            set
+            {
+                if (_rechnungsnummer == value)
+                    return;
+                _rechnungsnummer = value;
+                OnPropertyChanged("Rechnungsnummer");
+            }
+        }
+
+        public bool Bezahlt
+        {
+            get { return _bezahlt; }
+            set
+            {
+                if (_bezahlt == value)
+                    return;
+                _bezahlt = value;
+                OnPropertyChanged("Bezahlt");
+            }
+        }
+
+        public decimal BetragNetto
+        {
+            get { return _betragNetto; }
+            set
+            {
+                if (_betragNetto == value)
+                    return;
+                _betragNetto = value;
+                OnPropertyChanged("BetragNetto");
+            }
+        }
+
+        public int ID_Customer
+        {
+            get { return _idCustomers; }
+            set
+            {
+                if (_idCustomers == value)
+                    return;
+                ID_Carrier = 0;
+                ID_Distributor = 0;
+                _idCustomers = value;
+                OnPropertyChanged("ID_Customer");
+            }
+        }
+
+        public string Konto
+        {
+            get { return _konto; }
+            set
+            {
+                if (_konto == value)
+                    return;
+                _konto = value;
+                OnPropertyChanged("Konto");
+            }
+        }
+
+        public string VorlageName
+        {
+            get { return _vorlageName; }
+            set
+            {
+                if (_vorlageName == value)
+                    return;
+                _vorlageName = value;
+                OnPropertyChanged("VorlageName");
+            }
+        }
+
+        public string Buchungsnummer
+        {
+            get { return _buchungsnummer; }
+            set
+            {
+                if (_buchungsnummer == value)
+                    return;
+                _buchungsnummer = value;
+                OnPropertyChanged("Buchungsnummer");
+            }
+        }
+
+        public string Kommentar
+        {
+            get { return _kommentar; }
+            set
+            {
+                if (_kommentar == value)
+                    return;
+                _kommentar = value;
+                OnPropertyChanged("Kommentar");
+            }
+        }
+
+        public string Rechnungssteller
+        {
+            get { return _rechnungssteller; }
+            set
+            {
+                if (_rechnungssteller == value)
+                    return;
+                _rechnungssteller = value;
+                OnPropertyChanged("Rechnungssteller");
+            }
+        }
+
+        public decimal BetragBrutto
+        {
+            get { return _betragBrutto; }
+            set
+            {
+                if (_betragBrutto == value)
+                    return;
+                _betragBrutto = value;
+                OnPropertyChanged("BetragBrutto");
+            }
+        }
+
+        #endregion
+
+        protected override void Clone(DbModelBase instance)
+        {
+            var clone = instance as Eingangsrechnung;
+            if (clone == null)
+                return;
+            foreach (var propertyInfo in typeof(Eingangsrechnung).GetProperties())
+            {
+                propertyInfo.SetValue(this, propertyInfo.GetValue(clone));
+            }
+        }
+
+        protected override DbModelBase NewInstance()
+        {
+            return new Eingangsrechnung();
+        }
+
+        protected override DbDescriptionBase GetDbObject()
+        {
+            return new EingangsrechnungDescription
+            {
+                BetragBrutto = BetragBrutto,
+                BetragNetto = BetragNetto,
+                Bezahlt = Bezahlt,
+                Blz = Blz,
+                Buchungsnummer = Buchungsnummer,
+                DatumFaelligkeit = DatumFaelligkeit,
+                DatumPosteingang = DatumPosteingang,
+                DatumRechnung = DatumRechnung,
+                ID_Carrier = ID_Carrier,
+                ID_Customer = ID_Customer,
+                ID_Distributor = ID_Distributor,
+                ID_EingangsrechnungRechnungsart = ID_EingangsrechnungRechnungsart,
+                Kommentar = Kommentar,
+                Konto = Konto,
+                Rechnungsnummer = Rechnungsnummer,
+                Rechnungssteller = Rechnungssteller,
+                Verwendungszweck = Verwendungszweck,
+                VorlageName = VorlageName
+            };
+        }
+    }
+}

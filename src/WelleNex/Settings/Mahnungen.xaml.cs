@@ -1,0 +1,101 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using WelleNex.Common.Utilities;
+using WelleNex.Einstellungen;
+using Xceed.Wpf.Toolkit.Primitives;
+
+namespace WelleNex.Settings
+{
+    public partial class Mahnungen
+    {
+        private readonly String _currentSection;
+        public Mahnungen()
+        {
+            InitializeComponent();
+        }
+
+        public Mahnungen(String section)
+        {
+            _currentSection = section;
+            InitializeComponent();
+            FillFields();
+            
+        }
+        private void FillFields()
+        {
+            if (!String.IsNullOrEmpty(_currentSection))
+            {
+                switch (_currentSection)
+                {
+                    case "Mahnschritt1":
+                        FillMahnTextBoxesAndContentControl(1);
+                        break;
+                    case "Mahnschritt2":
+                        FillMahnTextBoxesAndContentControl(2);
+                        break;
+                    case "Mahnschritt3":
+                        FillMahnTextBoxesAndContentControl(3);
+                        break;
+                    case "Mahnschritt4":
+                        FillMahnTextBoxesAndContentControl(4);
+                        break;
+                }
+            }
+        }
+        private void FillMahnTextBoxesAndContentControl(Int32 level)
+        {
+            WelleNex.Mahnungen.Mahnschritt mahnschritt = WelleNex.Einstellungen.Settings.Instance.GetMahnSchrittByLevel(level);
+
+            TextBoxMahnschrittBezeichnung.Text = mahnschritt.Bezeichnung;
+            TextBoxFrist.Text = mahnschritt.Frist.ToString(CultureBindingHelper.CurrentCulture);
+            TextBoxMahnspesen.Text = mahnschritt.Mahnspesen.ToString(CultureBindingHelper.CurrentCulture);
+            TextBoxVerzugszinsen.Text = mahnschritt.Verzugszinsen.ToString(CultureBindingHelper.CurrentCulture);
+
+            ContentControlRtfZb.Text = mahnschritt.Bedingungen;
+            ContentControlRtfVt.Text = mahnschritt.Vortext;
+        }
+
+        private void SetFieldsMahnTextBoxesAndContentControl(Int32 level)
+        {
+            var mahnSchritt = new WelleNex.Mahnungen.Mahnschritt
+            {
+                Level = level,
+                Bezeichnung = TextBoxMahnschrittBezeichnung.Text,
+                Frist = Convert.ToInt32(TextBoxFrist.Text),
+                Mahnspesen = Convert.ToDecimal(TextBoxMahnspesen.Text),
+                Verzugszinsen = Convert.ToDecimal(TextBoxVerzugszinsen.Text),
+                Vortext = ContentControlRtfVt.Text,
+                Bedingungen = ContentControlRtfZb.Text
+            };
+
+            WelleNex.Einstellungen.Settings.Instance.SetMahnSchrittByLevel(level,mahnSchritt);
+        }
+
+
+        private void SetFields()
+        {
+            switch (_currentSection)
+            {
+                case "Mahnschritt1":
+                    SetFieldsMahnTextBoxesAndContentControl(1);
+                    break;
+                case "Mahnschritt2":
+                    SetFieldsMahnTextBoxesAndContentControl(2);
+                    break;
+                case "Mahnschritt3":
+                    SetFieldsMahnTextBoxesAndContentControl(3);
+                    break;
+                case "Mahnschritt4":
+                    SetFieldsMahnTextBoxesAndContentControl(4);
+                    break;
+            }
+        }
+
+        private void ButtonSave_Click(object sender, RoutedEventArgs e)
+        {
+            SetFields();
+        }
+
+    }
+}
