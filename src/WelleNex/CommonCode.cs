@@ -10,28 +10,10 @@ using System.Windows;
 using System.Windows.Input;
 using WelleNex.Annotations;
 using WelleNex.Common;
-using WelleNex.Common.ShowNews;
-using WelleNex.DataAccessLayer;
-using WelleNex.DataAccessLayer.ArtikelDataSetTableAdapters;
-using WelleNex.DataAccessLayer.KundeDatasetTableAdapters;
-using WelleNex.DataAccessLayer.SpediteurDataSetTableAdapters;
 using WelleNex.FileUtility;
-using WelleNex.Helper;
-using WelleNex.Helper.AddressBook.DataClasses;
-using WelleNex.Helper.AddressBook.MailManager;
-using WelleNex.Helper.License;
-using WelleNex.Menu;
-using WelleNex.Tools;
-using WelleNex.ucMainpage.TaskControls.CalenderControl;
-using WelleNex.Units;
 using combit.ListLabel19;
 using Xceed.Wpf.Toolkit;
-using DataRow = WelleNex.DataAccessLayer.ArtikelDataSet.ArtikelRow;
-using Image = System.Windows.Controls.Image;
 using MessageBox = Xceed.Wpf.Toolkit.MessageBox;
-using WelleNex.Helper.Lizenzen;
-using WelleNex.Helper.Lizenzen.DataClasses;
-using WelleNex.Modules.Licence;
 
 namespace WelleNex
 {

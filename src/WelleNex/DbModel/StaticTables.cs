@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using WelleNex.Base;
 using WelleNex.DbModel.TableDescription;
 
 namespace WelleNex.DbModel

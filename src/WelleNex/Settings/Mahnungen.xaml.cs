@@ -5,7 +5,7 @@ using WelleNex.Common.Utilities;
 using WelleNex.Einstellungen;
 using Xceed.Wpf.Toolkit.Primitives;
 
-namespace WelleNex.Settings
+namespace WelleNex.Einstellungen.SubEinstellungen
 {
     public partial class Mahnungen
     {

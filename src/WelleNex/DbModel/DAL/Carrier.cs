@@ -104,6 +104,7 @@ namespace WelleNex.DbModel.DAL
             foreach (var a in carrier.Ansprechpartner.Where(position => position != null))
                 {
                     a.ID_Carrier = carrier.ID;
+                    a._DELETE |= carrier._DELETE;
                     DbModel.DAL.Ansprechpartner.UpdateInsertDelete(a);
                 }
 

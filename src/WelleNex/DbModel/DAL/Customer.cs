@@ -142,12 +142,14 @@ namespace WelleNex.DbModel.DAL
             foreach (var a in customer.Ansprechpartner.Where(position => position != null))
             {
                 a.ID_Customer = customer.ID;
+                a._DELETE |= customer._DELETE;
                 DbModel.DAL.Ansprechpartner.UpdateInsertDelete(a);
             }
 
             foreach (var a in customer.Productprice.Where(position => position != null))
             {
                 a.ID_Customer = customer.ID;
+                a._DELETE |= customer._DELETE;
                 DbModel.DAL.ProductPrice.UpdateInsertDelete(a);
             }
 

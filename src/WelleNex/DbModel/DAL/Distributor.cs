@@ -113,12 +113,14 @@ namespace WelleNex.DbModel.DAL
                 foreach (var position in distributor.Ansprechpartner.Where(position => position != null))
                 {
                     position.ID_Distributor = distributor.ID;
+                    position._DELETE |= distributor._DELETE;
                     Ansprechpartner.UpdateInsertDelete(position);
                 }
 
                 foreach (var position in distributor.Productprices.Where(position => position != null))
                 {
                     position.ID_Distributor = distributor.ID;
+                    position._DELETE |= distributor._DELETE;
                     ProductPrice.UpdateInsertDelete(position);
                 }
             }

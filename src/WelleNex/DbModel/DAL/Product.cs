@@ -10,12 +10,8 @@ using WelleNex.DbModel.DAL;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Dokumente;
 using WelleNex.Einstellungen;
-using WelleNex.Einstellungen.SubEinstellungen;
 using WelleNex.Extensions;
 using WelleNex.FileUtility;
-using WelleNex.UI;
-using WelleNex.UI.DisplayContent;
-using WelleNex.Utility.MyUtils;
 
 namespace WelleNex.DbModel.DAL
 {
@@ -148,6 +144,7 @@ namespace WelleNex.DbModel.DAL
 				if(position != null)
 				{
 					position.ID_Product = koennteLeertesObjetSein;
+					position._DELETE |= product._DELETE;
                     ProductMovement.UpdateInsertDelete(position);
 				}
 			}
@@ -158,6 +155,7 @@ namespace WelleNex.DbModel.DAL
 				if(position != null)  //Position prüfen
 				{
 					position.ID_Product = koennteLeertesObjetSein;
+					position._DELETE |= product._DELETE;
 					ProductPrice.UpdateInsertDelete(position);
 				}
 			}

@@ -9,12 +9,8 @@ using WelleNex.DbModel.DAL;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Dokumente;
 using WelleNex.Einstellungen;
-using WelleNex.Einstellungen.SubEinstellungen;
 using WelleNex.Extensions;
 using WelleNex.FileUtility;
-using WelleNex.UI;
-using WelleNex.UI.DisplayContent;
-using WelleNex.Utility.MyUtils;
 
 namespace WelleNex.DbModel.DAL
 {

@@ -17,7 +17,6 @@ using WelleNex.ExceptionHandler;
 using WelleNex.Extensions;
 using WelleNex.FileUtility;
 using SelsaVan.DBUpdate.V12;
-using Xceed.Wpf.Toolkit.Core.Converters;
 using MessageBox = System.Windows.MessageBox;
 
 namespace WelleNex.DbModel.DBUpdate

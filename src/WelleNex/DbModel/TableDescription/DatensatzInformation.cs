@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using WelleNex.DbModel.DAL;
-using WelleNex.Navigierung.Interfaces;
 
 namespace WelleNex.DbModel.TableDescription
 {

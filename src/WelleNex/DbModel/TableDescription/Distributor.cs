@@ -5,9 +5,6 @@ using WelleNex.DbModel.DAL;
 using WelleNex.Dokumente;
 using WelleNex.Einstellungen;
 using WelleNex.Extensions;
-using WelleNex.Helpers;
-using WelleNex.Mails;
-using WelleNex.Navigierung.Interfaces;
 using Action = System.Action;
 
 namespace WelleNex.DbModel.TableDescription

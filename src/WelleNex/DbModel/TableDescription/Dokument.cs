@@ -5,8 +5,6 @@ namespace WelleNex.DbModel.TableDescription
     using System.ComponentModel;
     using System.Linq;
     using _Resources.Languages;
-    using DbConnection;
-    using ExvisitEditor.Result;
     using Extensions;
     using JetBrains.Annotations;
 

@@ -105,7 +105,7 @@ namespace WelleNex.DbModel.TableDescription
             get
             {
                 if (ActionLogs == null)
-                    ActionLog = new TrulyObservableCollection<ActionLog>(StaticTables.Actionlog.Collection.Where(status => status.Source_ID_DokumentGutschrift == ID));
+                    ActionLog = new TrulyObservableCollection<ActionLog>(StaticTables.Actionlog.Collection.Where(status => status.Source_ID_DokumentLieferschein == ID));
 
                 return ActionLogs;
             }

@@ -1,12 +1,10 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
-using WelleNex.DbModel.Data;
 using WelleNex.DbModel.DAL;
 using WelleNex._Resources.Languages;
 using WelleNex.Einstellungen;
 using WelleNex.Extensions;
-using WelleNex.Helper;
 
 namespace WelleNex.DbModel.TableDescription
 {

@@ -2,14 +2,11 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using WelleNex.DbModel.Collections;
-using WelleNex.DbModel.Data;
 using WelleNex.DbModel.DAL;
 using WelleNex.Dokumente;
 using WelleNex._Resources.Languages;
 using WelleNex.Einstellungen;
 using WelleNex.Extensions;
-using WelleNex.Helper;
 
 namespace WelleNex.DbModel.TableDescription
 {

@@ -8,7 +8,7 @@ namespace WelleNex._Resources.Languages {
     // mit der /str-Option erneut aus, oder Sie erstellen Ihr VS-Projekt neu.
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    public class Strings {
+    public partial class Strings {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -1093,6 +1093,90 @@ namespace WelleNex._Resources.Languages {
         public static string BEIM_LADEN_DER_EINTRAEGE_IST_EIN_FEHLER_AUFGETRETEN {
             get {
                 return ResourceManager.GetString("BEIM_LADEN_DER_EINTRAEGE_IST_EIN_FEHLER_AUFGETRETEN", resourceCulture);
+            }
+        }
+        
+        public static string SERIENNUMMER_WURDE_GESPERRT {
+            get {
+                return ResourceManager.GetString("SERIENNUMMER_WURDE_GESPERRT", resourceCulture);
+            }
+        }
+        
+        public static string SERIENNUMMER_WURDE_ZU_OFT_AKTIVIERT {
+            get {
+                return ResourceManager.GetString("SERIENNUMMER_WURDE_ZU_OFT_AKTIVIERT", resourceCulture);
+            }
+        }
+        
+        public static string SIE_HABEN_VERSUCHT_ZEICHEN_IN_EIN_ZAHLENFELD_EINZUGEBEN {
+            get {
+                return ResourceManager.GetString("SIE_HABEN_VERSUCHT_ZEICHEN_IN_EIN_ZAHLENFELD_EINZUGEBEN", resourceCulture);
+            }
+        }
+        
+        public static string SIE_KOENNEN_DIESE_RECHNUNG_NICHT_MAHNEN {
+            get {
+                return ResourceManager.GetString("SIE_KOENNEN_DIESE_RECHNUNG_NICHT_MAHNEN", resourceCulture);
+            }
+        }
+        
+        public static string SIE_KOENNEN_STORNIERTE_RECHNUNGEN_NICHT_ENTSTORNIEREN {
+            get {
+                return ResourceManager.GetString("SIE_KOENNEN_STORNIERTE_RECHNUNGEN_NICHT_ENTSTORNIEREN", resourceCulture);
+            }
+        }
+        
+        public static string SPEDITEURE {
+            get {
+                return ResourceManager.GetString("SPEDITEURE", resourceCulture);
+            }
+        }
+        
+        public static string SPEDITEUR_BEARBEITEN {
+            get {
+                return ResourceManager.GetString("SPEDITEUR_BEARBEITEN", resourceCulture);
+            }
+        }
+        
+        public static string STORNIERT {
+            get {
+                return ResourceManager.GetString("STORNIERT", resourceCulture);
+            }
+        }
+        
+        public static string TEILRECHNUNGEN {
+            get {
+                return ResourceManager.GetString("TEILRECHNUNGEN", resourceCulture);
+            }
+        }
+        
+        public static string WURDE_NICHT_GEFUNDEN {
+            get {
+                return ResourceManager.GetString("WURDE_NICHT_GEFUNDEN", resourceCulture);
+            }
+        }
+        
+        public static string X_NICHT_GEFUNDEN {
+            get {
+                return ResourceManager.GetString("X_NICHT_GEFUNDEN", resourceCulture);
+            }
+        }
+        
+        public static string X_vom_Y {
+            get {
+                return ResourceManager.GetString("X_vom_Y", resourceCulture);
+            }
+        }
+        
+        public static string ZAHLUNG_AM {
+            get {
+                return ResourceManager.GetString("ZAHLUNG_AM", resourceCulture);
+            }
+        }
+        
+        public static string ZUSCHLAG {
+            get {
+                return ResourceManager.GetString("ZUSCHLAG", resourceCulture);
             }
         }
     }
