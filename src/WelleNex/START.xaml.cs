@@ -18,7 +18,7 @@ using WelleNex.ListViews.Customers;
 using WelleNex.ListViews.Distributors;
 using WelleNex.ListViews.Documents;
 using WelleNex.ListViews.Products;
-using WelleNex.Settings;
+using WelleNex.Einstellungen.SubEinstellungen;
 using WelleNex.Wizard;
 
 #pragma warning disable 1591

@@ -1,6 +1,6 @@
 using WelleNex.Apps.BackupAndRestore;
 using WelleNex.Mirage;
-using WelleNex.Settings;
+using WelleNex.Einstellungen.SubEinstellungen;
 using System.Windows;
 using System.Windows.Controls;
 
