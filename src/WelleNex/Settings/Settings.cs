@@ -537,6 +537,32 @@ namespace WelleNex.Einstellungen
             set { Set("Settings", "ZusatzfeldProdukt9", value); }
         }
 
+        public Mahnungen.Mahnschritt GetMahnSchrittByLevel(int level)
+        {
+            var section = "Mahnschritt" + level;
+            return new Mahnungen.Mahnschritt
+            {
+                Level = level,
+                Bezeichnung = Get(section, "Bezeichnung", level + ". Mahnung"),
+                Vortext = Get(section, "Vortext", ""),
+                Bedingungen = Get(section, "Bedingungen", ""),
+                Frist = int.Parse(Get(section, "Frist", "14"), CultureInfo.InvariantCulture),
+                Mahnspesen = decimal.Parse(Get(section, "Mahnspesen", "0"), CultureInfo.InvariantCulture),
+                Verzugszinsen = decimal.Parse(Get(section, "Verzugszinsen", "0"), CultureInfo.InvariantCulture)
+            };
+        }
+
+        public void SetMahnSchrittByLevel(int level, Mahnungen.Mahnschritt mahnschritt)
+        {
+            var section = "Mahnschritt" + level;
+            Set(section, "Bezeichnung", mahnschritt.Bezeichnung);
+            Set(section, "Vortext", mahnschritt.Vortext);
+            Set(section, "Bedingungen", mahnschritt.Bedingungen);
+            Set(section, "Frist", mahnschritt.Frist.ToString(CultureInfo.InvariantCulture));
+            Set(section, "Mahnspesen", mahnschritt.Mahnspesen.ToString(CultureInfo.InvariantCulture));
+            Set(section, "Verzugszinsen", mahnschritt.Verzugszinsen.ToString(CultureInfo.InvariantCulture));
+        }
+
         /// <summary>
         ///     Liest alle Einstellungen neu, damit die Nummern anderer Arbeitsplätze gelten
         /// </summary>
