@@ -1,7 +1,7 @@
 // Stand-in for System.Data.OleDb (Jet 4.0 provider, Windows-only): Jet functions and Jet value conventions on SQLite.
 using System;
 using System.Globalization;
-using System.Text;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -49,30 +49,14 @@ namespace System.Data.OleDb
             c.CreateFunction(name, f);
         }
 
-        private static object Arg(object[] a, int i)
-        {
-            return i < a.Length && a[i] != null && a[i] != DBNull.Value ? a[i] : null;
-        }
+        private static object Arg(object[] a, int i) => i < a.Length && a[i] != null && a[i] != DBNull.Value ? a[i] : null;
 
-        private static string Str(object[] a, int i)
-        {
-            var v = Arg(a, i);
-            return v == null ? null : v is double d ? d.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
-        }
+        private static string Str(object[] a, int i) => Arg(a, i) is double d ? d.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(Arg(a, i), CultureInfo.InvariantCulture);
 
-        private static double? Num(object[] a, int i)
-        {
-            var v = Arg(a, i);
-            if (v is long l)
-            {
-                return l;
-            }
-            if (v is double d)
-            {
-                return d;
-            }
-            return v is string s && double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : (double?)null;
-        }
+        private static double? Num(object[] a, int i) => Arg(a, i) is long l ? l : Arg(a, i) is double d ? d
+            : Arg(a, i) is string s && double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : (double?)null;
+
+        private static object DatePart(object[] a, Func<DateTime, int> part) => ToDate(Arg(a, 0)) is DateTime d ? (object)(long)part(d) : null;
 
         private static object Mid(string s, int start, int? length)
         {
@@ -80,55 +64,27 @@ namespace System.Data.OleDb
             {
                 throw new ArgumentException("Invalid procedure call or argument (Mid).");
             }
-            if (start > s.Length)
-            {
-                return "";
-            }
-            int len = Math.Min(length ?? int.MaxValue, s.Length - start + 1);
-            return s.Substring(start - 1, len);
+            return start > s.Length ? "" : s.Substring(start - 1, Math.Min(length ?? int.MaxValue, s.Length - start + 1));
         }
 
+        // InStr([start,] text, find): 1-based position, 0 when not found, case-insensitive like Jet's text compare.
         private static object InStr(object[] a)
         {
             int offset = a.Length > 2 ? 1 : 0;
-            int start = offset == 1 ? (int)(Num(a, 0) ?? 1) : 1;
+            int start = Math.Max(1, offset == 1 ? (int)(Num(a, 0) ?? 1) : 1);
             string s = Str(a, offset);
             string find = Str(a, offset + 1);
             if (s == null || find == null)
             {
                 return null;
             }
-            if (start > s.Length)
-            {
-                return 0L;
-            }
-            return (long)(s.IndexOf(find, Math.Max(start, 1) - 1, StringComparison.OrdinalIgnoreCase) + 1);
-        }
-
-        private static object DatePart(object[] a, Func<DateTime, int> part)
-        {
-            return ToDate(Arg(a, 0)) is DateTime d ? (object)(long)part(d) : null;
+            return start > s.Length ? 0L : (long)(s.IndexOf(find, start - 1, StringComparison.OrdinalIgnoreCase) + 1);
         }
 
         private static object Val(string s)
         {
-            if (s == null)
-            {
-                return 0L;
-            }
-            var sb = new StringBuilder();
-            foreach (char ch in s.Replace(" ", "").Replace("\t", ""))
-            {
-                if (char.IsDigit(ch) || (ch == '.' && !sb.ToString().Contains('.')) || ((ch == '-' || ch == '+') && sb.Length == 0))
-                {
-                    sb.Append(ch);
-                }
-                else
-                {
-                    break;
-                }
-            }
-            double.TryParse(sb.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var d);
+            var m = Regex.Match((s ?? "").Replace(" ", "").Replace("\t", ""), @"^[+-]?(\d+\.?\d*|\.\d+)");
+            double.TryParse(m.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var d);
             return d == Math.Floor(d) && Math.Abs(d) < long.MaxValue ? (object)(long)d : d;
         }
 
@@ -148,67 +104,27 @@ namespace System.Data.OleDb
             {
                 return Convert.ToString(value, culture);
             }
-            switch ((fmt ?? "General Date").ToLowerInvariant())
+            var named = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
             {
-                case "general date":
-                    return d.ToString(d.TimeOfDay == TimeSpan.Zero ? "d" : "G", culture);
-                case "long date":
-                    return d.ToString("D", culture);
-                case "medium date":
-                    return d.ToString("dd-MMM-yy", culture);
-                case "short date":
-                    return d.ToString("d", culture);
-                case "long time":
-                    return d.ToString("T", culture);
-                case "medium time":
-                    return d.ToString("hh:mm tt", culture);
-                case "short time":
-                    return d.ToString("HH:mm", culture);
-            }
-            return d.ToString(JetDateFormat(fmt), culture);
+                ["General Date"] = d.TimeOfDay == TimeSpan.Zero ? "d" : "G", ["Long Date"] = "D", ["Short Date"] = "d", ["Long Time"] = "T", ["Short Time"] = "HH:mm"
+            };
+            return d.ToString(named.TryGetValue(fmt ?? "General Date", out var net) ? net : JetDateFormat(fmt), culture);
         }
 
+        // Jet date format -> .NET: mm/m after an hour are minutes, nn/n always; other characters are literal.
         private static string JetDateFormat(string fmt)
         {
-            var sb = new StringBuilder();
             bool afterHour = false;
-            string[] tokens = { "yyyy", "yy", "mmmm", "mmm", "mm", "m", "dddd", "ddd", "dd", "d", "hh", "h", "nn", "n", "ss", "s", "am/pm", "ampm" };
-            for (int i = 0; i < fmt.Length;)
+            string result = Regex.Replace(fmt, "yyyy|yy|mmmm|mmm|mm|m|dddd|ddd|dd|d|hh|h|nn|n|ss|s|am/pm|[^/:]", m =>
             {
-                string token = null;
-                foreach (var t in tokens)
-                {
-                    if (string.Compare(fmt, i, t, 0, t.Length, StringComparison.OrdinalIgnoreCase) == 0)
-                    {
-                        token = t;
-                        break;
-                    }
-                }
-                if (token == null)
-                {
-                    char ch = fmt[i++];
-                    sb.Append(ch == '/' || ch == ':' ? ch.ToString() : "\\" + ch);
-                    continue;
-                }
-                i += token.Length;
-                string net = token;
-                switch (token)
-                {
-                    case "mmmm": net = "MMMM"; break;
-                    case "mmm": net = "MMM"; break;
-                    case "mm": net = afterHour ? "mm" : "MM"; break;
-                    case "m": net = afterHour ? "m" : "M"; break;
-                    case "hh": net = "HH"; break;
-                    case "h": net = "H"; break;
-                    case "nn": net = "mm"; break;
-                    case "n": net = "m"; break;
-                    case "am/pm":
-                    case "ampm": net = "tt"; break;
-                }
-                afterHour = token[0] == 'h';
-                sb.Append(net);
-            }
-            return sb.Length == 1 ? "%" + sb : sb.ToString();
+                string t = m.Value.ToLowerInvariant();
+                string net = t == "mmmm" || t == "mmm" || ((t == "mm" || t == "m") && !afterHour) ? t.ToUpperInvariant()
+                    : t[0] == 'h' ? t.ToUpperInvariant() : t[0] == 'n' ? t.Replace('n', 'm') : t == "am/pm" ? "tt"
+                    : t.Length == 1 && !"ymdhns".Contains(t) ? "\\" + m.Value : t;
+                afterHour = t[0] == 'h' || (afterHour && !char.IsLetter(t[0]));
+                return net;
+            }, RegexOptions.IgnoreCase);
+            return result.Length == 1 ? "%" + result : result;
         }
 
         public static DateTime? ToDate(object value)
@@ -223,23 +139,16 @@ namespace System.Data.OleDb
                     return DateTime.FromOADate(l);
                 case double d:
                     return DateTime.FromOADate(d);
-                case string s:
-                    if (DateTime.TryParseExact(s.Trim(), IsoFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out var r)
-                        || DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out r)
-                        || DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out r))
-                    {
-                        return r;
-                    }
-                    return null;
+                case string s when DateTime.TryParseExact(s.Trim(), IsoFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out var r)
+                    || DateTime.TryParse(s, CultureInfo.CurrentCulture, DateTimeStyles.AllowWhiteSpaces, out r)
+                    || DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out r):
+                    return r;
             }
             return null;
         }
 
-        public static bool IsIsoDateTime(string s)
-        {
-            return s.Length == 19 && s[4] == '-' && s[7] == '-' && s[10] == ' ' && s[13] == ':' && s[16] == ':'
-                && DateTime.TryParseExact(s, IsoFormats[0], CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
-        }
+        public static bool IsIsoDateTime(string s) => s.Length == 19 && s[4] == '-' && s[10] == ' '
+            && DateTime.TryParseExact(s, IsoFormats[0], CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
 
         // Parameter values as Jet stores them: dates as ISO text, booleans -1/0, decimals as double.
         public static object ToStorage(object value)

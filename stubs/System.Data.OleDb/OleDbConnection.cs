@@ -75,9 +75,8 @@ namespace System.Data.OleDb
             try
             {
                 inner.Open();
-                using (var check = inner.CreateCommand())
+                using (var check = new SqliteCommand("PRAGMA schema_version", inner))
                 {
-                    check.CommandText = "PRAGMA schema_version";
                     check.ExecuteScalar();
                 }
             }
@@ -155,67 +154,39 @@ namespace System.Data.OleDb
                 throw new OleDbException("Could not find file '" + path + "'.", "3024");
             }
             alias = "ext" + (_attached.Count + 1);
-            using (var cmd = _inner.CreateCommand())
-            {
-                cmd.CommandText = "ATTACH DATABASE $path AS " + alias;
-                cmd.Transaction = CurrentTransaction;
-                cmd.Parameters.AddWithValue("$path", path);
-                cmd.ExecuteNonQuery();
-            }
+            Query("ATTACH DATABASE $1 AS " + alias, path);
             _attached[path] = alias;
             return alias;
         }
 
+        // Tables: column 2 is TABLE_NAME, restriction 3 the type ("TABLE"); Columns: TABLE_NAME and COLUMN_NAME, restriction 3 the column.
         public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
         {
             RequireOpen();
-            string Restriction(int i) => restrictions != null && i < restrictions.Length && restrictions[i] != null && restrictions[i] != DBNull.Value ? restrictions[i].ToString() : null;
-            var tables = new List<(string Name, string Type)>();
-            using (var cmd = _inner.CreateCommand())
-            {
-                cmd.CommandText = "SELECT name, type FROM sqlite_master WHERE type IN ('table', 'view') ORDER BY name";
-                cmd.Transaction = CurrentTransaction;
-                using (var r = cmd.ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        string name = r.GetString(0);
-                        string type = name.StartsWith("sqlite_", StringComparison.Ordinal) ? "SYSTEM TABLE" : r.GetString(1).ToUpperInvariant();
-                        if ((Restriction(2) == null || string.Equals(Restriction(2), name, StringComparison.OrdinalIgnoreCase)) && (schema != OleDbSchemaGuid.Tables || Restriction(3) == null || Restriction(3) == type))
-                        {
-                            tables.Add((name, type));
-                        }
-                    }
-                }
-            }
-            var result = new DataTable(schema == OleDbSchemaGuid.Tables ? "Tables" : "Columns");
-            foreach (var column in new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME" })
-            {
-                result.Columns.Add(column, typeof(string));
-            }
-            if (schema == OleDbSchemaGuid.Tables)
-            {
-                result.Columns.Add("TABLE_TYPE", typeof(string));
-                result.Columns.Add("DESCRIPTION", typeof(string));
-                foreach (var t in tables)
-                {
-                    result.Rows.Add(DBNull.Value, DBNull.Value, t.Name, t.Type, DBNull.Value);
-                }
-                return result;
-            }
-            if (schema != OleDbSchemaGuid.Columns)
+            if (schema != OleDbSchemaGuid.Tables && schema != OleDbSchemaGuid.Columns)
             {
                 throw new ArgumentException("The schema GUID is not supported by the Jet stand-in: " + schema);
             }
-            result.Columns.Add("COLUMN_NAME", typeof(string));
-            result.Columns.Add("ORDINAL_POSITION", typeof(long));
-            result.Columns.Add("COLUMN_HASDEFAULT", typeof(bool));
-            result.Columns.Add("COLUMN_DEFAULT", typeof(string));
-            result.Columns.Add("IS_NULLABLE", typeof(bool));
-            result.Columns.Add("DATA_TYPE", typeof(int));
+            string Restriction(int i) => restrictions != null && i < restrictions.Length && restrictions[i] != null && restrictions[i] != DBNull.Value ? restrictions[i].ToString() : null;
+            bool Matches(int i, string value) => Restriction(i) == null || string.Equals(Restriction(i), value, StringComparison.OrdinalIgnoreCase);
+            var tables = Query("SELECT name, CASE WHEN name LIKE 'sqlite!_%' ESCAPE '!' THEN 'SYSTEM TABLE' ELSE upper(type) END FROM sqlite_master WHERE type IN ('table', 'view') ORDER BY name")
+                .Select(r => (Name: (string)r[0], Type: (string)r[1])).Where(t => Matches(2, t.Name) && (schema == OleDbSchemaGuid.Columns || Matches(3, t.Type))).ToList();
+            var result = new DataTable(schema == OleDbSchemaGuid.Tables ? "Tables" : "Columns");
+            var columns = schema == OleDbSchemaGuid.Tables
+                ? new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "TABLE_TYPE", "DESCRIPTION" }
+                : new[] { "TABLE_CATALOG", "TABLE_SCHEMA", "TABLE_NAME", "COLUMN_NAME", "ORDINAL_POSITION", "COLUMN_HASDEFAULT", "COLUMN_DEFAULT", "IS_NULLABLE", "DATA_TYPE" };
+            foreach (var column in columns)
+            {
+                result.Columns.Add(column, column == "ORDINAL_POSITION" ? typeof(long) : column == "DATA_TYPE" ? typeof(int) : column.StartsWith("IS_") || column.Contains("HAS") ? typeof(bool) : typeof(string));
+            }
             foreach (var t in tables)
             {
-                foreach (var c in TableInfo(t.Name).Where(c => Restriction(3) == null || string.Equals(Restriction(3), c.Name, StringComparison.OrdinalIgnoreCase)))
+                if (schema == OleDbSchemaGuid.Tables)
+                {
+                    result.Rows.Add(DBNull.Value, DBNull.Value, t.Name, t.Type, DBNull.Value);
+                    continue;
+                }
+                foreach (var c in TableInfo(t.Name).Where(c => Matches(3, c.Name)))
                 {
                     result.Rows.Add(DBNull.Value, DBNull.Value, t.Name, c.Name, c.Ordinal + 1, c.Default != null, c.Default, !c.NotNull, OleDbType(c.Type));
                 }
@@ -232,25 +203,13 @@ namespace System.Data.OleDb
 
         internal List<(int Ordinal, string Name, string Type, bool NotNull, string Default)> TableInfo(string table)
         {
-            var columns = new List<(int, string, string, bool, string)>();
-            using (var cmd = _inner.CreateCommand())
-            {
-                cmd.CommandText = "SELECT cid, name, type, \"notnull\", dflt_value FROM pragma_table_info($t)";
-                cmd.Parameters.AddWithValue("$t", table);
-                cmd.Transaction = CurrentTransaction;
-                using (var r = cmd.ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        columns.Add((r.GetInt32(0), r.GetString(1), r.GetString(2), r.GetInt64(3) != 0, r.IsDBNull(4) ? null : r.GetString(4)));
-                    }
-                }
-            }
-            return columns;
+            return Query("SELECT cid, name, type, \"notnull\", dflt_value FROM pragma_table_info($1)", table)
+                .Select(r => ((int)(long)r[0], (string)r[1], (string)r[2], (long)r[3] != 0, r[4] as string)).ToList();
         }
 
-        private object Scalar(string sql, params object[] args)
+        private List<object[]> Query(string sql, params object[] args)
         {
+            var rows = new List<object[]>();
             using (var cmd = _inner.CreateCommand())
             {
                 cmd.CommandText = sql;
@@ -259,9 +218,20 @@ namespace System.Data.OleDb
                 {
                     cmd.Parameters.AddWithValue("$" + (i + 1), args[i]);
                 }
-                return cmd.ExecuteScalar();
+                using (var r = cmd.ExecuteReader())
+                {
+                    while (r.Read())
+                    {
+                        var row = new object[r.FieldCount];
+                        r.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
             }
+            return rows;
         }
+
+        private object Scalar(string sql, params object[] args) => Query(sql, args).FirstOrDefault()?[0];
 
         // SQLite cannot change a column's type (nor add one with a non-constant default): rebuild the table.
         internal void RebuildTable(JetStep step)
@@ -301,20 +271,7 @@ namespace System.Data.OleDb
                     && (t.IsWord("CONSTRAINT") || t.IsWord("PRIMARY") || t.IsWord("UNIQUE") || t.IsWord("FOREIGN") || t.IsWord("CHECK")));
                 parts.Insert(constraints < 0 ? parts.Count : constraints, " " + step.Definition);
             }
-            var indexes = new List<string>();
-            using (var cmd = _inner.CreateCommand())
-            {
-                cmd.CommandText = "SELECT sql FROM sqlite_master WHERE type = 'index' AND tbl_name = $t AND sql IS NOT NULL";
-                cmd.Parameters.AddWithValue("$t", name);
-                cmd.Transaction = CurrentTransaction;
-                using (var r = cmd.ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        indexes.Add(r.GetString(0));
-                    }
-                }
-            }
+            var indexes = Query("SELECT sql FROM sqlite_master WHERE type = 'index' AND tbl_name = $1 AND sql IS NOT NULL", name).Select(r => (string)r[0]);
             object seq = Scalar("SELECT count(*) FROM sqlite_master WHERE name = 'sqlite_sequence'") is long n && n > 0
                 ? Scalar("SELECT seq FROM sqlite_sequence WHERE name = $1", name) : null;
             string temp = JetSql.Quote(name + "__jet_rebuild");
