@@ -1,6 +1,9 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Globalization;
 using System.Threading;
+using WelleNex.Common;
 using WelleNex.DbModel;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Dokumente;
@@ -87,6 +90,26 @@ namespace WelleNex.Tests
             Assert.Equal(162.00m, rechnung.SummeBrutto);
             Assert.Equal(2, quelle.Positionen.Count);
             Assert.Equal("Angebot 12", quelle.Betreff.Value);
+        }
+
+        [Fact]
+        public void UidPruefungGegenDenOertlichenErsatzDerEuSeite()
+        {
+            var belegt = new TcpListener(IPAddress.Loopback, 0);
+            belegt.Start();
+            var port = ((IPEndPoint)belegt.LocalEndpoint).Port;
+            belegt.Stop();
+
+            using (new Vies.ViesServer(port))
+            {
+                Settings.Instance.UidPruefungAdresse = "http://127.0.0.1:" + port + "/taxation_customs/vies/viesquer.do";
+
+                Assert.Equal(UIDStatus.Confirmed, UIDCheck.VerifyUID("AT", "U13585627"));
+                Assert.Equal(UIDStatus.NotVerified, UIDCheck.VerifyUID("AT", "U13585628"));
+                Assert.Equal(UIDStatus.Confirmed, UIDCheck.VerifyUID("DE", "136695976"));
+                Assert.Equal(UIDStatus.NotVerified, UIDCheck.VerifyUID("DE", "13669597"));
+            }
+            Assert.Equal(UIDStatus.None, UIDCheck.VerifyUID("AT", "U13585627"));
         }
     }
 }

@@ -7,12 +7,12 @@ namespace WelleNex.Common
     public static class UIDCheck
     {
         /// <summary>
-        /// Verify VAT number at site http://ec.europa.eu/taxation_customs/vies/
+        /// Verify VAT number at site http://ec.europa.eu/taxation_customs/vies/ (address: Settings.UidPruefungAdresse)
         /// </summary>
         public static UIDStatus VerifyUID(string state, string vat)
         {
             var status = UIDStatus.None;
-            var url = string.Format("http://ec.europa.eu/taxation_customs/vies/viesquer.do?iso={0}&vat={1}&ms={0}", state, vat);
+            var url = string.Format("{2}?iso={0}&vat={1}&ms={0}", state, vat, Einstellungen.Settings.Instance.UidPruefungAdresse);
             var pageSource = GET_PageSource(url);
             if (!string.IsNullOrEmpty(pageSource))
             {

@@ -399,6 +399,15 @@ namespace WelleNex.Einstellungen
             set { Set("Settings", "ThemeSelected", value); }
         }
 
+        /// <summary>
+        ///     Adresse der Seite, die eine UID-Nummer prüft (UIDCheck); ihr Ersatz stubs/UidPruefung läuft auf diesem Rechner
+        /// </summary>
+        public string UidPruefungAdresse
+        {
+            get { return Get("Settings", "UidPruefungAdresse", "http://127.0.0.1:8735/taxation_customs/vies/viesquer.do"); }
+            set { Set("Settings", "UidPruefungAdresse", value); }
+        }
+
         public string Waehrung
         {
             get { return Get("Settings", "Waehrung", "EUR"); }
