@@ -186,11 +186,11 @@ namespace WelleNex.DbModel.DAL
 		                                       WelleNex.DbModel.DAL.DokumentAngebotPosition.UpdateInsertDelete(
 		                                           (DbModel.TableDescription.DokumentAngebotPosition)pos);
 
-		                                       if (!StaticTables.AngebotsPositionen.Collection.Contains(pos))
+		                                       if (StaticTables.AngebotsPositionen.Collection.Contains(pos))
 		                                       {
 		                                           DokumentPosition dokumentPositionLocalCopy = pos;
 		                                           Application.Current.Dispatcher.Invoke(
-		                                               () => StaticTables.AngebotsPositionen.Collection.Add(
+		                                               () => StaticTables.AngebotsPositionen.Collection.Remove(
 		                                                   (DbModel.TableDescription.DokumentAngebotPosition) dokumentPositionLocalCopy));
 		                                       }
                                            }

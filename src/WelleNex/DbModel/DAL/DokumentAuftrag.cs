@@ -199,11 +199,11 @@ namespace WelleNex.DbModel.DAL
 		                                       WelleNex.DbModel.DAL.DokumentAuftragPosition.UpdateInsertDelete(
 		                                           (DbModel.TableDescription.DokumentAuftragPosition)pos);
 
-		                                       if (!StaticTables.AuftragPositionen.Collection.Contains(pos))
+		                                       if (StaticTables.AuftragPositionen.Collection.Contains(pos))
 		                                       {
 		                                           DokumentPosition dokumentPositionLocalCopy = pos;
 		                                           Application.Current.Dispatcher.Invoke(
-		                                               () => StaticTables.AuftragPositionen.Collection.Add(
+		                                               () => StaticTables.AuftragPositionen.Collection.Remove(
 		                                                   (DbModel.TableDescription.DokumentAuftragPosition) dokumentPositionLocalCopy));
 		                                       }
 		                                   }

@@ -213,11 +213,11 @@ namespace WelleNex.DbModel.DAL
                             deletionPositions._DELETE = true;
                             DokumentBestellungPosition.UpdateInsertDelete((TableDescription.DokumentBestellungPosition)deletionPositions);
 
-                            if (!StaticTables.BestellungenPositionen.Collection.Contains(deletionPositions))
+                            if (StaticTables.BestellungenPositionen.Collection.Contains(deletionPositions))
                             {
                                 var dokumentPositionLocalCopy = deletionPositions;
                                 Application.Current.Dispatcher.Invoke(
-                                    () => StaticTables.BestellungenPositionen.Collection.Add((TableDescription.DokumentBestellungPosition)dokumentPositionLocalCopy));
+                                    () => StaticTables.BestellungenPositionen.Collection.Remove((TableDescription.DokumentBestellungPosition)dokumentPositionLocalCopy));
                             }
                         }
                     }

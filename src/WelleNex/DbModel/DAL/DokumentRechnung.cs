@@ -220,12 +220,12 @@ namespace WelleNex.DbModel.DAL
                             position._DELETE = true;
                             DokumentRechnungPosition.UpdateInsertDelete((DbModel.TableDescription.DokumentRechnungPosition)position);
 
-                            if (!StaticTables.RechnungenPositionen.Collection.Contains(position))
+                            if (StaticTables.RechnungenPositionen.Collection.Contains(position))
                             {
                                 var dokumentPositionLocalCopy = position;
                                 worker.ReportProgress(0, (Action)(() =>
                                 {
-                                    StaticTables.RechnungenPositionen.Collection.Add((DbModel.TableDescription.DokumentRechnungPosition)dokumentPositionLocalCopy);
+                                    StaticTables.RechnungenPositionen.Collection.Remove((DbModel.TableDescription.DokumentRechnungPosition)dokumentPositionLocalCopy);
                                 }));
                             }
                         }
