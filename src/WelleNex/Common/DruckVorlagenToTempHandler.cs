@@ -20,12 +20,14 @@ namespace WelleNex.Common
             if (File.Exists(lspPath))
             {
                 File.Copy(lspPath, Path.ChangeExtension(TemporaryPath, ".lsp"));
+                Paths.Add(Path.ChangeExtension(TemporaryPath, ".lsp"));
             }
             
             var lbpPath = Path.Combine(Path.GetDirectoryName(sourcePath), Path.ChangeExtension(sourcePath, ".lbp"));
             if (File.Exists(lbpPath))
             {
                 File.Copy(lbpPath, Path.ChangeExtension(TemporaryPath, ".lbp"));
+                Paths.Add(Path.ChangeExtension(TemporaryPath, ".lbp"));
             }
         }
         #endregion
