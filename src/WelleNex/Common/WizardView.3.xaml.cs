@@ -5,15 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Resources;
 using combit.ListLabel19;
-using combit.ListLabel19.DataProviders;
-using WelleNex.Business;
-using WelleNex.Common.helper;
 using WelleNex.DbModel.DAL;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Einstellungen;
-using WelleNex.Print;
-using WelleNex.Print.ZUGFeRD;
-using WelleNex.PropertyChanged;
 using BackgroundWorker = System.ComponentModel.BackgroundWorker;
 using Control = System.Windows.Controls.Control;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
@@ -171,7 +165,7 @@ namespace WelleNex.Common
 
         private void ErstelleMahnungDataTables()
         {
-            var bisherige = _mahnung.ID == 0 ? Payment.GetDataTable(string.Format("ID_DokumentRechnung = {0}", _mahnung.ID_DokumentRechnung))
+            var bisherige = _mahnung.ID == 0 ? DbModel.DAL.Payment.GetDataTable(string.Format("ID_DokumentRechnung = {0}", _mahnung.ID_DokumentRechnung))
                 : PayReminderLogPayment.GetDataTable(string.Format("ID_PayReminderLog = {0}", _mahnung.ID));
             bisherige.TableName = "BisherigeZahlungen";
             if (bisherige.Rows.Count > 0)

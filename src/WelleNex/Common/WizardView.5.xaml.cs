@@ -144,7 +144,7 @@ namespace WelleNex.Common
 		private void DefineMahnungFields(object sender, DefineElementsEventArgs e)
 		{
 			var dataTable = _mahnung.ID == 0
-					? Payment.GetDataTable(string.Format("ID_DokumentRechnung = {0}", _mahnung.ID_DokumentRechnung))
+					? DbModel.DAL.Payment.GetDataTable(string.Format("ID_DokumentRechnung = {0}", _mahnung.ID_DokumentRechnung))
 					: PayReminderLogPayment.GetDataTable(string.Format("ID_PayReminderLog = {0}", _mahnung.ID));
 			dataTable.TableName = "BisherigeZahlungen";
 

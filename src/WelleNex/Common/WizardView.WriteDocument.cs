@@ -9,23 +9,9 @@ using System.Windows.Forms;
 using System.Windows.Threading;
 using combit;
 using combit.ListLabel19;
-using DocumentFormat.OpenXml;
-using WelleNex.DbModel.Tables;
 using Document = WelleNex.DbModel.TableDescription.Dokument;
 using WelleNex.DbModel;
-using WelleNex.Code.ExceptionHandling;
-using WelleNex.Code.User;
-using WelleNex.Code.Language;
-using System.ServiceModel;
-using WelleNex.Common.BaseClasses;
 using WelleNex.Dokumente;
-using WelleNex.Infrastructure.Service.IRadWcfService;
-using WelleNex.Infrastructure;
-using com.renratro.common;
-using WelleNex.UpdateService.Service.IRadWcfService;
-using WelleNex.UpdateService;
-using WelleNex.Desktop.Application;
-using WelleNex.Controls;
 
 #endregion
 

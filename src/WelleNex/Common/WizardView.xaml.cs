@@ -13,9 +13,6 @@ namespace WelleNex.Common
 	/// </summary>
 	public partial class WizardView : UserControl, INotifyPropertyChanged
 	{
-		private static ListLabel _ll;
-	    public static string MeinLogoPath;
-
         private static void ErstelleDokumentVariables(DbModel.TableDescription.Dokument newDocument, string subject)
 		{
 

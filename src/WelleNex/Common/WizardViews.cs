@@ -5,13 +5,7 @@ using System.Data;
 using System.Linq;
 using WelleNex.DbModel.TableDescription;
 using System.Windows.Controls;
-using WelleNex.Exceptions;
-using WelleNex.Common.Controls;
-using WelleNex.Dialogs;
-using WelleNex.Dialogs.ViewModels;
-using WelleNex.Core;
 using System.Windows;
-using WelleNex.DbModel.ViewGenerationDescription;
 using combit.ListLabel19;
 
 namespace WelleNex.Common
@@ -86,7 +80,7 @@ namespace WelleNex.Common
           tableDokumentPositionenRow["Menge"] = newPosition.Menge;
           tableDokumentPositionenRow["MwSt"] = newPosition.MwStProzent;
           tableDokumentPositionenRow["Positionsnummer"] = newPosition.PosNummer;
-          tableDokumentPositionenRow["Rabatt"] = newPosition.RabattProzent.ToString("N") == "0,00" ? "" : newPosition.RabattProzent.ToString("N");
+          tableDokumentPositionenRow["Rabatt"] = newPosition.RabattProzent == 0 ? "" : newPosition.RabattProzent.ToString("N");
           tableDokumentPositionenRow["Unterkapitel"] = newPosition.SubGruppe;
 
           tableDokumentPositionenRow["Zusatzfeld1"] = newPosition.Product != null ? newPosition.Product.Field1 : "";
