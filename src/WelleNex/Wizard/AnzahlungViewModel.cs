@@ -1,11 +1,11 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using WelleNex.DbModel;
 using WelleNex.DbModel.TableDescription;
-using WelleNex.Pdf;
 using WelleNex._Resources.Languages;
 
 namespace WelleNex.Wizard
@@ -26,6 +26,7 @@ namespace WelleNex.Wizard
 		{
 			_viewModel = vm;
 			NewDocument = (DokumentRechnung)vm.NewDocument.Clone();
+			NewDocument.Payments = new ObservableCollection<Payment>(NewDocument.Payments);
 			IstBezahlt = true;
 			NewPayment = new Payment()
 			{
@@ -79,12 +80,11 @@ namespace WelleNex.Wizard
 				}
 
 				DbModel.DAL.KassenbuchEintrag.UpdateInsertDelete(kbEntry);
+				NewPayment.ID_KassenbuchEintrag = kbEntry.ID;
 				if (StaticTables.KassenbuchEintraege.Collection.All(x => x.ID != kbEntry.ID))
 					StaticTables.KassenbuchEintraege.Collection.Add(kbEntry);
 			}
 
-			if (SelectedKassenbuchKasse != null)
-				NewPayment.ID_KassenbuchEintrag = SelectedKassenbuchKasse.ID;
 			NewPayment.ID_DokumentRechnung = NewDocument.ID;
 			NewDocument.Payments.Add(NewPayment);
 

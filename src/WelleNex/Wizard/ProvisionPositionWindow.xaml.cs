@@ -18,6 +18,7 @@ namespace WelleNex.Wizard
             InitializeComponent();
             var wizardProvisionPosition = (WizardProvisionPosition) DataContext;
             wizardProvisionPosition.SetRechnung(position);
+            wizardProvisionPosition.RequestClose += ViewModelRequestClose;
         }
 
         private void ViewModelRequestClose(object sender, EventArgs e)

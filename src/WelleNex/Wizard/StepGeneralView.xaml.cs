@@ -16,6 +16,7 @@ namespace WelleNex.Wizard
             _dataContext = vm;
             this.DataContext = _dataContext;
             InitializeComponent();
+            RbNetto.IsChecked = !_dataContext.NewDocument.IsBrutto;
         }
 
         private void RefreshPreview(object sender, RoutedEventArgs e)

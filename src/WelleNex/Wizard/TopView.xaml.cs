@@ -1,12 +1,10 @@
 using System.Windows;
-using WelleNex._Resources.Resources.Extensions;
 using WelleNex.Common;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.ListViews.Documents;
 using WelleNex.Wizard.eRechnung;
 using Label = System.Windows.Controls.Label;
 using MessageBox = System.Windows.MessageBox;
-using ParseInt = WelleNex._Resources.Resources.Extensions.ParseInt;
 using Point = System.Windows.Point;
 using Screen = System.Windows.Forms.Screen;
 using TextBox = System.Windows.Controls.TextBox;

@@ -1,5 +1,3 @@
-using DecimalNumbers = WelleNex._Resources.Resources.Extensions.DecimalNumbers;
-
 // ReSharper disable once CheckNamespace
 namespace WelleNex.Wizard
 {

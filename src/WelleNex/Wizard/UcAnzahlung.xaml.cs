@@ -1,5 +1,3 @@
-using DecimalNumbers = WelleNex._Resources.Resources.Extensions.DecimalNumbers;
-
 // ReSharper disable once CheckNamespace
 namespace WelleNex.Wizard
 {
@@ -14,6 +12,7 @@ namespace WelleNex.Wizard
 		{
 			DataContext = new AnzahlungViewModel(vm);
 			InitializeComponent();
+			ComboBoxKasse.ItemsSource = DbModel.StaticTables.KassenbuchKasse.Collection;
 		}
 
 		#endregion // Main functions
