@@ -194,6 +194,7 @@ namespace WelleNex.DbModel.DAL
 		                                                   (DbModel.TableDescription.DokumentAngebotPosition) dokumentPositionLocalCopy));
 		                                       }
                                            }
+                                           return;
 		                               }
 
 		                               DbModel.TableDescription.DokumentAngebot tmpAngebot = First(angebot.ID);

@@ -207,6 +207,7 @@ namespace WelleNex.DbModel.DAL
 		                                                   (DbModel.TableDescription.DokumentAuftragPosition) dokumentPositionLocalCopy));
 		                                       }
 		                                   }
+		                                   return;
 		                               }
 
 		                               DbModel.TableDescription.DokumentAuftrag tmpAuftrag = First(auftrag.ID);

@@ -220,6 +220,7 @@ namespace WelleNex.DbModel.DAL
                                     () => StaticTables.BestellungenPositionen.Collection.Remove((TableDescription.DokumentBestellungPosition)dokumentPositionLocalCopy));
                             }
                         }
+                        return;
                     }
 
                     TableDescription.DokumentBestellung original = DokumentBestellung.First(bestellung.ID);

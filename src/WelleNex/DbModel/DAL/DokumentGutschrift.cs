@@ -267,6 +267,7 @@ namespace WelleNex.DbModel.DAL
                                 Application.Current.Dispatcher.Invoke(() => StaticTables.GutschriftenPositionen.Collection.Remove((TableDescription.DokumentGutschriftPosition)dokumentPositionLocalCopy));
                             }
                         }
+                        return;
                     }
 
                     // Die Folgende Abfrage ist nötig, weil sonst die Positionen, die in der Datenbank gelöscht wurden, immer noch am Objekt angezeigt werden.

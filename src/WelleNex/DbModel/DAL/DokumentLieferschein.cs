@@ -198,6 +198,7 @@ namespace WelleNex.DbModel.DAL
                             Application.Current.Dispatcher.Invoke(() => StaticTables.LieferscheinePositionen.Collection.Remove(lieferscheinPosition));
                         }
                     }
+                    return;
                 }
 
                 DbModel.TableDescription.DokumentLieferschein gespeicherterLieferschein = DokumentLieferschein.First(lieferschein.ID);

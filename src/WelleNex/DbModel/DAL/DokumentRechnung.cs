@@ -229,6 +229,12 @@ namespace WelleNex.DbModel.DAL
                                 }));
                             }
                         }
+                        foreach (var payment in rechnung.Payments)
+                        {
+                            payment._DELETE = true;
+                            Payment.UpdateInsertDelete(payment);
+                        }
+                        return;
                     }
 
                     // Ansonsten alle alten Positionen suchen, die nicht in der snapshotPositionen sind, und löschen

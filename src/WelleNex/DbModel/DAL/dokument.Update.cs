@@ -8,42 +8,48 @@ namespace WelleNex.DbModel.DAL
     {
         public static void Update(DbModel.TableDescription.Dokument dokument, DbModel.TableDescription.Dokument oldDokument)
         {
-            var angebot = dokument as DokumentAngebot;
+            var angebot = dokument as TableDescription.DokumentAngebot;
 
 
             if (angebot != null)                                                                                                    
             {
-                OffersListView.Instance.Helper.DoInsertUpdateDelete(angebot, ElementAction.Update, (DokumentAngebot)oldDokument); 
+                OffersListView.Instance.Helper.DoInsertUpdateDelete(angebot, ElementAction.Update, (TableDescription.DokumentAngebot)oldDokument); 
+                return;
             }
 
-            var auftragsbestätigung = dokument as DokumentAuftrag;
+            var auftragsbestätigung = dokument as TableDescription.DokumentAuftrag;
             if (auftragsbestätigung != null)
             {
-                OrderConfirmationsListView.Instance.Helper.DoInsertUpdateDelete(auftragsbestätigung, ElementAction.Update, (DokumentAuftrag)oldDokument);
+                OrderConfirmationsListView.Instance.Helper.DoInsertUpdateDelete(auftragsbestätigung, ElementAction.Update, (TableDescription.DokumentAuftrag)oldDokument);
+                return;
             }
 
-            var bestellung = dokument as DokumentBestellung;
+            var bestellung = dokument as TableDescription.DokumentBestellung;
             if (bestellung != null)
             {
-                OrdersListView.Instance.Helper.DoInsertUpdateDelete(bestellung, ElementAction.Update, (DokumentBestellung)oldDokument);
+                OrdersListView.Instance.Helper.DoInsertUpdateDelete(bestellung, ElementAction.Update, (TableDescription.DokumentBestellung)oldDokument);
+                return;
             }
 
-            var gutschrift = dokument as DokumentGutschrift;
+            var gutschrift = dokument as TableDescription.DokumentGutschrift;
             if (gutschrift != null)
             {
-                CreditNotesListView.Instance.Helper.DoInsertUpdateDelete(gutschrift, ElementAction.Update, (DokumentGutschrift)oldDokument);
+                CreditNotesListView.Instance.Helper.DoInsertUpdateDelete(gutschrift, ElementAction.Update, (TableDescription.DokumentGutschrift)oldDokument);
+                return;
             }
 
-            var lieferschein = dokument as DokumentLieferschein;
+            var lieferschein = dokument as TableDescription.DokumentLieferschein;
             if (lieferschein != null)
             {
-                DeliveryNotesListView.Instance.Helper.DoInsertUpdateDelete(lieferschein, ElementAction.Update, (DokumentLieferschein)oldDokument);
+                DeliveryNotesListView.Instance.Helper.DoInsertUpdateDelete(lieferschein, ElementAction.Update, (TableDescription.DokumentLieferschein)oldDokument);
+                return;
             }
 
-            var rechnung = dokument as DokumentRechnung;
+            var rechnung = dokument as TableDescription.DokumentRechnung;
             if (rechnung != null)
             {
-                InvoicesListView.Instance.Helper.DoInsertUpdateDelete(rechnung, ElementAction.Update, (DokumentRechnung)oldDokument);
+                InvoicesListView.Instance.Helper.DoInsertUpdateDelete(rechnung, ElementAction.Update, (TableDescription.DokumentRechnung)oldDokument);
+                return;
             }
 
             Logger.Error("Unknown Document");

@@ -7,7 +7,7 @@ using WelleNex.Extensions;
 using WelleNex.Extensions.Lists;
 using WelleNex.Wizard;
 using WelleNex.Common;
-using WelleNex.DbModel.StaticTables;
+using static WelleNex.DbModel.StaticTables;
 
 namespace WelleNex.ListViews.Documents
 {
