@@ -57,22 +57,23 @@ namespace WelleNex.Wizard
         {
             var kunde = ListViewAdressen.SelectedItem as Customer;
             var lieferant = ListViewAdressen.SelectedItem as Distributor;
+            var dialog = _wiAnsprechpartner.Instance;
             if (kunde != null)
             {
-                _wiAnsprechpartner.Instance.SetData(kunde);
+                dialog.SetData(kunde);
             }
             else if (lieferant != null)
             {
-                _wiAnsprechpartner.Instance.SetData(lieferant);
+                dialog.SetData(lieferant);
             }
             else
             {
                 return;
             }
-            _wiAnsprechpartner.Instance.ShowDialog();
-            if (_wiAnsprechpartner.Instance.DialogResult)
+            dialog.ShowDialog();
+            if (dialog.DialogResult)
             {
-                AdresseUebernehmen(kunde != null ? (object)_wiAnsprechpartner.Instance.GetDataCustomer() : _wiAnsprechpartner.Instance.GetDataDistributor());
+                AdresseUebernehmen(kunde != null ? (object)dialog.GetDataCustomer() : dialog.GetDataDistributor());
             }
         }
 

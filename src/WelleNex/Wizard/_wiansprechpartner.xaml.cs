@@ -26,6 +26,8 @@ namespace WelleNex.Wizard
         private _wiAnsprechpartner()
         {
             InitializeComponent();
+            // ein geschlossenes Fenster lässt sich nicht wieder zeigen: für das nächste Mal ein neues
+            Closed += (sender, e) => Instance = new _wiAnsprechpartner();
         }
 
         public static _wiAnsprechpartner Instance { get; private set; }
