@@ -64,12 +64,18 @@ namespace WelleNex.Common
 
         public static void Activate()
         {
-            ActiveWorkerCount++;
+            lock (_activeWorkerCountLockObject)
+            {
+                ActiveWorkerCount++;
+            }
         }
 
         public static void End()
         {
-            ActiveWorkerCount--;
+            lock (_activeWorkerCountLockObject)
+            {
+                ActiveWorkerCount--;
+            }
         }
 
         private static event ActiveChangeHandler ActiveChanged;

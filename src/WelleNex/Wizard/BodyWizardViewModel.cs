@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using WelleNex.Common;
 using WelleNex.DbModel;
 using WelleNex.DbModel.TableDescription;
@@ -183,6 +184,16 @@ namespace WelleNex.Wizard
                     if (!StaticTables.DokumentRechnungWiederholung.Collection.Contains(NewDocumentWiederholung))
                     {
                         StaticTables.DokumentRechnungWiederholung.Collection.Add(NewDocumentWiederholung);
+                    }
+                }
+                else if (rechnung != null)
+                {
+                    var collection = (from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == rechnung.ID select x).ToList();
+
+                    foreach (var item in collection)
+                    {
+                        DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
+                        StaticTables.DokumentRechnungWiederholung.Collection.Remove(item);
                     }
                 }
                 return true;

@@ -66,16 +66,6 @@ namespace WelleNex.Wizard
             set
             {
                 NewDocument.WiederholungStatus = value;
-
-                if (!value)
-                {
-                    var collection = from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == NewDocument.ID select x;
-
-                    foreach (var item in collection)
-                    {
-                        DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
-                    }
-                }
                 OnPropertyChanged("WiederholungsStatus");
             }
         }
