@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using WelleNex.NewDbModel.DbDescription;
 
 namespace WelleNex.DbModel
 {
@@ -8,7 +9,7 @@ namespace WelleNex.DbModel
     ///     darum hält die Basis nur ID und das Löschkennzeichen.
     /// </summary>
     [Serializable]
-    public abstract class DbModelBase : INotifyPropertyChanged
+    public abstract class DbModelBase : INotifyPropertyChanged, DbDescriptionBase
     {
         private int _id;
 

@@ -70,7 +70,7 @@ namespace WelleNex.NewDbModel.DbModel
             KontaktpersonName = carrier.KontaktpersonName;
             LieferAdresse = carrier.LieferAdresse;
             NotUseMwst = carrier.NotUseMwst;
-            Nummer = new NumberString(carrier.Nummer);
+            Nummer = new NumberString(carrier.Nummer.Value);
             Ort = carrier.Ort;
             PLZ = carrier.PLZ;
             KontaktpersonPosition = carrier.KontaktpersonPosition;
@@ -538,7 +538,7 @@ namespace WelleNex.NewDbModel.DbModel
                 Field2 = Field2,
                 Ort = Ort,
                 PLZ = PLZ,
-                Nummer = Nummer.Value,
+                Nummer = new NumberString(Nummer.Value),
                 Telefax = Telefax,
                 Gruppe = Gruppe, Homepage = Homepage,
                 Kommentar = Kommentar,

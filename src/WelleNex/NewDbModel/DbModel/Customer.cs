@@ -88,7 +88,7 @@ namespace WelleNex.NewDbModel.DbModel
             _nachname = customer.Nachname;
             _notUseMwst = customer.NotUseMwst;
             _notUsePaymentsReminder = customer.NotUsePaymentsReminder;
-            _nummer = new NumberString(customer.Nummer);
+            _nummer = new NumberString(customer.Nummer.Value);
             _ort = customer.Ort;
             _plz = customer.PLZ;
             _rabatt = customer.Rabatt;
@@ -633,7 +633,7 @@ namespace WelleNex.NewDbModel.DbModel
                 Email = Email, Field1 = Field1, Field2 = Field2, Field3 = Field3,
                 Field4 = Field4, Field5 = Field5, Field6 = Field6, Field7 = Field7,
                 Field8 = Field8, Field9 = Field9, Field10 = Field10,
-                Firma = Firma, Nummer = Nummer.Value,
+                Firma = Firma, Nummer = new NumberString(Nummer.Value),
                 Kontaktperson = Kontaktperson,
                 Gruppe = Gruppe,
                 Homepage = Homepage, ID_Carrier = ID_Carrier,

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
 

@@ -74,7 +74,7 @@ namespace WelleNex.NewDbModel.DbModel
             _meineKundennummer = distributor.MeineKundennummer;
             _kontaktpersonName = distributor.KontaktpersonName;
             _notUseMwst = distributor.NotUseMwst;
-            _nummer = new NumberString(distributor.Nummer);
+            _nummer = new NumberString(distributor.Nummer.Value);
             _ort = distributor.Ort;
             _plz = distributor.PLZ;
             _kontaktpersonPosition = distributor.KontaktpersonPosition;
@@ -572,7 +572,7 @@ namespace WelleNex.NewDbModel.DbModel
                 Field2 = Field2,
                 Ort = Ort,
                 PLZ = PLZ,
-                Nummer = Nummer.Value,
+                Nummer = new NumberString(Nummer.Value),
                 Telefax = Telefax,
                 Gruppe = Gruppe,
                 Homepage = Homepage,

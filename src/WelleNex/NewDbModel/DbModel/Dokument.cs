@@ -94,7 +94,7 @@ namespace WelleNex.NewDbModel.DbModel
             _idCustomers = val.ID_Customer;
             _idDistributors = val.ID_Distributor;
             _bearbeiter = val.Bearbeiter;
-            _betreff = new NumberString(val.Betreff);
+            _betreff = new NumberString(val.Betreff.Value);
             _curCode = val.CurCode;
             _faelligkeitsDatum = val.FaelligkeitsDatum;
             _extraText = val.ExtraText;
@@ -1023,7 +1023,7 @@ namespace WelleNex.NewDbModel.DbModel
                            ID_Customer = ID_Customer,
                            ID_Distributor = ID_Distributor,
                            Bearbeiter = Bearbeiter,
-                           Betreff = Betreff.Value,
+                           Betreff = new NumberString(Betreff.Value),
                            CurCode = CurCode,
                            FaelligkeitsDatum = FaelligkeitsDatum,
                            ExtraText = ExtraText,

@@ -1,6 +1,6 @@
 using System.Linq;
 using WelleNex.NewDbModel.DbDescription;
-using WelleNex.NewDbModel.Manager.Managers;
+using WelleNex.NewDbModel.Manager;
 
 // ReSharper disable once CheckNamespace
 namespace WelleNex.NewDbModel.DbModel

@@ -4,7 +4,7 @@ using System.Linq;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Einstellungen;
 using WelleNex.NewDbModel.DbDescription;
-using WelleNex.NewDbModel.Manager.Managers;
+using WelleNex.NewDbModel.Manager;
 
 // ReSharper disable once CheckNamespace
 namespace WelleNex.NewDbModel.DbModel

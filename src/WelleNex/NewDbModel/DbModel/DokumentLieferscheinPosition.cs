@@ -1,7 +1,6 @@
 using System.Linq;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {

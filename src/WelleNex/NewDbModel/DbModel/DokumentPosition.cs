@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using WelleNex.Einstellungen;
 using WelleNex.NewDbModel.DbDescription;
-using WelleNex.NewDbModel.Manager.Managers;
+using WelleNex.NewDbModel.Manager;
 
 // ReSharper disable once CheckNamespace
 namespace WelleNex.NewDbModel.DbModel

@@ -9,7 +9,6 @@ using WelleNex.DbModel.TableDescription;
 using WelleNex.Einstellungen;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {

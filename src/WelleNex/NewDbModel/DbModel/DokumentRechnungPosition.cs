@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {

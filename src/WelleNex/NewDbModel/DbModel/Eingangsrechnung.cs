@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using WelleNex.DbModel.TableDescription;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {
@@ -305,7 +307,7 @@ namespace WelleNex.NewDbModel.DbModel
                 BetragNetto = BetragNetto,
                 Bezahlt = Bezahlt,
                 Blz = Blz,
-                Buchungsnummer = Buchungsnummer,
+                Buchungsnummer = new NumberString(Buchungsnummer),
                 DatumFaelligkeit = DatumFaelligkeit,
                 DatumPosteingang = DatumPosteingang,
                 DatumRechnung = DatumRechnung,
@@ -320,6 +322,46 @@ namespace WelleNex.NewDbModel.DbModel
                 Verwendungszweck = Verwendungszweck,
                 VorlageName = VorlageName
             };
+        }
+
+        protected override List<DbModelBase> InsertUpdateDependencies()
+        {
+            return new List<DbModelBase>();
+        }
+
+        protected override List<DbModelBase> DeleteDependencies()
+        {
+            return new List<DbModelBase>();
+        }
+
+        protected override void DeleteFromManager(DbModelBase element)
+        {
+            Managers.Eingangsrechnung.Remove((Eingangsrechnung) element);
+        }
+
+        protected override void AddToManager(DbModelBase element)
+        {
+            Managers.Eingangsrechnung.Add((Eingangsrechnung) element);
+        }
+
+        protected override bool ManagerContains(DbModelBase element)
+        {
+            return Managers.Eingangsrechnung.Collection.Contains(element);
+        }
+
+        public override Type GetDbDescriptionType()
+        {
+            return typeof(EingangsrechnungDescription);
+        }
+
+        public override string GetTableName()
+        {
+            return Managers.Eingangsrechnung.TableName;
+        }
+
+        public override List<DbModelBase> GetAllOwners()
+        {
+            return new List<DbModelBase>();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 using WelleNex.Einstellungen;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using WelleNex.NewDbModel.Collections;
-using WelleNex.NewDbModel.DbGears;
-using WelleNex.NewDbModel.DbModel.TemplateXml;
-using WelleNex.NewDbModel.DbModel.TemplateXml.Abschnitte;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
 

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using WelleNex.DataAccess;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.FileUtility;
 using WelleNex.NewDbModel.DbDescription;
@@ -123,7 +122,7 @@ namespace WelleNex.NewDbModel.DbModel
             UseStock = product.UseStock;
             VAT = product.VAT;
             Category = product.Category;
-            CodeNr = new NumberString(product.CodeNr);
+            CodeNr = new NumberString(product.CodeNr.Value);
             Description = product.Description;
             Discount = product.Discount;
         }
@@ -701,7 +700,7 @@ namespace WelleNex.NewDbModel.DbModel
                 UseStock = UseStock,
                 VAT = VAT,
                 Category = Category,
-                CodeNr = CodeNr.Value,
+                CodeNr = new NumberString(CodeNr.Value),
                 Description = Description,
                 Discount = Discount,
                 Field3 = Field3

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using WelleNex.DataAccess;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;

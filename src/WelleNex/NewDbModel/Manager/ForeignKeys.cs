@@ -2,8 +2,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using WelleNex.NewDbModel;
 using WelleNex.NewDbModel.DbModel;
-using WelleNex.Wpf.Helpers;
-using WelleNexCommon.Helper;
 
 namespace WelleNex.NewDbModel.Manager
 {
