@@ -44,7 +44,7 @@ namespace WelleNex.NewDbModel.DbModel
         private string _zahlungsBedingungen;
 
         public Distributor()
-            : base(new CarrierDescription())
+            : base(new DistributorDescription())
         {
         }
 

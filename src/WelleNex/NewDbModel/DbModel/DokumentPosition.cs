@@ -79,7 +79,7 @@ namespace WelleNex.NewDbModel.DbModel
             set
             {
                 _idProduct = value;
-                Product = null;
+                Product = GetProduct();
                 OnPropertyChanged("ID_Product");
             }
         }

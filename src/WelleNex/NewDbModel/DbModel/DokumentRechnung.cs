@@ -18,6 +18,7 @@ namespace WelleNex.NewDbModel.DbModel
 
         public DokumentRechnung(DokumentDescription description) : base(description)
         {
+            _status = description.Status;
         }
 
         public DokumentRechnung()

@@ -22,6 +22,25 @@ namespace WelleNex.NewDbModel.DbModel
 
         public Eingangsrechnung(DbDescriptionBase dbObject) : base(dbObject)
         {
+            var val = (EingangsrechnungDescription) dbObject;
+            _betragBrutto = val.BetragBrutto;
+            _betragNetto = val.BetragNetto;
+            _bezahlt = val.Bezahlt;
+            _blz = val.Blz;
+            _buchungsnummer = val.Buchungsnummer.Value;
+            _datumFaelligkeit = val.DatumFaelligkeit;
+            _datumPosteingang = val.DatumPosteingang;
+            _datumRechnung = val.DatumRechnung;
+            _idCarriers = val.ID_Carrier;
+            _idCustomers = val.ID_Customer;
+            _idDistributors = val.ID_Distributor;
+            _idEingangsrechnungenRechnungsarten = val.ID_EingangsrechnungRechnungsart;
+            _kommentar = val.Kommentar;
+            _konto = val.Konto;
+            _rechnungsnummer = val.Rechnungsnummer;
+            _rechnungssteller = val.Rechnungssteller;
+            _verwendungszweck = val.Verwendungszweck;
+            _vorlageName = val.VorlageName;
         }
 
         #endregion

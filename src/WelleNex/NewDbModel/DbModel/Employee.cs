@@ -112,6 +112,7 @@ namespace WelleNex.NewDbModel.DbModel
             _moSollstunden = dbObject.MoSollstunden;
             _moVon = dbObject.MoVon;
             _nachname = dbObject.Nachname;
+            _vorname = dbObject.Vorname;
             _ort = dbObject.Ort;
             _plz = dbObject.PLZ;
             _position = dbObject.Position;
@@ -975,6 +976,7 @@ namespace WelleNex.NewDbModel.DbModel
                 MoSollstunden = _moSollstunden,
                 MoVon = MoVon,
                 Nachname = Nachname,
+                Vorname = Vorname,
                 Ort = Ort,
                 PLZ = PLZ,
                 Position = Position,

@@ -85,7 +85,7 @@ namespace WelleNex.NewDbModel.DbModel
 
         private decimal _vat;
 
-        public Product() : base(new CustomerDescription())
+        public Product() : base(new ProductDescription())
         {
         }
 

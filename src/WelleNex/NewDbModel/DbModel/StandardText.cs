@@ -16,6 +16,9 @@ namespace WelleNex.NewDbModel.DbModel
 
         public StandardText(StandardTextDescription dbObject) : base(dbObject)
         {
+            _category = dbObject.Category;
+            _key = dbObject.Key;
+            _val = dbObject.Val;
         }
 
         public string Category
