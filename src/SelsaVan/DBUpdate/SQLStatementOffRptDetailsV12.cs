@@ -9,7 +9,7 @@ namespace SelsaVan.DBUpdate
         public static string getSQLStatement(string targetPath)
         {
             string cols1 = "ID, ID_DokumentAngebot, HauptGruppe, PosNummer, PosIndex, Artikelname, Beschreibung, EinzelpreisNetto, Menge, Einheit, RabattProzent, MwStProzent, ID_Product, SubGruppe";
-            string cols2 = "ID, KVID, HauptGruppe, AllPos, Index, Artikel, Beschreibung, Betrag, Menge, Einheit, perRabatt, ProdMwSt, ProdID, SubGruppe";
+            string cols2 = "ID, KVID, HauptGruppe, AllPos, [Index], Artikel, Beschreibung, Betrag, Menge, Einheit, perRabatt, ProdMwSt, ProdID, SubGruppe";
             string from = "OffRptDetails";
             string to = "DokumentAngebotPosition";
 

@@ -105,16 +105,16 @@ namespace WelleNex.Backup
 
 
 
-                string networkZipPath = Path.Combine(kbTargetFolder, "network" + mandantenName);
+                string networkZipPath = Path.Combine(Paths.BackupTempOrdner.GetPathWithAnotherRoot(Pfad.AppRoot), "network" + mandantenName);
 
-                File.Copy(networkPath, networkZipPath, true);
+                DirectoryCopy.Copy(networkPath, networkZipPath, true);
             }
             if (File.Exists(zipPath))
             {
                 File.Delete(zipPath);
             }
-            ZipFile.CreateFromDirectory(Paths.BackupTempOrdner.AbsoluterPfad, zipPath);
-            DeleteDirectory(Paths.BackupTempOrdner.AbsoluterPfad);
+            ZipFile.CreateFromDirectory(Paths.BackupTempOrdner.GetPathWithAnotherRoot(Pfad.AppRoot), zipPath);
+            DeleteDirectory(Paths.BackupTempOrdner.GetPathWithAnotherRoot(Pfad.AppRoot));
         }
         public static void KnBackup(string knTargetFolder)
         {
@@ -126,8 +126,8 @@ namespace WelleNex.Backup
             {
                 File.Delete(knZipPath);
             }
-            ZipFile.CreateFromDirectory(Paths.KnBackupTempOrdner.AbsoluterPfad, knZipPath);
-            DeleteDirectory(Paths.KnBackupTempOrdner.AbsoluterPfad);
+            ZipFile.CreateFromDirectory(Paths.KnBackupTempOrdner.GetPathWithAnotherRoot(Pfad.AppRoot), knZipPath);
+            DeleteDirectory(Paths.KnBackupTempOrdner.GetPathWithAnotherRoot(Pfad.AppRoot));
         }
 
         public static void DeleteDirectory(string targetDir)
@@ -184,7 +184,7 @@ namespace WelleNex.Backup
                         var man = Mandant.ReadMandant(i, tempMandantenSettingsPath);
                         if (man == null) continue;
 
-                        back.Add(new BackupAndRestoreInstructionEntry(man.Netzwerk == WelleNex._Resources.Languages.Strings.JA ? LocationType.Lokal : LocationType.Netzwerk, man.Name));
+                        back.Add(new BackupAndRestoreInstructionEntry(man.Netzwerk == "1" ? LocationType.Netzwerk : LocationType.Lokal, man.Name));
                     }
 
                 }
@@ -347,11 +347,11 @@ namespace WelleNex.Backup
                 var settingsManList = StaticMandantenListe.GetAllMandanten(Paths.SettingsDatei.GetPathWithAnotherRoot(fromRoot), Paths.MandantenSettingsDatei.GetPathWithAnotherRoot(fromRoot));
                 foreach (Mandant man in settingsManList)
                 {
-                    if (man.Netzwerk != "1") continue;
+                    if (man.Netzwerk != "1" || man.Name != MandantenName) continue;
 
                     var mandantenName = Mandant.ConvertMandantenNummerToInternerName(man.Nummer);
                     
-                    var iniReader = new IniReader(Paths.MandantenSettingsDatei.GetPathWithAnotherRoot(fromRoot));
+                    var iniReader = new IniReader(Path.Combine(Paths.MandantenOrdner.GetPathWithAnotherRoot(fromRoot), man.Nummer, Paths.SettingsDatei.Name));
                     string sourcePath = iniReader.GetSetting("Network", "Path");
                     string destPath = Path.Combine(fromRoot, "network" + mandantenName);
                     Settings.Netzwerk.CopyToNetworkPath(sourcePath, destPath);

@@ -3,6 +3,7 @@
 -- oeffentlichen Eigenschaften der Klassen in DbModel/TableDescription (DalBase bildet sie per Reflection ab, Name = Spalte),
 -- die Typen stammen aus der SelsaVan-DDL (src/SelsaVan/DBUpdate), sonst aus dem Eigenschaftstyp:
 -- string TEXT(255) oder MEMO, int INTEGER, decimal DOUBLE, bool BIT, DateTime? DATETIME, NumberString TEXT(255)
+-- Dazu die Spalte Rabatt der Belegtabellen, in die die Uebernahme alter Daten (SelsaVan V12) den Kundenrabatt schreibt
 -- Jede Anweisung endet mit einem Semikolon, Zeilen mit -- am Anfang sind Kommentare
 
 -- ActionLog
@@ -185,6 +186,7 @@ CREATE TABLE DokumentAngebot (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DOUBLE,
     [ZuschlagProzent] DOUBLE,
     [ID_Distributor] INTEGER,
@@ -262,6 +264,7 @@ CREATE TABLE DokumentAuftrag (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DOUBLE,
     [ZuschlagProzent] DOUBLE,
     [ID_Distributor] INTEGER,
@@ -339,6 +342,7 @@ CREATE TABLE DokumentBestellung (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DOUBLE,
     [ZuschlagProzent] DOUBLE,
     [ID_Distributor] INTEGER,
@@ -416,6 +420,7 @@ CREATE TABLE DokumentGutschrift (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DOUBLE,
     [ZuschlagProzent] DOUBLE,
     [ID_Distributor] INTEGER,
@@ -493,6 +498,7 @@ CREATE TABLE DokumentLieferschein (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DOUBLE,
     [ZuschlagProzent] DOUBLE,
     [ID_Distributor] INTEGER,
@@ -571,6 +577,7 @@ CREATE TABLE DokumentRechnung (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DOUBLE,
     [ZuschlagProzent] DOUBLE,
     [ID_Distributor] INTEGER,

@@ -9,7 +9,7 @@ namespace WelleNex.Einstellungen
     ///     Die Einstellungen des Mandanten: Zeilen der Tabelle Setting (Section, Key, Val), beim ersten Zugriff geladen
     ///     und bei jeder Änderung gleich gespeichert. Die Netzwerkeinstellung steht in settings.ini.
     /// </summary>
-    public class Settings
+    public partial class Settings
     {
         private static Settings _instance;
         private Dictionary<string, DbModel.TableDescription.Setting> _zeilen;

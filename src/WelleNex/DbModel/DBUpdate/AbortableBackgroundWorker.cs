@@ -24,7 +24,9 @@ namespace WelleNex.DbModel.DBUpdate
         {
             if (_workerThread != null)
             {
-                _workerThread.Abort();
+                // .NET kennt kein Thread.Abort mehr: die Arbeit wird abgebrochen, sobald sie CancellationPending prüft
+                WorkerSupportsCancellation = true;
+                CancelAsync();
                 _workerThread = null;
             }
         }

@@ -31,7 +31,7 @@ namespace WelleNex.DbModel.DBUpdate
         private static void MigrateToKb2011(string database)
         {
             var connectionString = string.Format(ConnectionStringTemplate, database);
-            string listpath = database.ToLower().Replace("database\\main.mdb", "list");
+            string listpath = database.ToLower().Replace(Path.Combine("database", "main.mdb.migrationtemp"), "list");
 
             var encoding = System.Text.Encoding.GetEncoding("iso-8859-1");
 
@@ -513,7 +513,7 @@ namespace WelleNex.DbModel.DBUpdate
                             {
                                 // Fortschrittsstatusmeldung
                                 reportProgress.Invoke(
-                                    (int) (i/migrationCount),
+                                    (int) (i/migrationCount*100),
                                     "Vorbeireitung der Migration von Mandant Nr. " + (actualest + 1) +
                                     " von " + mandantCount + " ...");
 
@@ -532,7 +532,7 @@ namespace WelleNex.DbModel.DBUpdate
                                 //Copy SettingsFile
                                 File.Copy(Paths.SettingsDatei.GetPathWithAnotherRoot(source), Paths.SettingsDatei.GetPathWithAnotherRoot(dest), true);
                                 //.Copy software/Settings/Software.ini  Software/mandanten/temp/Settings/Software.ini
-                                if (mandant.Netzwerk == Strings.NEIN)
+                                if (mandant.Netzwerk != "1")
                                 {
                                     // Copy Database files to Database Folder
                                     string oldPath = Path.Combine(source, Paths.DatabaseOrdner.Name, Paths.DatabaseDatei.Name);
@@ -736,7 +736,7 @@ namespace WelleNex.DbModel.DBUpdate
                 {
                     Directory.CreateDirectory(info.DirectoryName);
                 }
-                File.Copy(Pfad.AppRoot + "\\database\\main_leer.mdb", newPath, true);
+                LeereDatenbank.Erstellen(newPath);
             }
 
             if (before2011)
@@ -773,7 +773,7 @@ namespace WelleNex.DbModel.DBUpdate
 
                         if (i == 12)
                         {
-                            if (replaceDatabase)
+                            if (report != null)
                             {
                                 OnTheFlyUpdatesTillV12(temppath);
                             }
@@ -1071,7 +1071,7 @@ namespace WelleNex.DbModel.DBUpdate
                 var result = checkdbversioncommand.ExecuteScalar();
                 int ID = Convert.ToInt32(result);
                 OleDbCommand dbversioncommand =
-                    new OleDbCommand(
+                    new OleDbCommand(result == null ? "INSERT INTO Setting ([Section], [Key], [Val]) VALUES ('Database', 'Version', '" + DbUpdateInfo.CurrentDbVersion + "')" :
                         "UPDATE Setting Set Val = " + DbUpdateInfo.CurrentDbVersion + "  WHERE [ID] = " + ID + " ", versionConnection);
                 dbversioncommand.ExecuteNonQuery();
             }
