@@ -169,7 +169,7 @@ namespace WelleNex
                 return;
             }
             //Aufruf des Webbrowser
-            Process.Start(url);
+            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
         }
 
         /// <summary>

@@ -104,7 +104,7 @@ namespace WelleNex.Common
             {
                 string mail = string.Format("mailto:{0}", ButtonEmailText.Text);
 
-                Process.Start(mail);
+                Process.Start(new ProcessStartInfo(mail) { UseShellExecute = true });
             }
             catch (Exception ex)
             {

@@ -21,7 +21,11 @@ namespace WelleNex.ExceptionHandler
             set { TextBoxName.Text = value; }
         }
 
-        public bool? DialogResult { get; set; }
+        public new bool? DialogResult
+        {
+            get { return base.DialogResult; }
+            set { base.DialogResult = value; }
+        }
 
         public string SenderAddress
         {
