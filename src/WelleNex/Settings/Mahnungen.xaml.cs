@@ -1,9 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using WelleNex.Common.Utilities;
 using WelleNex.Einstellungen;
-using Xceed.Wpf.Toolkit.Primitives;
 
 namespace WelleNex.Einstellungen.SubEinstellungen
 {
