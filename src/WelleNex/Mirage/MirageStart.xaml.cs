@@ -191,7 +191,7 @@ namespace WelleNex.Mirage
             {
                 if ((File.GetAttributes(Paths.MirageLicDatei.AbsoluterPfad) & FileAttributes.ReadOnly) != FileAttributes.ReadOnly)
                 {
-                    lic.Prepare(Paths.MirageLicDatei.AbsoluterPfad, Marshal.PtrToStringBSTR(ptrReadKey));
+                    FehlerRes = lic.Prepare(Paths.MirageLicDatei.AbsoluterPfad, Marshal.PtrToStringBSTR(ptrReadKey));
                 }
                 else
                 {
