@@ -87,7 +87,7 @@ namespace WelleNex.Tests
         }
 
         [Fact]
-        public void StartUpdateHebtVersion13AufVersion18UndBehaeltDieDaten()
+        public void StartHebtDatenbankVersion13AufVersion18UndBehaeltDieDaten()
         {
             var pfad = DatenbankVersion13();
             Ausfuehren(pfad,
@@ -101,7 +101,7 @@ namespace WelleNex.Tests
                 "INSERT INTO ProductMovement (ID_Product, Quantity, Comment) VALUES (7, 3, 'Verkauf')",
                 "INSERT INTO KassenbuchKasse (Name, NaechsteNummer) VALUES ('Hauptkasse', 42)");
 
-            Assert.True(DatabaseUpdater.StartupDatabaseUpdate(pfad, 13));
+            DatenbankStart.Ausfuehren();
 
             foreach (var dokument in Dokumente)
             {
