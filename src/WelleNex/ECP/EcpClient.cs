@@ -35,7 +35,6 @@ namespace WelleNex.ECP
             binding.MessageEncoding = WSMessageEncoding.Text;
             binding.TextEncoding = Encoding.UTF8;
             binding.TransferMode = TransferMode.Buffered;
-            binding.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
             binding.UseDefaultWebProxy = true;
             binding.Security.Mode = BasicHttpSecurityMode.Transport;
 

@@ -105,6 +105,24 @@ namespace WelleNex.Einstellungen
             set { Set("Settings", "ERechnungPath", value); }
         }
 
+        /// <summary>
+        ///     Adresse des e-Rechnungs-Webservice (ER>B), an den "Hochladen" die eRechnung schickt
+        /// </summary>
+        public string ERechnungServiceUrl
+        {
+            get { return Get("Settings", "ERechnungServiceUrl", "https://txm.portal.at/at.gv.bmf.erb/V2"); }
+            set { Set("Settings", "ERechnungServiceUrl", value); }
+        }
+
+        /// <summary>
+        ///     Adresse des Testservers von ER>B ("Testserver" beim Hochladen)
+        /// </summary>
+        public string ERechnungTestServiceUrl
+        {
+            get { return Get("Settings", "ERechnungTestServiceUrl", "https://txm.portal.at/at.gv.bmf.erb.test/V2"); }
+            set { Set("Settings", "ERechnungTestServiceUrl", value); }
+        }
+
         public string EingangsrechnungsnummerNn
         {
             get { return Get("Settings", "EingangsrechnungsnummerNn", "0"); }

@@ -197,7 +197,7 @@ namespace WelleNex.Wizard
 
     public static class eRechnungClient
     {
-        public static void Send(string xml, string serviceUrl,string serviceUser, string servicePassword, bool test = false)
+        public static bool Send(string xml, string serviceUrl,string serviceUser, string servicePassword, bool test = false)
         {
             byte[] bytes = null;
             try
@@ -207,6 +207,7 @@ namespace WelleNex.Wizard
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
+                return false;
             }
         
             try
@@ -224,11 +225,10 @@ namespace WelleNex.Wizard
                 binding.MessageEncoding = WSMessageEncoding.Text;
                 binding.TextEncoding = Encoding.UTF8;
                 binding.TransferMode = TransferMode.Buffered;
-                binding.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
                 binding.UseDefaultWebProxy = true;
 
                 binding.Security = new BasicHttpSecurity();
-                binding.Security.Mode = BasicHttpSecurityMode.Transport;
+                binding.Security.Mode = serviceUrl.StartsWith("https:", StringComparison.OrdinalIgnoreCase) ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
                 binding.Security.Transport = new HttpTransportSecurity();
                 binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
                 binding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.None; 
@@ -243,6 +243,7 @@ namespace WelleNex.Wizard
                         if (response.Item is ERechnungReference.DeliverySuccessType)
                         {
                             System.Windows.Forms.MessageBox.Show("Die Datei wurde zugestellt");
+                            return true;
                         }
                         else
                         {
@@ -250,11 +251,11 @@ namespace WelleNex.Wizard
                             if (((ERechnungReference.DeliveryErrorType)response.Item).ErrorDetail.Length >= 1)
                             {
                                 errorString = "Die Rechnung konnte nicht zugestellt werden. Folgende Fehler sind aufgetreten:";
-                                if (((ERechnungReference.DeliveryErrorType)response.Item).ErrorDetail.Length == 2)
+                                if (((ERechnungReference.DeliveryErrorType)response.Item).ErrorDetail.Length == 1)
                                 {
                                     errorString = "Die Rechnung konnte nicht zugestellt werden. Folgender Fehler ist aufgetreten:";
                                 }
-                                for (int i = 0; i < (((ERechnungReference.DeliveryErrorType)response.Item).ErrorDetail.Length - 1); i++)
+                                for (int i = 0; i < ((ERechnungReference.DeliveryErrorType)response.Item).ErrorDetail.Length; i++)
                                 {
                                     errorString = errorString + "\r\n\n" + ((ERechnungReference.DeliveryErrorType)response.Item).ErrorDetail[i].Message;
                                 }
@@ -268,6 +269,7 @@ namespace WelleNex.Wizard
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
             }
+            return false;
         }
 
         public class SecurityHeader : MessageHeader

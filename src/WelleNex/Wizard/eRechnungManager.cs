@@ -32,21 +32,19 @@ namespace WelleNex.Wizard
                 if (toFile)
                 {
                     SerializeToFile(rechnung, path);
-                    return true;
                 }
 
                 if (send)
                 {
                     String xmlString = SerializeToString(rechnung);
 
-                    eRechnungClient.Send(
+                    return eRechnungClient.Send(
                         xmlString,
-                        test ? "https://txm.portal.at/at.gv.bmf.erb.test/V2" : "https://txm.portal.at/at.gv.bmf.erb/V2",
+                        test ? Settings.Instance.ERechnungTestServiceUrl : Settings.Instance.ERechnungServiceUrl,
                         username, pass, false);
-                    return true;
                 }
 
-                return false;
+                return toFile;
             }
             catch
             {
@@ -393,10 +391,10 @@ namespace WelleNex.Wizard
 
             // Fälligkeitstermin
             rechnung.PaymentConditions = new EPaymentConditions();
-            // Bei Rechnungen wird der nächste Mahndatoum genommen (steht aber auf der Rechnung nicht als Fälligkeitsdatum - eine Fehlerquelle)
+            // Bei Rechnungen wird das Fälligkeitsdatum genommen (das nächste Mahndatum liegt einen Tag danach)
             // Bei Gutschriften wird das Datum des Dokumentes genommen
             rechnung.PaymentConditions.DueDate = document is DokumentRechnung
-                                                    ? document.NextMahnDatum
+                                                    ? document.FaelligkeitsDatum
                                                     : document.Datum;
 
             rechnung.PaymentMethod = new EPaymentMethod();

@@ -1,0 +1,8 @@
+namespace WelleNex.ECP
+{
+    public enum Geschlecht
+    {
+        Firma,
+        Frau
+    }
+}

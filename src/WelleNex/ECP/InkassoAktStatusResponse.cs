@@ -1,0 +1,10 @@
+namespace WelleNex.ECP
+{
+    /// <summary>
+    ///     Antwort von ECP auf EcpClient.GetStatus
+    /// </summary>
+    [XMLName("InkassoAktStatusResponse")]
+    public class InkassoAktStatusResponse : Base<InkassoAktStatusResponse>
+    {
+    }
+}
