@@ -120,6 +120,64 @@ namespace WelleNex.Common
             
         }
 
+        /// <summary>
+        /// Tabelle mit einer Spalte je Datenbankspalte der Elemente (Spaltenname = Eigenschaft)
+        /// </summary>
+        public static DataTable ConvertToDataTable<T>(IEnumerable<T> items)
+        {
+            var properties = typeof(T).GetProperties()
+                .Where(property => property.CanRead && property.GetIndexParameters().Length == 0
+                                   && DbModel.DAL.DalBase.IsDataBaseSupportedType(property.PropertyType))
+                .ToArray();
+            var dataTable = new DataTable(typeof(T).Name);
+            foreach (var property in properties)
+            {
+                dataTable.Columns.Add(property.Name, ColumnType(property.PropertyType));
+            }
+            foreach (var item in items)
+            {
+                dataTable.Rows.Add(properties.Select(property => CellValue(property.GetValue(item))).ToArray());
+            }
+            return dataTable;
+        }
+
+        /// <summary>
+        /// Tabelle mit den Spalten, die die Elemente selbst benennen (IPropertyNames), unter ihren lesbaren Namen
+        /// </summary>
+        public static DataTable ConvertDataToDataTableWithUserReadableHeaders<T>(IEnumerable<T> items) where T : DbModel.TableDescription.IPropertyNames, new()
+        {
+            var displayNames = new T().GetPropertyDisplayNames();
+            var properties = displayNames.Keys.Select(name => typeof(T).GetProperty(name)).Where(property => property != null).ToArray();
+            var dataTable = new DataTable(typeof(T).Name);
+            foreach (var property in properties)
+            {
+                dataTable.Columns.Add(displayNames[property.Name], ColumnType(property.PropertyType));
+            }
+            foreach (var item in items)
+            {
+                dataTable.Rows.Add(properties.Select(property => CellValue(property.GetValue(item))).ToArray());
+            }
+            return dataTable;
+        }
+
+        private static Type ColumnType(Type propertyType)
+        {
+            if (propertyType == typeof(DbModel.TableDescription.NumberString) || propertyType == typeof(TimeSpan))
+            {
+                return typeof(string);
+            }
+            return Nullable.GetUnderlyingType(propertyType) ?? propertyType;
+        }
+
+        private static object CellValue(object value)
+        {
+            if (value == null)
+            {
+                return DBNull.Value;
+            }
+            return value is DbModel.TableDescription.NumberString || value is TimeSpan ? value.ToString() : value;
+        }
+
         private static string ColumnNameFromIndex(uint columnIndex)
         {
             string columnName = "";

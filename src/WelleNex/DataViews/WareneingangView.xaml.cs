@@ -19,11 +19,14 @@ namespace WelleNex.DataViews
 
             _context = (WareneingangDataViewModel) DataContext;
             _context.ShowProduct = showProducts;
+            _context.RequestClose += RequestClose;
+            ListViewProducts.ListViewProdukte.ItemsSource = _context.Produkte;
         }
 
         private WareneingangView()
         {
             InitializeComponent();
+            _context = (WareneingangDataViewModel) DataContext;
         }
 
         private void RequestClose(object sender, System.EventArgs e)
