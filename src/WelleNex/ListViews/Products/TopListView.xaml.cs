@@ -8,14 +8,14 @@ using WelleNex.Enums;
 using WelleNex.Extensions;
 using WelleNex.Extensions.Lists;
 using WelleNex.FileUtility;
-using WelleNex.ListView;
-using WelleNex.StandardFunctions;
 using WelleNex._Resources.Languages;
 using System;
 using System.Globalization;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Input;
 
 namespace WelleNex.ListViews.Products
@@ -33,6 +33,7 @@ namespace WelleNex.ListViews.Products
         {
             InitializeComponent();
             InitCredential(); //Geschuetzte Buttons
+            InitCommandParameter();
         }
 
         #region Credentials
@@ -44,6 +45,19 @@ namespace WelleNex.ListViews.Products
             BereichLagerJa.Visibility = (Credential.Instance.LagerTestActive || Credential.Instance.Lager) ?
                                             Visibility.Visible : Visibility.Collapsed;
 
+        }
+
+        #endregion
+
+        #region CommandParameter
+
+        //  Öffnen, Kopieren und Löschen gelten dem in der zentralen Liste gewählten Artikel
+        private void InitCommandParameter()
+        {
+            var auswahl = new Binding("SelectedItem") { Source = ListView.Instance.ListViewProdukte.ListViewProdukte };
+            ButtonOpen.SetBinding(ButtonBase.CommandParameterProperty, auswahl);
+            ButtonCopy.SetBinding(ButtonBase.CommandParameterProperty, auswahl);
+            ButtonDelete.SetBinding(ButtonBase.CommandParameterProperty, auswahl);
         }
 
         #endregion
@@ -92,6 +106,8 @@ namespace WelleNex.ListViews.Products
             ProductDataView.Instance.NewProduct.StockTot = 0;
             //Keine Bestandsbewegungen werden kopiert
             ProductDataView.Instance.NewProduct.ProductMovements = new TrulyObservableCollection<ProductMovement>();
+            //Keine Preise werden kopiert, sie gehoeren dem Original
+            ProductDataView.Instance.NewProduct.Productprices = new TrulyObservableCollection<ProductPrice>();
             //Falls im Netzwerk zaehler aktualisieren
             if (Settings.Instance.NetworkInUse == "1") Settings.Instance.RefreshNummern();
             //Neue Artikelnummer
@@ -124,7 +140,7 @@ namespace WelleNex.ListViews.Products
  
             
             //Delete Product
-            Helper.DoInsertUpdateDelete(product, ElementAction.Delete);
+            ListView.Helper.DoInsertUpdateDelete(product, ElementAction.Delete);
             ProductDataView.Instance.SelectedProduct = null;
             ListViews.Products.ListView.Instance.ListViewProdukte.SelectedItem = null;
             ProductDataView.Instance.NewProduct = new Product(false);
@@ -167,8 +183,24 @@ namespace WelleNex.ListViews.Products
         {
 
             Apps.Import.Start.ShowInstance(Apps.Import.Start.ImportSourceType.Product);
-            Helper.Refresh();
+            ListView.Helper.Refresh();
 
+        }
+
+        private void BereichLagerJa_Click(object sender, RoutedEventArgs e)
+        {
+            BereichLagerJa.ContextMenu.PlacementTarget = BereichLagerJa;
+            BereichLagerJa.ContextMenu.IsOpen = true;
+        }
+
+        private void ButtonWareneingangArtikel_Click(object sender, RoutedEventArgs e)
+        {
+            new WareneingangView(true).ShowDialog();
+        }
+
+        private void ButtonWareneingangBestellung_Click(object sender, RoutedEventArgs e)
+        {
+            new WareneingangView(false).ShowDialog();
         }
 
         private void ButtonExport_Click(object sender, RoutedEventArgs e)
