@@ -4,37 +4,18 @@ using System.Windows.Input;
 namespace WelleNex
 {
     /// <summary>
-    ///     Ein Command, das seine Arbeit an Delegaten weitergibt
+    ///     Befehl, der an Methoden des ViewModels weitergibt
     /// </summary>
     public class RelayCommand : ICommand
     {
-        #region Fields
-
         private readonly Action<object> _execute;
         private readonly Predicate<object> _canExecute;
 
-        #endregion Fields
-
-        #region Constructors
-
-        public RelayCommand(Action<object> execute)
-            : this(execute, null)
+        public RelayCommand(Action<object> execute, Predicate<object> canExecute = null)
         {
-        }
-
-        public RelayCommand(Action<object> execute, Predicate<object> canExecute)
-        {
-            if (execute == null)
-            {
-                throw new ArgumentNullException("execute");
-            }
             _execute = execute;
             _canExecute = canExecute;
         }
-
-        #endregion Constructors
-
-        #region ICommand
 
         public event EventHandler CanExecuteChanged
         {
@@ -51,7 +32,5 @@ namespace WelleNex
         {
             _execute(parameter);
         }
-
-        #endregion ICommand
     }
 }

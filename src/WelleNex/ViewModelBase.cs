@@ -5,39 +5,28 @@ using System.Windows.Input;
 namespace WelleNex
 {
     /// <summary>
-    ///     Basis der ViewModels: PropertyChanged, getrennte Initialisierung für Designer und Programm,
-    ///     und ein CloseCommand, das die View über RequestClose schließen lässt
+    ///     Basis der ViewModels: Änderungsmeldungen, Schließen-Befehl mit RequestClose für das Fenster,
+    ///     und die Initialisierung getrennt für Designer und Programm
     /// </summary>
     public abstract class ViewModelBase : INotifyPropertyChanged
     {
-        #region Fields
-
         private ICommand _closeCommand;
-
-        #endregion Fields
-
-        #region Events
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        ///     Das Fenster des ViewModels soll geschlossen werden
+        /// </summary>
         public event EventHandler RequestClose;
-
-        #endregion Events
-
-        #region Properties
 
         public ICommand CloseCommand
         {
             get { return _closeCommand ?? (_closeCommand = new RelayCommand(o => OnRequestClose())); }
         }
 
-        #endregion Properties
-
-        #region Methods
-
         protected void Init()
         {
-            if (CommonCode.IsDesignerMode())
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
             {
                 InitDesigner();
             }
@@ -68,7 +57,5 @@ namespace WelleNex
                 handler(this, EventArgs.Empty);
             }
         }
-
-        #endregion Methods
     }
 }

@@ -9,7 +9,7 @@ namespace WelleNex.Einstellungen
     ///     Die Einstellungen des Mandanten: Zeilen der Tabelle Setting (Section, Key, Val), beim ersten Zugriff geladen
     ///     und bei jeder Änderung gleich gespeichert. Die Netzwerkeinstellung steht in settings.ini.
     /// </summary>
-    public class Settings
+    public partial class Settings
     {
         private static Settings _instance;
         private Dictionary<string, DbModel.TableDescription.Setting> _zeilen;
@@ -103,6 +103,24 @@ namespace WelleNex.Einstellungen
         {
             get { return Get("Settings", "ERechnungPath", ""); }
             set { Set("Settings", "ERechnungPath", value); }
+        }
+
+        /// <summary>
+        ///     Adresse des e-Rechnungs-Webservice (ER>B), an den "Hochladen" die eRechnung schickt
+        /// </summary>
+        public string ERechnungServiceUrl
+        {
+            get { return Get("Settings", "ERechnungServiceUrl", "https://txm.portal.at/at.gv.bmf.erb/V2"); }
+            set { Set("Settings", "ERechnungServiceUrl", value); }
+        }
+
+        /// <summary>
+        ///     Adresse des Testservers von ER>B ("Testserver" beim Hochladen)
+        /// </summary>
+        public string ERechnungTestServiceUrl
+        {
+            get { return Get("Settings", "ERechnungTestServiceUrl", "https://txm.portal.at/at.gv.bmf.erb.test/V2"); }
+            set { Set("Settings", "ERechnungTestServiceUrl", value); }
         }
 
         public string EingangsrechnungsnummerNn

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using WelleNex.DbModel.TableDescription;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {
@@ -20,6 +22,25 @@ namespace WelleNex.NewDbModel.DbModel
 
         public Eingangsrechnung(DbDescriptionBase dbObject) : base(dbObject)
         {
+            var val = (EingangsrechnungDescription) dbObject;
+            _betragBrutto = val.BetragBrutto;
+            _betragNetto = val.BetragNetto;
+            _bezahlt = val.Bezahlt;
+            _blz = val.Blz;
+            _buchungsnummer = val.Buchungsnummer.Value;
+            _datumFaelligkeit = val.DatumFaelligkeit;
+            _datumPosteingang = val.DatumPosteingang;
+            _datumRechnung = val.DatumRechnung;
+            _idCarriers = val.ID_Carrier;
+            _idCustomers = val.ID_Customer;
+            _idDistributors = val.ID_Distributor;
+            _idEingangsrechnungenRechnungsarten = val.ID_EingangsrechnungRechnungsart;
+            _kommentar = val.Kommentar;
+            _konto = val.Konto;
+            _rechnungsnummer = val.Rechnungsnummer;
+            _rechnungssteller = val.Rechnungssteller;
+            _verwendungszweck = val.Verwendungszweck;
+            _vorlageName = val.VorlageName;
         }
 
         #endregion
@@ -305,7 +326,7 @@ namespace WelleNex.NewDbModel.DbModel
                 BetragNetto = BetragNetto,
                 Bezahlt = Bezahlt,
                 Blz = Blz,
-                Buchungsnummer = Buchungsnummer,
+                Buchungsnummer = new NumberString(Buchungsnummer),
                 DatumFaelligkeit = DatumFaelligkeit,
                 DatumPosteingang = DatumPosteingang,
                 DatumRechnung = DatumRechnung,
@@ -320,6 +341,46 @@ namespace WelleNex.NewDbModel.DbModel
                 Verwendungszweck = Verwendungszweck,
                 VorlageName = VorlageName
             };
+        }
+
+        protected override List<DbModelBase> InsertUpdateDependencies()
+        {
+            return new List<DbModelBase>();
+        }
+
+        protected override List<DbModelBase> DeleteDependencies()
+        {
+            return new List<DbModelBase>();
+        }
+
+        protected override void DeleteFromManager(DbModelBase element)
+        {
+            Managers.Eingangsrechnung.Remove((Eingangsrechnung) element);
+        }
+
+        protected override void AddToManager(DbModelBase element)
+        {
+            Managers.Eingangsrechnung.Add((Eingangsrechnung) element);
+        }
+
+        protected override bool ManagerContains(DbModelBase element)
+        {
+            return Managers.Eingangsrechnung.Collection.Contains(element);
+        }
+
+        public override Type GetDbDescriptionType()
+        {
+            return typeof(EingangsrechnungDescription);
+        }
+
+        public override string GetTableName()
+        {
+            return Managers.Eingangsrechnung.TableName;
+        }
+
+        public override List<DbModelBase> GetAllOwners()
+        {
+            return new List<DbModelBase>();
         }
     }
 }
