@@ -137,7 +137,7 @@ namespace System.Data.OleDb
             return parts;
         }
 
-        private static int FindTopLevel(List<Tok> toks, int from, string word)
+        public static int FindTopLevel(List<Tok> toks, int from, string word)
         {
             for (int i = from, depth = 0; i < toks.Count; i++)
             {
@@ -186,7 +186,7 @@ namespace System.Data.OleDb
             return new List<JetStep> { new JetStep { Kind = StepKind.Sql, Sql = Render(toks), ParameterCount = parameters } };
         }
 
-        // Token-level rewrites: placeholders, @@IDENTITY, dates, booleans, '&', functions, DELETE *.
+        // Token-level rewrites: placeholders, @@IDENTITY, dates, booleans, '&', functions, '/' (always floating in Jet), DELETE *.
         private static int RewriteTokens(List<Tok> toks)
         {
             int parameters = 0;
@@ -222,6 +222,10 @@ namespace System.Data.OleDb
                 else if (t.Kind == TokKind.Word && next.IsOp("(") && !prev.IsOp(".") && Functions.TryGetValue(t.Text, out var jet))
                 {
                     toks[i] = new Tok(TokKind.Word, jet);
+                }
+                else if (t.IsOp("/"))
+                {
+                    toks[i] = new Tok(TokKind.Op, "* 1.0 /");
                 }
                 else if (t.IsOp("*") && prev.IsWord("DELETE"))
                 {

@@ -48,6 +48,7 @@ namespace System.Data.OleDb
                     rows.Add(row);
                 }
                 var declared = DeclaredTypes(connection, cmd.CommandText, n);
+                AggregateTypes(connection, cmd.CommandText, declared);
                 var types = new Type[n];
                 for (int i = 0; i < n; i++)
                 {
@@ -75,6 +76,33 @@ namespace System.Data.OleDb
                 }
             }
             return result;
+        }
+
+        private static readonly HashSet<string> Aggregates = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "sum", "min", "max", "jet_first", "jet_last" };
+
+        // Jet types Sum/Min/Max/First/Last of a column as that column, also when no row comes back.
+        private static void AggregateTypes(SqliteConnection connection, string sql, string[] declared)
+        {
+            var toks = JetSql.Lex(sql, true);
+            int select = toks.FindIndex(t => t.IsWord("SELECT"));
+            int from = select < 0 ? -1 : JetSql.FindTopLevel(toks, select + 1, "FROM");
+            if (from < 0)
+            {
+                return;
+            }
+            int end = new[] { "WHERE", "GROUP", "HAVING", "ORDER", "LIMIT", "UNION" }.Select(w => JetSql.FindTopLevel(toks, from, w)).Where(i => i > 0).DefaultIfEmpty(toks.Count).Min();
+            string source = JetSql.Render(toks.GetRange(from, end - from));
+            var items = JetSql.SplitTopLevel(toks, select + 1, from);
+            for (int i = 0; i < items.Count && i < declared.Length; i++)
+            {
+                var sig = items[i].Where(t => t.Kind != TokKind.Space && !t.IsWord("DISTINCT")).ToList();
+                int close = sig.FindIndex(t => t.IsOp(")"));
+                if (declared[i] == null && sig.Count > 3 && sig[0].Kind == TokKind.Word && Aggregates.Contains(sig[0].Text) && sig[1].IsOp("(")
+                    && close > 2 && close <= 5 && sig.Skip(2).Take(close - 2).All(t => t.IsName || t.IsOp(".")) && sig.Skip(close + 1).All(t => t.IsWord("AS") || t.IsName))
+                {
+                    declared[i] = DeclaredTypes(connection, "SELECT " + JetSql.Render(sig.GetRange(2, close - 2)) + " " + source, 1)[0];
+                }
+            }
         }
 
         private static readonly Dictionary<string, Type> JetTypes = new (string Names, Type Type)[]

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using WelleNex._Resources.Languages;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Kassabuch;
@@ -23,7 +22,7 @@ namespace WelleNex.Apps.Cashbook
             {
                 return stand != null && stand.Value.Year == DateTime.Now.Year && stand.Value.Month == DateTime.Now.Month ? Math.Max(kasse.NaechsteNummer, 1) : 1;
             }
-            return kasse.Kassenbucheintraege.Select(eintrag => eintrag.Nummer).DefaultIfEmpty(0).Max() + 1;
+            return DbModel.DAL.DalBase.SQL_get_int("SELECT Max(Nummer) FROM KassenbuchEintrag WHERE ID_KassenbuchKasse = " + kasse.ID) + 1;
         }
     }
 }
