@@ -61,7 +61,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteAusgangsrechnungen(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteAusgangsrechnungen(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
 
                 case "RadioButtonAuftraege":
@@ -73,7 +73,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteAuftraege(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteAuftraege(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
 
                 case "RadioButtonEingangsrechnungen":
@@ -85,7 +85,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteEingangsrechnungen(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteEingangsrechnungen(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
 
                 case "RadioButtonGutschriften":
@@ -97,7 +97,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteGutschriften(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteGutschriften(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
 
                 case "RadioButtonBestellungen":
@@ -109,7 +109,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteBestellungen(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteBestellungen(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
 
                 case "RadioButtonAngebote":
@@ -121,7 +121,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteAngebote(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteAngebote(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
 
                 case "RadioButtonLieferscheine":
@@ -133,7 +133,7 @@ namespace WelleNex.Apps.SalesStatistics
                         break;
                     }
 
-                    UmsatzstatistikManager.Instance.CreateDokumenteLieferscheine(new DateTime(2000, 1, 1), new DateTime(2020, 1, 1));
+                    UmsatzstatistikManager.Instance.CreateDokumenteLieferscheine(new DateTime(2000, 1, 1), DateTime.MaxValue);
                     break;
             }
         }

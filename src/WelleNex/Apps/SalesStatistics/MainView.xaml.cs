@@ -1,7 +1,4 @@
 using combit.ListLabel19;
-using WelleNex.Apps.Umsatzstatistik.Documents;
-using WelleNex.Apps.Umsatzstatistik.Payments;
-using WelleNex.Apps.Umsatzstatistik.Uva;
 using WelleNex.Extensions;
 using WelleNex.FileUtility;
 using System;
@@ -517,11 +514,11 @@ namespace WelleNex.Apps.SalesStatistics
 
             var row6 = ds2.NewRow();
             row6["Spalte1"] = "Ergebnis";
-            row6["Spalte2"] = ((decimal)ausgangsrechnungenEingaenge.Rows[0][0] - (decimal)eingangsrechnungenAusgaenge.Rows[0][0]).ToString("N2");
-            row6["Spalte3"] = ((decimal)ausgangsrechnungenEingaenge.Rows[1][0] - (decimal)eingangsrechnungenAusgaenge.Rows[1][0]).ToString("N2");
-            row6["Spalte4"] = ((decimal)ausgangsrechnungenEingaenge.Rows[2][0] - (decimal)eingangsrechnungenAusgaenge.Rows[2][0]).ToString("N2");
-            row6["Spalte5"] = ((decimal)ausgangsrechnungenEingaenge.Rows[3][0] - (decimal)eingangsrechnungenAusgaenge.Rows[3][0]).ToString("N2");
-            row6["Spalte6"] = ((decimal)ausgangsrechnungenEingaenge.Rows[4][0] - (decimal)eingangsrechnungenAusgaenge.Rows[4][0]).ToString("N2");
+            row6["Spalte2"] = ((decimal)ausgangsrechnungenEingaenge.Rows[0][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[0][0] - (decimal)eingangsrechnungenAusgaenge.Rows[0][0]).ToString("N2");
+            row6["Spalte3"] = ((decimal)ausgangsrechnungenEingaenge.Rows[1][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[1][0] - (decimal)eingangsrechnungenAusgaenge.Rows[1][0]).ToString("N2");
+            row6["Spalte4"] = ((decimal)ausgangsrechnungenEingaenge.Rows[2][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[2][0] - (decimal)eingangsrechnungenAusgaenge.Rows[2][0]).ToString("N2");
+            row6["Spalte5"] = ((decimal)ausgangsrechnungenEingaenge.Rows[3][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[3][0] - (decimal)eingangsrechnungenAusgaenge.Rows[3][0]).ToString("N2");
+            row6["Spalte6"] = ((decimal)ausgangsrechnungenEingaenge.Rows[4][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[4][0] - (decimal)eingangsrechnungenAusgaenge.Rows[4][0]).ToString("N2");
             ds2.Rows.Add(row6);
 
             ds.Tables.Add(ds2);
@@ -596,7 +593,7 @@ namespace WelleNex.Apps.SalesStatistics
             else
                 row8["Spalte3"] = "";
             row8["Spalte4"] = forecastR2V1.ToString("N2");
-            if ((decimal)ausgangsrechnungen.Rows[1][0] > 0)
+            if (UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year - 1) > 0)
                 row8["Spalte5"] = (((forecastR2V1 / UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row8["Spalte5"] = "";
@@ -610,7 +607,7 @@ namespace WelleNex.Apps.SalesStatistics
             else
                 row9["Spalte3"] = "";
             row9["Spalte4"] = forecastGUV0.ToString("N2");
-            if ((decimal)ausgangsrechnungenEingaenge.Rows[1][0] > 0)
+            if (UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year - 1) > 0)
                 row9["Spalte5"] = (((forecastGUV0 / UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row9["Spalte5"] = "";
@@ -624,7 +621,7 @@ namespace WelleNex.Apps.SalesStatistics
             else
                 row10["Spalte3"] = "";
             row10["Spalte4"] = forecastMGUSV0.ToString("N2");
-            if ((decimal)eingangsrechnungenAusgaenge.Rows[1][0] > 0)
+            if (UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year - 1) > 0)
                 row10["Spalte5"] = (((forecastMGUSV0 / UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row10["Spalte5"] = "";
@@ -638,7 +635,7 @@ namespace WelleNex.Apps.SalesStatistics
             else
                 row11["Spalte3"] = "";
             row11["Spalte4"] = forecastGSV0.ToString("N2");
-            if ((decimal)gutschriften.Rows[1][0] > 0)
+            if (UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year - 1) > 0)
                 row11["Spalte5"] = (((forecastGSV0 / UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row11["Spalte5"] = "";

@@ -261,7 +261,7 @@ namespace WelleNex.Apps.SalesStatistics
             GridRechnungssteller.Visibility = CheckBoxEinzelnerRechnungssteller.IsChecked == true
                 ? Visibility.Visible
                 : Visibility.Collapsed;
-            ListViewEinzelnerKunde.Visibility = CheckBoxEinzelnerRechnungssteller.IsChecked == true
+            ListViewEinzelnerLieferant.Visibility = CheckBoxEinzelnerRechnungssteller.IsChecked == true
                 ? Visibility.Visible
                 : Visibility.Collapsed;
             CheckedRb = "RbLieferant";
