@@ -4,9 +4,7 @@ namespace WelleNex.Apps.SalesStatistics
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Xml.Linq;
     using WelleNex._Resources.Languages;
-    using Xceed.Wpf.Toolkit.Primitives;
 
     public partial class ProductsView : UserControl
     {

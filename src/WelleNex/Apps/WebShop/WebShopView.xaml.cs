@@ -16,5 +16,10 @@ namespace WelleNex.Apps.WebShop
         {
             ((WebShop)DataContext).SaveSettings();
         }
+
+        private void ButtonExportieren_Click(object sender, RoutedEventArgs e)
+        {
+            ((WebShop)DataContext).Exportieren();
+        }
     }
 }
