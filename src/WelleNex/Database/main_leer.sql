@@ -3,6 +3,7 @@
 -- oeffentlichen Eigenschaften der Klassen in DbModel/TableDescription (DalBase bildet sie per Reflection ab, Name = Spalte),
 -- die Typen stammen aus der SelsaVan-DDL (src/SelsaVan/DBUpdate), sonst aus dem Eigenschaftstyp:
 -- string TEXT(255) oder MEMO, int INTEGER, decimal DECIMAL(24,6), bool BIT, DateTime? DATETIME, NumberString TEXT(255)
+-- Dazu die Spalte Rabatt der Belegtabellen, in die die Uebernahme alter Daten (SelsaVan V12) den Kundenrabatt schreibt
 -- Jede Anweisung endet mit einem Semikolon, Zeilen mit -- am Anfang sind Kommentare
 
 -- ActionLog
@@ -103,7 +104,7 @@ CREATE TABLE Customer (
     [Kontaktperson] TEXT(255),
     [Field9] TEXT(255),
     [Gruppe] TEXT(255),
-    [Rabatt] DECIMAL(24,6),
+    [Rabatt] DOUBLE,
     [Anrede] TEXT(255),
     [Field2] TEXT(255),
     [Field10] TEXT(255),
@@ -185,6 +186,7 @@ CREATE TABLE DokumentAngebot (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DECIMAL(24,6),
     [ZuschlagProzent] DECIMAL(24,6),
     [ID_Distributor] INTEGER,
@@ -262,6 +264,7 @@ CREATE TABLE DokumentAuftrag (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DECIMAL(24,6),
     [ZuschlagProzent] DECIMAL(24,6),
     [ID_Distributor] INTEGER,
@@ -339,6 +342,7 @@ CREATE TABLE DokumentBestellung (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DECIMAL(24,6),
     [ZuschlagProzent] DECIMAL(24,6),
     [ID_Distributor] INTEGER,
@@ -416,6 +420,7 @@ CREATE TABLE DokumentGutschrift (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DECIMAL(24,6),
     [ZuschlagProzent] DECIMAL(24,6),
     [ID_Distributor] INTEGER,
@@ -493,6 +498,7 @@ CREATE TABLE DokumentLieferschein (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DECIMAL(24,6),
     [ZuschlagProzent] DECIMAL(24,6),
     [ID_Distributor] INTEGER,
@@ -571,6 +577,7 @@ CREATE TABLE DokumentRechnung (
     [TemplateDatei] TEXT(255),
     [KundeEmail] TEXT(255),
     [KundeTelefon] TEXT(255),
+    [Rabatt] DOUBLE,
     [RabattProzent] DECIMAL(24,6),
     [ZuschlagProzent] DECIMAL(24,6),
     [ID_Distributor] INTEGER,

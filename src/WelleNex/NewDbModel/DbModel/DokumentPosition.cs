@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using WelleNex.Einstellungen;
 using WelleNex.NewDbModel.DbDescription;
-using WelleNex.NewDbModel.Manager.Managers;
+using WelleNex.NewDbModel.Manager;
 
 // ReSharper disable once CheckNamespace
 namespace WelleNex.NewDbModel.DbModel
@@ -79,7 +79,7 @@ namespace WelleNex.NewDbModel.DbModel
             set
             {
                 _idProduct = value;
-                Product = null;
+                Product = GetProduct();
                 OnPropertyChanged("ID_Product");
             }
         }

@@ -9,7 +9,6 @@ using WelleNex.DbModel.TableDescription;
 using WelleNex.Einstellungen;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
-using WelleNex.NewDbModel.VisibilityCheckers;
 
 namespace WelleNex.NewDbModel.DbModel
 {
@@ -19,6 +18,7 @@ namespace WelleNex.NewDbModel.DbModel
 
         public DokumentRechnung(DokumentDescription description) : base(description)
         {
+            _status = description.Status;
         }
 
         public DokumentRechnung()
