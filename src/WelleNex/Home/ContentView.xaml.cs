@@ -42,6 +42,7 @@ namespace WelleNex.Home
             ButtonNeueRechnungPremium.Visibility = premium ? Visibility.Visible : Visibility.Collapsed;
             StackPanelBestellungen.Visibility = lager ? Visibility.Visible : Visibility.Collapsed;
             ButtonArtikelliste.Visibility = credential.IsPlus() ? Visibility.Collapsed : Visibility.Visible;
+            ButtonUmsatzstatistik.Visibility = credential.Statistik || credential.StatistikTestActive || credential.IsDemo() ? Visibility.Visible : Visibility.Collapsed;
         }
 
         #region NEUE DOKUMENTE //
@@ -137,6 +138,25 @@ namespace WelleNex.Home
         private void ButtonArtikelliste_Click(object sender, RoutedEventArgs e)
         {
             Start.Instance.SwitchContent(Start.SwitchContentType.ProductsList);
+        }
+
+        #endregion
+
+        #region AUSWERTUNGEN //
+
+        private void ButtonUmsatzstatistik_Click(object sender, RoutedEventArgs e)
+        {
+            Apps.SalesStatistics.MainView.Instance.Show();
+        }
+
+        private void ButtonOffenePosten_Click(object sender, RoutedEventArgs e)
+        {
+            new Apps.OutstandingPayments.MainView().Show();
+        }
+
+        private void ButtonWebShop_Click(object sender, RoutedEventArgs e)
+        {
+            new Apps.WebShop.WebShopView().ShowDialog();
         }
 
         #endregion

@@ -271,6 +271,16 @@ namespace WelleNex.Apps.SalesStatistics
         }
 
         /// <summary>
+        /// Das Fenster ist ein Singleton: Schließen versteckt es, damit es wieder geöffnet werden kann
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            e.Cancel = true;
+            Hide();
+        }
+
+        /// <summary>
         /// Event ButtonCustomers_Click
         /// </summary>
         /// <param name="sender"></param>
