@@ -105,7 +105,7 @@ namespace WelleNex.Apps.OutstandingPayments
             Rechnung = (DokumentRechnung)_view.ListViewOutstandings.SelectedItem;
             NeueZahlung = new Payment { Betrag = Rechnung.OffeneBetrag };
             new PaymentsView(this) { Owner = _view }.ShowDialog();
-            Liste.Load();
+            Liste.Refresh();
         }
 
         private static ObservableCollection<DokumentRechnung> LadeOffeneRechnungen(int id)
