@@ -118,7 +118,7 @@ namespace WelleNex.Tests
             var kunden = Lesen(datenbank, "SELECT ID, Firma FROM Customer ORDER BY ID");
             Assert.Equal(Enumerable.Range(1, 100), kunden.Rows.Cast<System.Data.DataRow>().Select(zeile => (int)zeile["ID"]));
             Assert.Equal("Firma 100", kunden.Rows[99]["Firma"]);
-            Assert.Equal(0.25, Lesen(datenbank, "SELECT SalesPrice FROM Product").Rows[0][0]);
+            Assert.Equal(0.25m, Lesen(datenbank, "SELECT SalesPrice FROM Product").Rows[0][0]);
             Assert.Equal("18", Lesen(datenbank, "SELECT [Val] FROM Setting WHERE [Key] = 'Version'").Rows[0][0]);
         }
 

@@ -230,27 +230,27 @@ namespace WelleNex.Tests
             Assert.Equal(true, spediteure.Rows[1]["NotUseMwst"]);
 
             var produkte = Lesen(neu, "SELECT CodeNr, Name, SalesPrice, IsBrutto, StockTot, UseStock FROM Product ORDER BY ID");
-            Assert.Equal(new object[] { "P-1", "Schraube", 0.25, false, 100.0, true }, produkte.Rows[0].ItemArray);
-            Assert.Equal(new object[] { "P-2", "Beratung", 80.0, true }, produkte.Rows[1].ItemArray.Take(4));
+            Assert.Equal(new object[] { "P-1", "Schraube", 0.25m, false, 100m, true }, produkte.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "P-2", "Beratung", 80m, true }, produkte.Rows[1].ItemArray.Take(4));
 
             var rechnungen = Lesen(neu, "SELECT * FROM DokumentRechnung ORDER BY ID");
             var rechnung = rechnungen.Rows[0];
-            Assert.Equal(new object[] { 1, new DateTime(2013, 6, 1), 1, "Muster GmbH", "RE-2013-1", 1, false, 130.94, "Vielen Dank für Ihren Auftrag", "Zahlbar in 14 Tagen", "info@muster.example" },
+            Assert.Equal(new object[] { 1, new DateTime(2013, 6, 1), 1, "Muster GmbH", "RE-2013-1", 1, false, 130.94m, "Vielen Dank für Ihren Auftrag", "Zahlbar in 14 Tagen", "info@muster.example" },
                 new[] { "ID", "Datum", "ID_Customer", "KundeName", "Betreff", "Status", "NotUseMwst", "SummeBrutto", "Vortext", "ZahlungsBedingungen", "KundeEmail" }.Select(spalte => rechnung[spalte]));
-            Assert.Equal(new object[] { "Versand", 4.9, 19.0 }, new[] { "VersandkostenName", "VersandkostenNetto", "VersandkostenMwstProzent" }.Select(spalte => rechnung[spalte]));
+            Assert.Equal(new object[] { "Versand", 4.9m, 19m }, new[] { "VersandkostenName", "VersandkostenNetto", "VersandkostenMwstProzent" }.Select(spalte => rechnung[spalte]));
             Assert.Equal(new object[] { 3, true }, new[] { rechnungen.Rows[1]["Status"], rechnungen.Rows[1]["NotUseMwst"] });
 
             var positionen = Lesen(neu, "SELECT ID_DokumentRechnung, PosNummer, PosIndex, Artikelname, EinzelpreisNetto, Menge, MwStProzent, ID_Product FROM DokumentRechnungPosition ORDER BY PosIndex");
             Assert.Equal(2, positionen.Rows.Count);
-            Assert.Equal(new object[] { 1, "1", 0, "Schraube", 0.25, 40.0, 19.0, 1 }, positionen.Rows[0].ItemArray);
-            Assert.Equal(new object[] { 1, "2", 1, "Beratung", 80.0, 1.5, 19.0, 2 }, positionen.Rows[1].ItemArray);
+            Assert.Equal(new object[] { 1, "1", 0, "Schraube", 0.25m, 40m, 19m, 1 }, positionen.Rows[0].ItemArray);
+            Assert.Equal(new object[] { 1, "2", 1, "Beratung", 80m, 1.5m, 19m, 2 }, positionen.Rows[1].ItemArray);
 
             var zahlung = Lesen(neu, "SELECT ID_DokumentRechnung, Datum, Betrag, Bemerkungen FROM Payment").Rows[0];
-            Assert.Equal(new object[] { 1, new DateTime(2013, 6, 10), 100.0, "Teilzahlung" }, zahlung.ItemArray);
+            Assert.Equal(new object[] { 1, new DateTime(2013, 6, 10), 100m, "Teilzahlung" }, zahlung.ItemArray);
 
             // Zwei Buchungen am letzten Tag ergeben die Kasse zweimal: mit Partial Bulk Ops bleibt die erste
             var kasse = Assert.Single(Lesen(neu, "SELECT ID, Name, Anfangssaldo FROM KassenbuchKasse").Rows.Cast<DataRow>());
-            Assert.Equal(new object[] { 1, "Ladenkasse", 50.0 }, kasse.ItemArray);
+            Assert.Equal(new object[] { 1, "Ladenkasse", 50m }, kasse.ItemArray);
             Assert.Equal(2, Lesen(neu, "SELECT * FROM KassenbuchEintrag WHERE ID_KassenbuchKasse = 1").Rows.Count);
 
             var mitarbeiter = Lesen(neu, "SELECT Nachname, TelefonFirma, IstAusgetreten, MoVon, MoPause, MoSollstunden, SaPause FROM Employee").Rows[0];
