@@ -1,6 +1,4 @@
 using System;
-using SolvoZo.Plugins;
-using Action = SolvoZo.Plugins.Action;
 
 namespace WelleNex.Common
 {
