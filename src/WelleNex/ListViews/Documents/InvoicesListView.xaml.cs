@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using WelleNex.Common;
 using WelleNex.DbModel;
@@ -41,6 +42,14 @@ namespace WelleNex.ListViews.Documents
         public DataTable Rechungen
         {
             get { return ExportView.ConvertToDataTable(ListViewRechnungen.Items.Cast<DokumentRechnung>()); }
+        }
+
+        /// <summary>
+        ///     Filter nach Wiederholungen: die Liste der Rechnungswiederholungen
+        /// </summary>
+        private void ButtonWiederholungen_Click(object sender, RoutedEventArgs e)
+        {
+            Start.Instance.SwitchContent(Start.SwitchContentType.InRepetitionList);
         }
 
         public class RechnungListHelper : ListHelperClass<DokumentRechnung>
