@@ -15,8 +15,8 @@ using WelleNex.FileUtility;
 namespace WelleNex.Common
 {
     /// <summary>
-    ///     Vorschau, Druck, PDF und E-Mail eines Dokuments (oder einer Mahnung, der Beispielrechnung der Einstellungen)
-    ///     über List &amp; Label; die Daten kommen aus den Erstelle*-Teilen, die Vorlage aus GetPrintFile
+    ///     Vorschau, Druck, PDF und E-Mail eines Dokuments über List &amp; Label; die Daten kommen aus den
+    ///     Erstelle*-Teilen, die Vorlage aus GetPrintFile
     /// </summary>
     public partial class WizardView : UserControl, INotifyPropertyChanged
     {
@@ -101,33 +101,6 @@ namespace WelleNex.Common
         }
 
         /// <summary>
-        ///     Zeigt eine Mahnung zu ihrer Rechnung in der Vorschau
-        /// </summary>
-        public void Refresh(Mahnung mahnung, DokumentRechnung rechnung)
-        {
-            _type = "Mahnung";
-            _mahnung = mahnung;
-            _rechnungZuMahnung = rechnung;
-            _dataset = new DataSet();
-            ErstelleMahnungVariables();
-            ErstelleMahnungDataTables();
-            Print();
-        }
-
-        /// <summary>
-        ///     Zeigt eine Druckvorlage mit Beispieldaten, aus ReportsInUse oder (ausVorlagen) aus den Templates
-        /// </summary>
-        public void RefreshVorlage(string templateDatei, bool ausVorlagen)
-        {
-            _type = ausVorlagen ? "Templates" : "Settings";
-            _templateDatei = templateDatei;
-            _dataset = new DataSet();
-            ErstelleSettingsVariables();
-            ErstelleSettingsDataTables();
-            Print();
-        }
-
-        /// <summary>
         ///     Öffnet die Vorlage im Designer von List &amp; Label und zeigt danach die Vorschau neu
         /// </summary>
         public void StartDesignerExpert()
@@ -195,10 +168,6 @@ namespace WelleNex.Common
 
             var mail = new MAPI();
             SetMailRecipient(mail);
-            if (_type == "Settings" || _type == "Templates")
-            {
-                mail.AddRecipientTo(GetCustomerEmail());
-            }
             mail.AddAttachment(datei);
             mail.SendMailPopup(GetBetreffMail(), Paths.MailSignaturDateiPlainText.Exists() ? File.ReadAllText(Paths.MailSignaturDateiPlainText.AbsoluterPfad) : "");
         }
