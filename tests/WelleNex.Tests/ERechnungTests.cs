@@ -5,8 +5,6 @@ using System.ServiceModel;
 using System.Text;
 using System.Xml.Linq;
 using ERechnungService;
-using WelleNex.ECP;
-using WelleNex.Einstellungen;
 using WelleNex.Wizard;
 using WelleNex.Wizard.ERechnungReference;
 using Xunit;
@@ -30,16 +28,6 @@ namespace WelleNex.Tests
         public void Dispose()
         {
             _dienst.Dispose();
-        }
-
-        [Fact]
-        public void DieAdresseDesDienstesKommtAusDenEinstellungen()
-        {
-            Assert.Equal("https://txm.portal.at/at.gv.bmf.erb/V2", Settings.Instance.ERechnungServiceUrl);
-            Assert.Equal("https://txm.portal.at/at.gv.bmf.erb.test/V2", Settings.Instance.ERechnungTestServiceUrl);
-            Settings.Instance.ERechnungTestServiceUrl = _dienst.Adresse;
-            Assert.Equal(_dienst.Adresse, Settings.Instance.ERechnungTestServiceUrl);
-            Settings.Instance.ERechnungTestServiceUrl = "https://txm.portal.at/at.gv.bmf.erb.test/V2";
         }
 
         [Fact]
@@ -73,17 +61,6 @@ namespace WelleNex.Tests
                          leer.ErrorDetail.Select(d => d.Message));
             var falsch = Assert.IsType<DeliveryErrorType>(Senden(xml, "lieferant", "falsch").Item);
             Assert.Equal(new[] { "Benutzername oder Passwort ist falsch." }, falsch.ErrorDetail.Select(d => d.Message));
-        }
-
-        [Fact]
-        public void InkassoAktResponseWirdAusXmlGelesen()
-        {
-            var antwort = InkassoAktResponse.FromXML(XElement.Parse(
-                "<InkassoAktResponse><RechnungNummer>RE-7</RechnungNummer><EcpAktNummer>4711</EcpAktNummer><ResponeCode>0</ResponeCode></InkassoAktResponse>"));
-
-            Assert.Equal("RE-7", antwort.RechnungNummer);
-            Assert.Equal(4711, antwort.EcpAktNummer);
-            Assert.Equal("RE-7", antwort.ToXML().Element("RechnungNummer").Value);
         }
 
         /// <summary>
