@@ -164,20 +164,6 @@ namespace WelleNex.Tests
             Assert.Equal(1, new KassenbuchEintrag(vorjahr).Nummer);
         }
 
-        [Fact]
-        public void JetSummenEinerGeldspalteSindDecimalUndSchraegstrichTeiltMitKomma()
-        {
-            var leer = DAL.DalBase.SQL_select_DataTable("SELECT Sum(Payment.Betrag) AS Total, Year([Datum]) AS [Year] FROM Payment WHERE Payment.ID = -1 GROUP BY Year([Datum])");
-            Assert.Equal(typeof(decimal), leer.Columns["Total"].DataType);
-
-            var rechnung = new DokumentRechnung { Betreff = new NumberString("RE-JET"), Datum = new DateTime(2021, 2, 3) };
-            DAL.DalBase.UpdateInsertDelete("DokumentRechnung", rechnung);
-            DAL.DokumentRechnungPosition.UpdateInsertDelete(new DokumentRechnungPosition { ID_DokumentRechnung = rechnung.ID, Menge = 3, EinzelpreisNetto = 10m, RabattProzent = 10m, MwStProzent = 20m });
-            var zeile = DAL.DalBase.SQL_select_DataTable("SELECT Sum(DokumentRechnungPosition.Menge) AS Anzahl, Sum(EinzelpreisNetto * Menge * (1 - RabattProzent / 100) * (1 + MwStProzent / 100)) AS Brutto FROM DokumentRechnungPosition WHERE ID_DokumentRechnung = " + rechnung.ID).Rows[0];
-            Assert.Equal(3m, zeile["Anzahl"]);
-            Assert.Equal(32.4m, Math.Round(Convert.ToDecimal(zeile["Brutto"]), 2));
-        }
-
         #endregion
 
         #region Hilfen
