@@ -58,7 +58,7 @@ namespace WelleNex.Tests
         }
 
         [Fact]
-        public void ProduktMitLagerbewegungWirdGespeichertUndGelesen()
+        public void ProduktMitLagerbewegungWirdGespeichertGelesenUndMitIhrGeloescht()
         {
             var produkt = new Product { CodeNr = new NumberString("P-1"), Name = "Schraube", SalesPrice = 0.25m, StockTot = 100, UseStock = true };
             DAL.Product.UpdateInsertDeleteWithoutDependencies(produkt);
@@ -70,6 +70,10 @@ namespace WelleNex.Tests
             Assert.False(bewegung.Incoming);
             Assert.Equal(new DateTime(2024, 5, 2), bewegung.MovementDate);
             Assert.Equal(0.25m, DAL.Product.GetOne(produkt.ID).SalesPrice);
+
+            DAL.Product.Delete(produkt);
+            Assert.Null(DAL.Product.GetOne(produkt.ID));
+            Assert.DoesNotContain(DAL.ProductMovement.Get(), b => b.ID == bewegung.ID);
         }
 
         [Fact]

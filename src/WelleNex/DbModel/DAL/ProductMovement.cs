@@ -45,7 +45,7 @@ namespace WelleNex.DbModel.DAL
 
 		public static int UpdateInsertDelete(TableDescription.ProductMovement oDokumentAuftragPositionen)
 		{
-			if(oDokumentAuftragPositionen == null || oDokumentAuftragPositionen.ID > 0)
+			if(oDokumentAuftragPositionen == null || (oDokumentAuftragPositionen.ID > 0 && !oDokumentAuftragPositionen._DELETE))
 				return 0;
 
 			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
