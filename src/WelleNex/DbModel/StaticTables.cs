@@ -260,7 +260,7 @@ namespace WelleNex.DbModel
         {
             get
             {
-                return _kassenbuchEintraegeOhneVorlagen ?? (_kassenbuchEintraegeOhneVorlagen = new TableHandler<KassenbuchEintrag>(DbModel.DAL.KassenbuchEintrag.Checksum, () => new ObservableCollection<KassenbuchEintrag>(KassenbuchTableHandler.Collection.Where(eintrag => !(eintrag.ID_KassenbuchKasse == -1))), DbModel.DAL.KassenbuchEintrag.GetHigherIdThen));
+                return _kassenbuchEintraegeOhneVorlagen ?? (_kassenbuchEintraegeOhneVorlagen = new TableHandler<KassenbuchEintrag>(DbModel.DAL.KassenbuchEintrag.Checksum, () => new ObservableCollection<KassenbuchEintrag>(KassenbuchTableHandler.Collection.Where(eintrag => !(eintrag.ID_KassenbuchKasse == -1 || eintrag.ID_KassenbuchKasse == -2))), DbModel.DAL.KassenbuchEintrag.GetHigherIdThen));
             }
         }
 
