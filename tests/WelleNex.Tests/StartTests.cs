@@ -91,7 +91,7 @@ namespace WelleNex.Tests
                 Assert.False(File.Exists(Paths.DatabaseDatei.AbsoluterPfad));
                 DatenbankStart.Ausfuehren();
                 Assert.True(File.Exists(Paths.DatabaseDatei.AbsoluterPfad));
-                Assert.Equal(18, DatenbankStart.GespeicherteVersion(Paths.DatabaseDatei.AbsoluterPfad));
+                Assert.Equal(18, DatabaseUpdater.GetDbVersion(Paths.DatabaseDatei.AbsoluterPfad));
                 Assert.Empty(DbModel.DAL.Customer.Get());
             }
             finally

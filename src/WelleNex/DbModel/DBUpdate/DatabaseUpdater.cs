@@ -1219,7 +1219,7 @@ namespace WelleNex.DbModel.DBUpdate
             }
         }
 
-        private static int GetDbVersion(string oldpath)
+        public static int GetDbVersion(string oldpath)
         {
             var connectionString = string.Format(ConnectionString, oldpath);
             OleDbConnection conn = new OleDbConnection(connectionString);

@@ -1,5 +1,3 @@
-using System;
-using System.Data.OleDb;
 using System.IO;
 using WelleNex.FileUtility;
 
@@ -18,25 +16,10 @@ namespace WelleNex.DbModel.DBUpdate
             {
                 LeereDatenbank.Erstellen(pfad);
             }
-            var version = GespeicherteVersion(pfad);
+            var version = DatabaseUpdater.GetDbVersion(pfad);
             if (version < DbUpdateInfo.CurrentDbVersion)
             {
                 DatabaseUpdater.StartupDatabaseUpdate(pfad, version);
-            }
-        }
-
-        /// <summary>
-        ///     Die Version, die in der Datenbank steht (Setting Database/Version); 0, wenn keine steht
-        /// </summary>
-        public static int GespeicherteVersion(string pfad)
-        {
-            using (var connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + pfad))
-            {
-                connection.Open();
-                var command = new OleDbCommand("SELECT Val FROM Setting WHERE [Section]='Database' AND [Key]='Version'", connection);
-                int version;
-                int.TryParse(Convert.ToString(command.ExecuteScalar()), out version);
-                return version;
             }
         }
     }
