@@ -19,21 +19,20 @@ namespace WelleNex.Tests
         }
 
         [Fact]
-        public void KundeMitAnsprechpartnernUndPreisWirdGespeichertGeaendertUndMitKindernGeloescht()
+        public void KundeMitAnsprechpartnernUndPreisWirdBeiGeladenemZwischenspeicherGespeichertGeaendertUndMitKindernGeloescht()
         {
             var kunde = new Customer
             {
                 Nummer = new NumberString("K-4711"), Firma = "Muster GmbH", Straße = "Hauptstraße 1",
                 DatumErstellt = new DateTime(2024, 3, 15, 10, 30, 0), Rabatt = 12.5m, IsPrivat = true
             };
+            Assert.NotNull(StaticTables.Ansprechpartner.Collection);
             DAL.Customer.UpdateInsertDeleteWithoutDependencies(kunde);
             kunde.Ansprechpartner.Add(new Ansprechpartner { Vorname = "Anna", Nachname = "Alt" });
             kunde.Ansprechpartner.Add(new Ansprechpartner { Vorname = "Bernd", Nachname = "Bau" });
             kunde.Productprice.Add(new ProductPrice { ArtikelNummer = "A-1", Preis = 9.95m });
             DAL.Customer.UpdateInsertDelete(kunde);
 
-            StaticTables.Ansprechpartner.Refresh();
-            StaticTables.ProductPrices.Refresh();
             var gelesen = DAL.Customer.GetOne(kunde.ID);
             Assert.Equal("K-4711", gelesen.Nummer.Value);
             Assert.Equal("Hauptstraße 1", gelesen.Straße);
@@ -50,8 +49,10 @@ namespace WelleNex.Tests
             Assert.Equal("Muster AG", DAL.Customer.GetOne(kunde.ID).Firma);
             Assert.Equal(new[] { "Bernd" }, DAL.Ansprechpartner.Get().Where(a => a.ID_Customer == kunde.ID).Select(a => a.Vorname));
 
-            StaticTables.Ansprechpartner.Refresh();
-            DAL.Customer.Delete(DAL.Customer.GetOne(kunde.ID));
+            StaticTables.Customers.Refresh();
+            var neuGelesen = StaticTables.Customers.Collection.Single(k => k.ID == kunde.ID);
+            Assert.Equal("Bernd", neuGelesen.Ansprechpartner.Single().Vorname);
+            DAL.Customer.Delete(neuGelesen);
             Assert.Null(DAL.Customer.GetOne(kunde.ID));
             Assert.DoesNotContain(DAL.Ansprechpartner.Get(), a => a.Vorname == "Bernd");
             Assert.DoesNotContain(DAL.ProductPrice.Get(), p => p.ArtikelNummer == "A-1");

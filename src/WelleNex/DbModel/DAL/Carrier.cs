@@ -108,6 +108,7 @@ namespace WelleNex.DbModel.DAL
                     DbModel.DAL.Ansprechpartner.UpdateInsertDelete(a);
                 }
 
+            StaticTables.Ansprechpartner.Refresh();
             return table.UpdateInsertDelete(carrier);
         }
 

@@ -153,6 +153,8 @@ namespace WelleNex.DbModel.DAL
                 DbModel.DAL.ProductPrice.UpdateInsertDelete(a);
             }
 
+            StaticTables.Ansprechpartner.Refresh();
+            StaticTables.ProductPrices.Refresh();
             return customer.ID;
         }
 

@@ -123,6 +123,8 @@ namespace WelleNex.DbModel.DAL
                     position._DELETE |= distributor._DELETE;
                     ProductPrice.UpdateInsertDelete(position);
                 }
+                StaticTables.Ansprechpartner.Refresh();
+                StaticTables.ProductPrices.Refresh();
             }
             return distributor.ID;
         }

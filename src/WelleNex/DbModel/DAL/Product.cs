@@ -160,6 +160,7 @@ namespace WelleNex.DbModel.DAL
 				}
 			}
 
+			StaticTables.ProductPrices.Refresh();
 			return product.ID;
 		}
 
