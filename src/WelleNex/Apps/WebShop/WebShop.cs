@@ -108,6 +108,7 @@ namespace WelleNex.Apps.WebShop
             Fortschritt = 0;
             try
             {
+                StaticTables.Products.Refresh();
                 var gruppen = Artikelgruppen.Where(gruppe => gruppe.Ausgewaehlt).Select(gruppe => gruppe.Name).ToList();
                 var produkte = StaticTables.Products.Collection.Where(produkt => gruppen.Count == 0 || gruppen.Contains(produkt.Category)).ToList();
                 if (!NurBilder)
