@@ -102,6 +102,7 @@ namespace WelleNex.ListViews.Products
             ProductDataView.Instance.NewProduct = (Product) product.Clone();
             //Neue ID
             ProductDataView.Instance.NewProduct.ID = 0;
+            ProductDataView.Instance.Dateien.ID = 0;
             //Keine Bestandsmenge wird kopiert
             ProductDataView.Instance.NewProduct.StockTot = 0;
             //Keine Bestandsbewegungen werden kopiert
