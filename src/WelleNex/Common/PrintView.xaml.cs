@@ -11,7 +11,7 @@ using WelleNex._Resources.Languages;
 namespace WelleNex.Common
 {
     /// <summary>
-    ///     Interaktionslogik für PrintView.xaml: Vorschau und Druck der Listen (Spediteure, Artikel, Lager) über List &amp; Label
+    ///     Interaktionslogik für PrintView.xaml: Vorschau und Druck der Listen (Spediteure, Artikel, Lager) und des Kunden-Detailblatts über List &amp; Label
     /// </summary>
     public partial class PrintView : Window
     {
@@ -80,6 +80,11 @@ namespace WelleNex.Common
             StaticTables.Products.Refresh();
             var artikel = StaticTables.Products.Collection.Where(product => product.UseStock && product.StockDiff < 0);
             Drucke(Strings.ARTIKELLISTE, Paths.ReorderReportDatei.AbsoluterPfad, Export.ConvertDataToDataTableWithUserReadableHeaders(artikel));
+        }
+
+        public void ErstelleKundenDetailBlatt(DbModel.TableDescription.Customer kunde)
+        {
+            Drucke(Strings.KUNDE, Paths.DetailCustomerListDatei.AbsoluterPfad, new[] { new DbModel.ListLabel.KundenDetailBlatt(kunde) });
         }
 
         private void Drucke(string titel, string projektDatei, object daten)

@@ -79,6 +79,12 @@ namespace WelleNex.DataViews
             Start.Instance.SwitchContent(Start.SwitchContentType.Last, null);
         }
 
+        private void ButtonPrint_Click(object sender, RoutedEventArgs e)
+        {
+            Common.PrintView.Instance.ErstelleKundenDetailBlatt(CustomerDataView.Instance.NewCustomer);
+            Common.PrintView.Instance.ShowDialog();
+        }
+
         private void ButtonHelp_Click(object sender, RoutedEventArgs e)
         {
             Start.Instance.ShowHelp(Start.SwitchHelp.CustomersEdit);
