@@ -1,5 +1,10 @@
+using System.IO;
+using System.Windows;
 using System.Windows.Controls;
+using Microsoft.Win32;
+using WelleNex.Common;
 using WelleNex.DbModel.TableDescription;
+using WelleNex.FileUtility;
 
 namespace WelleNex.DataViews
 {
@@ -47,6 +52,25 @@ namespace WelleNex.DataViews
                 DataContext = value;
                 Dateien.ID = value == null ? 0 : value.ID;
             }
+        }
+
+        #endregion
+
+        //---------------------------------------------------------------------
+        #region Events
+
+        /// <summary>
+        ///     Wandelt das gewählte Bild in das Artikelbild Artikelbilder\ID.jpg; ein neuer Artikel sammelt es unter der ID 0 bis zum Einfügen
+        /// </summary>
+        private void ButtonArtikelbild_Click(object sender, RoutedEventArgs e)
+        {
+            var dialog = new OpenFileDialog { Filter = "Bilder|*.jpg;*.jpeg;*.png;*.bmp;*.gif;*.tif;*.tiff" };
+            if (dialog.ShowDialog() != true)
+            {
+                return;
+            }
+            ImageEditor.ConvertImageToJpg(dialog.FileName, Path.Combine(Paths.ArtikelBilderRootOrdner, NewProduct.ID + ".jpg"));
+            Artikelbild.GetBindingExpression(Image.SourceProperty).UpdateTarget();
         }
 
         #endregion

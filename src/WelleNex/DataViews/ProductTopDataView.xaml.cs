@@ -1,5 +1,7 @@
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using WelleNex.FileUtility;
 
 namespace WelleNex.DataViews
 {
@@ -72,6 +74,8 @@ namespace WelleNex.DataViews
                 ListViews.Products.ListView.Helper.DoInsertUpdateDelete(ProductDataView.Instance.NewProduct, Extensions.Lists.ElementAction.Insert, null);
 
                 ProductDataView.Instance.Dateien.MoveFiles(0, ProductDataView.Instance.NewProduct.ID);
+                var bild = Path.Combine(Paths.ArtikelBilderRootOrdner, "0.jpg");
+                if (File.Exists(bild)) File.Move(bild, Path.Combine(Paths.ArtikelBilderRootOrdner, ProductDataView.Instance.NewProduct.ID + ".jpg"), true);
 
                 ProductDataView.Instance.NewProduct = new DbModel.TableDescription.Product(false);
             }
