@@ -189,6 +189,15 @@ namespace WelleNex.DbModel.TableDescription
         }
 
         /// <summary>
+        ///     Der Mitarbeiter dieser Provision (ID_Employee), sonst null
+        /// </summary>
+        [DisplayName("Employee")]
+        public Employee Employee
+        {
+            get { return ID_Employee > 0 ? StaticTables.Employees.Collection.FirstOrDefault(employee => employee.ID == ID_Employee) : null; }
+        }
+
+        /// <summary>
         ///     Aktualisiert das aktuelle Modell aus der Datenquelle
         ///     Liefert bei Erfolg true
         /// </summary>
