@@ -122,8 +122,8 @@ namespace WelleNex.DbModel.DAL
 
                                             var positionLocalCopy = position;
                                             if (
-                                                !StaticTables.AngebotsPositionen.Collection.Contains(
-                                                    positionLocalCopy))
+                                                StaticTables.AngebotsPositionen.Collection.All(
+                                                    x => x.ID != positionLocalCopy.ID))
                                                 Application.Current.Dispatcher.Invoke(
                                                     () => StaticTables.AngebotsPositionen.Collection.Add(dokumentAngebotPosition));
                                        }

@@ -133,8 +133,8 @@ namespace WelleNex.DbModel.DAL
 
                                             var positionLocalCopy = position;
                                            if (
-                                               !StaticTables.AuftragPositionen.Collection.Contains(
-                                                   positionLocalCopy))
+                                               StaticTables.AuftragPositionen.Collection.All(
+                                                   x => x.ID != positionLocalCopy.ID))
                                                Application.Current.Dispatcher.Invoke(
                                                    () =>
                                                    StaticTables.AuftragPositionen.Collection.Add(

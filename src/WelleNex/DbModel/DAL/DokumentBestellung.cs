@@ -113,7 +113,7 @@ namespace WelleNex.DbModel.DAL
                         ((TableDescription.DokumentBestellungPosition)position).SetDokumentBestellung(id);
                         DokumentBestellungPosition.UpdateInsertDelete((TableDescription.DokumentBestellungPosition)position);
                         var positionLocalCopy = position;
-                        if (!StaticTables.BestellungenPositionen.Collection.Contains(positionLocalCopy))
+                        if (StaticTables.BestellungenPositionen.Collection.All(x => x.ID != positionLocalCopy.ID))
                         {
                             Application.Current.Dispatcher.Invoke(
                                 () => StaticTables.BestellungenPositionen.Collection.Add((TableDescription.DokumentBestellungPosition)positionLocalCopy));

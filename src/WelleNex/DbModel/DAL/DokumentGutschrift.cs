@@ -186,7 +186,7 @@ namespace WelleNex.DbModel.DAL
                         // Stellt sicher, dass die PositionsCollection bei der neuen InstanzID auch vorhanden ist
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            if (!StaticTables.GutschriftenPositionen.Collection.Contains(positionLocalCopy))
+                            if (StaticTables.GutschriftenPositionen.Collection.All(x => x.ID != positionLocalCopy.ID))
                             {
                                 StaticTables.GutschriftenPositionen.Collection.Add((TableDescription.DokumentGutschriftPosition)positionLocalCopy);
                             }

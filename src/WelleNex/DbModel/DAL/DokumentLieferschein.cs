@@ -140,7 +140,7 @@ namespace WelleNex.DbModel.DAL
                     DbModel.TableDescription.DokumentLieferscheinPosition lieferscheinPosition = (DbModel.TableDescription.DokumentLieferscheinPosition)position;
                     lieferscheinPosition.SetDokumentLieferschein(id);
                     DokumentLieferscheinPosition.UpdateInsertDelete(lieferscheinPosition);
-                    if (!StaticTables.LieferscheinePositionen.Collection.Contains(lieferscheinPosition))
+                    if (StaticTables.LieferscheinePositionen.Collection.All(x => x.ID != lieferscheinPosition.ID))
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {

@@ -133,7 +133,7 @@ namespace WelleNex.DbModel.DAL
                         DokumentRechnungPosition.UpdateInsertDelete((DbModel.TableDescription.DokumentRechnungPosition)position);
 
                         var positionLocalCopy = position;
-                        if (!StaticTables.RechnungenPositionen.Collection.Contains(positionLocalCopy))
+                        if (StaticTables.RechnungenPositionen.Collection.All(x => x.ID != positionLocalCopy.ID))
                         {
                             worker.ReportProgress(0, (Action)(() =>
                             {
@@ -148,7 +148,7 @@ namespace WelleNex.DbModel.DAL
                         Payment.UpdateInsertDelete(payment);
 
                         var paymentLocalCopy = payment;
-                        if (!StaticTables.Payments.Collection.Contains(payment))
+                        if (StaticTables.Payments.Collection.All(x => x.ID != payment.ID))
                         {
                             worker.ReportProgress(0, (Action)(() =>
                             {
