@@ -181,19 +181,14 @@ namespace WelleNex.Wizard
                 {
                     NewDocumentWiederholung.ID_DokumentRechnung = rechnung.ID;
                     DbModel.DAL.DokumentRechnungWiederholung.UpdateInsertDelete(NewDocumentWiederholung);
-                    if (!StaticTables.DokumentRechnungWiederholung.Collection.Contains(NewDocumentWiederholung))
+                    var gespeichert = StaticTables.DokumentRechnungWiederholung.Collection.FirstOrDefault(x => x.ID == NewDocumentWiederholung.ID);
+                    if (gespeichert == null)
                     {
                         StaticTables.DokumentRechnungWiederholung.Collection.Add(NewDocumentWiederholung);
                     }
-                }
-                else if (rechnung != null)
-                {
-                    var collection = (from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == rechnung.ID select x).ToList();
-
-                    foreach (var item in collection)
+                    else
                     {
-                        DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
-                        StaticTables.DokumentRechnungWiederholung.Collection.Remove(item);
+                        CopyBaseToChild.DoCopy(NewDocumentWiederholung, gespeichert);
                     }
                 }
                 return true;

@@ -66,6 +66,17 @@ namespace WelleNex.Wizard
             set
             {
                 NewDocument.WiederholungStatus = value;
+
+                if (!value)
+                {
+                    var collection = (from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == NewDocument.ID select x).ToList();
+
+                    foreach (var item in collection)
+                    {
+                        DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
+                        StaticTables.DokumentRechnungWiederholung.Collection.Remove(item);
+                    }
+                }
                 OnPropertyChanged("WiederholungsStatus");
             }
         }
