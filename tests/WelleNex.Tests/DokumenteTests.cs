@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -90,6 +92,37 @@ namespace WelleNex.Tests
             Assert.Equal(162.00m, rechnung.SummeBrutto);
             Assert.Equal(2, quelle.Positionen.Count);
             Assert.Equal("Angebot 12", quelle.Betreff.Value);
+        }
+
+        [Fact]
+        public void FaelligeWiederholungMachtEinmalIhreRechnungUeberMaxUndNochNichtFaelligeKeine()
+        {
+            var heute = DateTime.Today;
+            var faellig = Wiederholung("Fällig GmbH", heute.AddMonths(-1), 1, 1, 99);
+            var ueberMax = Wiederholung("Max GmbH", heute.AddMonths(-6), 3, 0, 3);
+            Wiederholung("Später GmbH", heute.AddDays(1), 0, 1, 99);
+            StaticTables.Rechnungen.Refresh();
+            StaticTables.DokumentRechnungWiederholung.Refresh();
+
+            var gemacht = new List<DokumentRechnung>();
+            DokumentRechnungWiederholung.ErstelleFaelligeRechnungen(gemacht.Add);
+            DokumentRechnungWiederholung.ErstelleFaelligeRechnungen(gemacht.Add);
+
+            var rechnung = Assert.Single(gemacht);
+            Assert.Equal("Fällig GmbH", rechnung.KundeName);
+            Assert.Equal(heute, rechnung.Datum);
+            Assert.False(rechnung.WiederholungStatus);
+            Assert.Equal(2, DAL.DokumentRechnungWiederholung.GetOne(faellig).TotWiederholung);
+            Assert.Equal(3, DAL.DokumentRechnungWiederholung.GetOne(ueberMax).TotWiederholung);
+        }
+
+        private static int Wiederholung(string kunde, DateTime von, int totWiederholung, int bisGesamt, int max)
+        {
+            var rechnung = new DokumentRechnung { Betreff = new NumberString("RE-W"), KundeName = kunde, Datum = von, Status = 3, WiederholungStatus = true };
+            DAL.DalBase.UpdateInsertDelete("DokumentRechnung", rechnung);
+            var wiederholung = new DokumentRechnungWiederholung { ID_DokumentRechnung = rechnung.ID, DatumVon = von, Zeit = DokumentRechnungWiederholung.ZeitMonate, TotWiederholung = totWiederholung, BisGesamt = bisGesamt, Max = max };
+            DAL.DokumentRechnungWiederholung.UpdateInsertDelete(wiederholung);
+            return wiederholung.ID;
         }
 
         [Fact]

@@ -93,6 +93,24 @@ namespace WelleNex.Wizard
             }
         }
 
+        /// <summary>
+        ///     Ende "Bis zum": die Wiederholung läuft bis DatumBis (BisGesamt 1)
+        /// </summary>
+        public bool BisZum
+        {
+            get { return RechnungWiederholung.BisGesamt == 1; }
+            set { RechnungWiederholung.BisGesamt = value ? 1 : 0; }
+        }
+
+        /// <summary>
+        ///     Ende "Insgesamt": die Wiederholung macht Max Rechnungen (BisGesamt 0)
+        /// </summary>
+        public bool Insgesamt
+        {
+            get { return RechnungWiederholung.BisGesamt == 0; }
+            set { RechnungWiederholung.BisGesamt = value ? 0 : 1; }
+        }
+
         private void Save(object o)
         {
             NewDocument.Wiederholung = NewDocument.WiederholungStatus ? RechnungWiederholung.DatumVon : (DateTime?)null;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using WelleNex.DbModel.DAL;
+using WelleNex.Dokumente;
 
 namespace WelleNex.DbModel.TableDescription
 {
@@ -184,6 +185,30 @@ namespace WelleNex.DbModel.TableDescription
         public override bool RefreshAll()
         {
             return StaticTables.DokumentRechnungWiederholung.Refresh();
+        }
+
+        /// <summary>
+        ///     Ob die nächste Rechnung fällig ist: ihr Datum (DatumVon plus TotWiederholung mal Abstand Monate oder Jahre)
+        ///     ist erreicht und die Wiederholung läuft noch (BisGesamt 1: bis DatumBis, 0: insgesamt Max Mal)
+        /// </summary>
+        public bool IstFaellig(DateTime heute)
+        {
+            var naechste = Zeit == ZeitJahre ? DatumVon?.Date.AddYears(TotWiederholung * Abstand) : DatumVon?.Date.AddMonths(TotWiederholung * Abstand);
+            return naechste <= heute && (BisGesamt == 1 ? naechste <= DatumBis : TotWiederholung < Max);
+        }
+
+        /// <summary>
+        ///     Macht für jede Rechnung mit eingeschalteter, fälliger Wiederholung die nächste: eine Kopie mit heutigem Datum
+        ///     und der nächsten Rechnungsnummer, gespeichert mit speichern; TotWiederholung zählt sie
+        /// </summary>
+        public static void ErstelleFaelligeRechnungen(Action<DokumentRechnung> speichern)
+        {
+            foreach (var rechnung in StaticTables.Rechnungen.Collection.Where(r => r.WiederholungStatus && r.RechnungWiederholung != null && r.RechnungWiederholung.IstFaellig(DateTime.Today)).ToList())
+            {
+                speichern((DokumentRechnung)DokumentCopy<DokumentRechnung>.Copy(new DokumentCopyDescription(), rechnung));
+                rechnung.RechnungWiederholung.TotWiederholung++;
+                DAL.DokumentRechnungWiederholung.UpdateInsertDelete(rechnung.RechnungWiederholung);
+            }
         }
     }
 }

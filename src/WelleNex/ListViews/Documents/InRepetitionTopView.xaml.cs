@@ -2,12 +2,13 @@ using System.Windows;
 using System.Windows.Controls;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Extensions;
+using WelleNex.Extensions.Lists;
 using WelleNex.Wizard;
 
 namespace WelleNex.ListViews.Documents
 {
     /// <summary>
-    ///     Leiste der Rechnungswiederholungen: zurück, die gewählte Rechnung im Wizard bearbeiten, Hilfe
+    ///     Leiste der Rechnungswiederholungen: zurück, die gewählte Rechnung im Wizard bearbeiten, die fälligen Rechnungen erstellen, Hilfe
     /// </summary>
     public partial class InRepetitionTopView : UserControl
     {
@@ -42,6 +43,14 @@ namespace WelleNex.ListViews.Documents
                 viewModel.NewDocument.Positionen.Add((DokumentPosition)position.Clone());
             }
             Start.Instance.SwitchContent(Start.SwitchContentType.Wizard, viewModel);
+        }
+
+        /// <summary>
+        ///     Macht die fälligen Rechnungen der Wiederholungen und speichert sie über die Rechnungsliste
+        /// </summary>
+        private void ButtonFaellige_Click(object sender, RoutedEventArgs e)
+        {
+            DokumentRechnungWiederholung.ErstelleFaelligeRechnungen(rechnung => InvoicesListView.Instance.Helper.DoInsertUpdateDelete(rechnung, ElementAction.Insert));
         }
 
         private void ButtonHelp_Click(object sender, RoutedEventArgs e)
