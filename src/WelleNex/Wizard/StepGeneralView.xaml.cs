@@ -17,6 +17,10 @@ namespace WelleNex.Wizard
             this.DataContext = _dataContext;
             InitializeComponent();
             RbNetto.IsChecked = !_dataContext.NewDocument.IsBrutto;
+            RichTextBoxVortext.Text = _dataContext.NewDocument.Vortext;
+            RichTextBoxSchlusstext.Text = _dataContext.NewDocument.Schlusstext;
+            RichTextBoxVortext.TextChanged += (sender, e) => _dataContext.NewDocument.Vortext = RichTextBoxVortext.Text;
+            RichTextBoxSchlusstext.TextChanged += (sender, e) => _dataContext.NewDocument.Schlusstext = RichTextBoxSchlusstext.Text;
         }
 
         private void RefreshPreview(object sender, RoutedEventArgs e)
