@@ -566,6 +566,10 @@ namespace WelleNex.Einstellungen
 
         public Mahnungen.Mahnschritt GetMahnSchrittByLevel(int level)
         {
+            if (level < 1 || level > 4)
+            {
+                return null;
+            }
             var section = "Mahnschritt" + level;
             return new Mahnungen.Mahnschritt
             {
