@@ -106,11 +106,12 @@ namespace WelleNex.Einstellungen
         }
 
         /// <summary>
-        ///     Adresse des e-Rechnungs-Webservice (ER>B), an den "Hochladen" die eRechnung schickt
+        ///     Adresse des e-Rechnungs-Webservice (ER>B), an den "Hochladen" die eRechnung schickt; sein Ersatz
+        ///     stubs/ERechnungService läuft auf diesem Rechner
         /// </summary>
         public string ERechnungServiceUrl
         {
-            get { return Get("Settings", "ERechnungServiceUrl", "https://txm.portal.at/at.gv.bmf.erb/V2"); }
+            get { return Get("Settings", "ERechnungServiceUrl", "http://127.0.0.1:8080/at.gv.bmf.erb/V2"); }
             set { Set("Settings", "ERechnungServiceUrl", value); }
         }
 
@@ -119,7 +120,7 @@ namespace WelleNex.Einstellungen
         /// </summary>
         public string ERechnungTestServiceUrl
         {
-            get { return Get("Settings", "ERechnungTestServiceUrl", "https://txm.portal.at/at.gv.bmf.erb.test/V2"); }
+            get { return Get("Settings", "ERechnungTestServiceUrl", "http://127.0.0.1:8080/at.gv.bmf.erb.test/V2"); }
             set { Set("Settings", "ERechnungTestServiceUrl", value); }
         }
 
@@ -418,7 +419,7 @@ namespace WelleNex.Einstellungen
         }
 
         /// <summary>
-        ///     Adresse der Seite, die eine UID-Nummer prüft (UIDCheck); ihr Ersatz stubs/UidPruefung läuft auf diesem Rechner
+        ///     Adresse der Seite, die eine UID-Nummer prüft (UIDCheck); ihr Ersatz stubs/Vies läuft auf diesem Rechner
         /// </summary>
         public string UidPruefungAdresse
         {

@@ -36,6 +36,7 @@ namespace WelleNex.Wizard.eRechnung
             if (!string.IsNullOrEmpty(path))
             {
                 Einstellungen.Settings.Instance.ERechnungPath = path;
+                TbZiel.Text = path;
             }
         }
 
