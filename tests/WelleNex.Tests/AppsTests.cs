@@ -112,26 +112,26 @@ namespace WelleNex.Tests
         [Fact]
         public void ZahlungUeberDieOffenenPostenSenktDenOffenenBetragDerRechnung()
         {
-            var rechnung = new DokumentRechnung { Betreff = new NumberString("RE-OP-1"), Datum = new DateTime(2024, 4, 1), Status = 3, SummeNetto = 100m, SummeBrutto = 120m, OffeneBetrag = 120m };
-            DAL.DalBase.UpdateInsertDelete("DokumentRechnung", rechnung);
+            var id = Rechnung("RE-OP-1", new DateTime(2024, 4, 1), 3, 0, null, 100m, 120m, 120m, Position(0, 1m, 100m, 0m));
+            StaticTables.RechnungenPositionen.Refresh();
             // das Fenster mit seiner Liste gibt es unter Linux nicht: das Buchen selbst braucht es nicht
             var offenePosten = (OutstandingPayments)RuntimeHelpers.GetUninitializedObject(typeof(OutstandingPayments));
-            offenePosten.Rechnung = DAL.DokumentRechnung.GetOne(rechnung.ID);
+            offenePosten.Rechnung = DAL.DokumentRechnung.GetOne(id);
 
             offenePosten.NeueZahlung = new Payment { Betrag = 50m, MahnspesenVerzugszinsen = 5m, Datum = new DateTime(2024, 5, 2) };
             offenePosten.BucheZahlung();
-            Assert.Equal(new object[] { 70m, 3 }, Gespeichert(rechnung.ID));
+            Assert.Equal(new object[] { 70m, 3 }, Gespeichert(id));
             Assert.Equal(70m, offenePosten.NeueZahlung.Betrag);
 
             offenePosten.NeueZahlung = new Payment { Betrag = 68m, Skonto = 2m };
             offenePosten.BucheZahlung();
-            Assert.Equal(new object[] { 0m, 1 }, Gespeichert(rechnung.ID));
-            var zahlungen = DAL.Payment.Get().Where(zahlung => zahlung.ID_DokumentRechnung == rechnung.ID).OrderBy(zahlung => zahlung.ID).ToList();
+            Assert.Equal(new object[] { 0m, 1 }, Gespeichert(id));
+            var zahlungen = DAL.Payment.Get().Where(zahlung => zahlung.ID_DokumentRechnung == id).OrderBy(zahlung => zahlung.ID).ToList();
             Assert.Equal(new[] { "50|5|0", "68|0|2" }, zahlungen.Select(zahlung => zahlung.Betrag + "|" + zahlung.MahnspesenVerzugszinsen + "|" + zahlung.Skonto));
 
             offenePosten.LoescheZahlung(offenePosten.Rechnung.Payments.Single(zahlung => zahlung.Betrag == 50m));
-            Assert.Equal(new object[] { 50m, 3 }, Gespeichert(rechnung.ID));
-            Assert.Equal(new[] { 68m }, DAL.Payment.Get().Where(zahlung => zahlung.ID_DokumentRechnung == rechnung.ID).Select(zahlung => zahlung.Betrag));
+            Assert.Equal(new object[] { 50m, 3 }, Gespeichert(id));
+            Assert.Equal(new[] { 68m }, DAL.Payment.Get().Where(zahlung => zahlung.ID_DokumentRechnung == id).Select(zahlung => zahlung.Betrag));
         }
 
         #endregion

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.ObjectModel;
-using System.Linq;
 using System.Windows.Input;
 using WelleNex.DbModel;
 using WelleNex.DbModel.TableDescription;
@@ -93,10 +91,10 @@ namespace WelleNex.Apps.OutstandingPayments
             DAL.DalBase.UpdateInsertDelete("DokumentRechnung", rechnung);
         }
 
-        // wie DokumentRechnung.CalculateSummen: Brutto weniger Zahlungen und Skonto; ganz bezahlt heißt Status 1
+        // DokumentRechnung.CalculateSummen: Brutto weniger Zahlungen und Skonto; ganz bezahlt heißt Status 1
         private void BerechneOffenenBetrag()
         {
-            Rechnung.OffeneBetrag = Math.Max(0, Rechnung.SummeBrutto - Rechnung.Payments.Sum(zahlung => zahlung.Betrag + zahlung.Skonto));
+            Rechnung.CalculateSummen();
             Rechnung.Status = Rechnung.OffeneBetrag == 0 ? 1 : 3;
         }
 
