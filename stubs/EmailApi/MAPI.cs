@@ -17,11 +17,6 @@ namespace EmailApi
         /// </summary>
         public static string Ordner = Path.Combine(Path.GetTempPath(), "EmailApi");
 
-        /// <summary>
-        ///     Die zuletzt geschriebene Nachricht
-        /// </summary>
-        public string Datei { get; private set; }
-
         public bool AddRecipientTo(string email)
         {
             _empfaenger.Add(email);
@@ -57,11 +52,11 @@ namespace EmailApi
             text.Append("--").Append(grenze).Append("--\r\n");
 
             Directory.CreateDirectory(Ordner);
-            Datei = Path.Combine(Ordner, DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + ".eml");
-            File.WriteAllText(Datei, text.ToString(), new UTF8Encoding(false));
+            var datei = Path.Combine(Ordner, DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + ".eml");
+            File.WriteAllText(datei, text.ToString(), new UTF8Encoding(false));
             try
             {
-                Process.Start(new ProcessStartInfo(Datei) { UseShellExecute = true });
+                Process.Start(new ProcessStartInfo(datei) { UseShellExecute = true });
             }
             catch (Exception)
             {

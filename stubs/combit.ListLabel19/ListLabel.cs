@@ -1,6 +1,6 @@
 // Stand-in for combit.ListLabel19.ListLabel (the List & Label 19 report engine, a commercial renderer): it keeps
-// the data source, variables and fields the program registers and writes them out as plain text, into the
-// preview control on Print and into the target file on Export. There is no report designer.
+// the data source, variables and fields the program registers and writes the data source and variables out as
+// plain text, into the preview control on Print and into the target file on Export. There is no report designer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,8 +14,6 @@ namespace combit.ListLabel19
 {
     public class ListLabel : IDisposable
     {
-        private const int MaxRecords = 100000;
-
         public ListLabel()
         {
             Variables = new ElementBaseCollection();
@@ -23,10 +21,6 @@ namespace combit.ListLabel19
             Core = new LlCore();
             DesignerWorkspace = new DesignerWorkspace();
         }
-
-        public event EventHandler<DefineElementsEventArgs> DefineVariables;
-
-        public event EventHandler<DefineElementsEventArgs> DefineFields;
 
         public string AutoProjectFile { get; set; }
 
@@ -102,26 +96,9 @@ namespace combit.ListLabel19
             var text = new StringBuilder();
             text.AppendLine(Path.GetFileName(AutoProjectFile ?? ""));
 
-            var handler = DefineVariables;
-            if (handler != null)
-            {
-                handler(this, new DefineElementsEventArgs());
-            }
             foreach (var variable in Variables.Elements)
             {
                 text.AppendLine(variable.Key + ": " + variable.Value);
-            }
-
-            var fieldsHandler = DefineFields;
-            if (fieldsHandler != null)
-            {
-                var args = new DefineElementsEventArgs();
-                for (var record = 0; record < MaxRecords && !args.IsLastRecord; record++)
-                {
-                    Fields.Clear();
-                    fieldsHandler(this, args);
-                    text.AppendLine(string.Join("\t", Fields.Elements.Select(field => field.Key + ": " + field.Value)));
-                }
             }
 
             foreach (var table in Tables(DataSource))
@@ -197,11 +174,6 @@ namespace combit.ListLabel19
         {
             _elements.RemoveAll(element => element.Key == name);
             _elements.Add(new KeyValuePair<string, object>(name, value));
-        }
-
-        public void Clear()
-        {
-            _elements.Clear();
         }
     }
 
