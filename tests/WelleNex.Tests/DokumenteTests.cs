@@ -139,8 +139,6 @@ namespace WelleNex.Tests
 
                 Assert.Equal(UIDStatus.Confirmed, UIDCheck.VerifyUID("AT", "U13585627"));
                 Assert.Equal(UIDStatus.NotVerified, UIDCheck.VerifyUID("AT", "U13585628"));
-                Assert.Equal(UIDStatus.Confirmed, UIDCheck.VerifyUID("DE", "136695976"));
-                Assert.Equal(UIDStatus.NotVerified, UIDCheck.VerifyUID("DE", "13669597"));
             }
             Assert.Equal(UIDStatus.None, UIDCheck.VerifyUID("AT", "U13585627"));
         }

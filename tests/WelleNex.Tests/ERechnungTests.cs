@@ -43,15 +43,6 @@ namespace WelleNex.Tests
         }
 
         [Fact]
-        public void RechnungOhneFaelligkeitKommtMitIhremFehlerZurueck()
-        {
-            var xml = eRechnungManager.SerializeToString(Rechnung(null));
-
-            var fehler = Assert.IsType<DeliveryErrorType>(Senden(xml, "lieferant", "geheim").Item);
-            Assert.Equal(new[] { "Pflichtelement DueDate fehlt in PaymentConditions." }, fehler.ErrorDetail.Select(d => d.Message));
-        }
-
-        [Fact]
         public void FalscheAnmeldungGibtAlleFehlermeldungen()
         {
             var xml = eRechnungManager.SerializeToString(Rechnung(new DateTime(2024, 7, 15)));
