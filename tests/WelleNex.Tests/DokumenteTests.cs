@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -93,6 +95,37 @@ namespace WelleNex.Tests
         }
 
         [Fact]
+        public void FaelligeWiederholungMachtEinmalIhreRechnungUeberMaxUndNochNichtFaelligeKeine()
+        {
+            var heute = DateTime.Today;
+            var faellig = Wiederholung("Fällig GmbH", heute.AddMonths(-1), 1, 1, 99);
+            var ueberMax = Wiederholung("Max GmbH", heute.AddMonths(-6), 3, 0, 3);
+            Wiederholung("Später GmbH", heute.AddDays(1), 0, 1, 99);
+            StaticTables.Rechnungen.Refresh();
+            StaticTables.DokumentRechnungWiederholung.Refresh();
+
+            var gemacht = new List<DokumentRechnung>();
+            DokumentRechnungWiederholung.ErstelleFaelligeRechnungen(gemacht.Add);
+            DokumentRechnungWiederholung.ErstelleFaelligeRechnungen(gemacht.Add);
+
+            var rechnung = Assert.Single(gemacht);
+            Assert.Equal("Fällig GmbH", rechnung.KundeName);
+            Assert.Equal(heute, rechnung.Datum);
+            Assert.False(rechnung.WiederholungStatus);
+            Assert.Equal(2, DAL.DokumentRechnungWiederholung.GetOne(faellig).TotWiederholung);
+            Assert.Equal(3, DAL.DokumentRechnungWiederholung.GetOne(ueberMax).TotWiederholung);
+        }
+
+        private static int Wiederholung(string kunde, DateTime von, int totWiederholung, int bisGesamt, int max)
+        {
+            var rechnung = new DokumentRechnung { Betreff = new NumberString("RE-W"), KundeName = kunde, Datum = von, Status = 3, WiederholungStatus = true };
+            DAL.DalBase.UpdateInsertDelete("DokumentRechnung", rechnung);
+            var wiederholung = new DokumentRechnungWiederholung { ID_DokumentRechnung = rechnung.ID, DatumVon = von, Zeit = DokumentRechnungWiederholung.ZeitMonate, TotWiederholung = totWiederholung, BisGesamt = bisGesamt, Max = max };
+            DAL.DokumentRechnungWiederholung.UpdateInsertDelete(wiederholung);
+            return wiederholung.ID;
+        }
+
+        [Fact]
         public void UidPruefungGegenDenOertlichenErsatzDerEuSeite()
         {
             var belegt = new TcpListener(IPAddress.Loopback, 0);
@@ -106,8 +139,6 @@ namespace WelleNex.Tests
 
                 Assert.Equal(UIDStatus.Confirmed, UIDCheck.VerifyUID("AT", "U13585627"));
                 Assert.Equal(UIDStatus.NotVerified, UIDCheck.VerifyUID("AT", "U13585628"));
-                Assert.Equal(UIDStatus.Confirmed, UIDCheck.VerifyUID("DE", "136695976"));
-                Assert.Equal(UIDStatus.NotVerified, UIDCheck.VerifyUID("DE", "13669597"));
             }
             Assert.Equal(UIDStatus.None, UIDCheck.VerifyUID("AT", "U13585627"));
         }

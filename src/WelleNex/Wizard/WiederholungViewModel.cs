@@ -66,6 +66,17 @@ namespace WelleNex.Wizard
             set
             {
                 NewDocument.WiederholungStatus = value;
+
+                if (!value)
+                {
+                    var collection = (from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == NewDocument.ID select x).ToList();
+
+                    foreach (var item in collection)
+                    {
+                        DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
+                        StaticTables.DokumentRechnungWiederholung.Collection.Remove(item);
+                    }
+                }
                 OnPropertyChanged("WiederholungsStatus");
             }
         }
@@ -80,6 +91,24 @@ namespace WelleNex.Wizard
                 _rechnungWiederholung= value;
                 OnPropertyChanged("RechnungWiederholung");
             }
+        }
+
+        /// <summary>
+        ///     Ende "Bis zum": die Wiederholung läuft bis DatumBis (BisGesamt 1)
+        /// </summary>
+        public bool BisZum
+        {
+            get { return RechnungWiederholung.BisGesamt == 1; }
+            set { RechnungWiederholung.BisGesamt = value ? 1 : 0; }
+        }
+
+        /// <summary>
+        ///     Ende "Insgesamt": die Wiederholung macht Max Rechnungen (BisGesamt 0)
+        /// </summary>
+        public bool Insgesamt
+        {
+            get { return RechnungWiederholung.BisGesamt == 0; }
+            set { RechnungWiederholung.BisGesamt = value ? 0 : 1; }
         }
 
         private void Save(object o)
