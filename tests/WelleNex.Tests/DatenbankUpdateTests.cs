@@ -267,6 +267,26 @@ namespace WelleNex.Tests
         }
 
         [Fact]
+        public void StartUebernimmtDatenbankVersion12AnIhremOrt()
+        {
+            var neu = Path.Combine(Paths.DatabaseOrdner.AbsoluterPfad, Paths.DatabaseDatei.Name);
+            File.Copy(AlteDatenbank(), neu);
+            // die Mahnstufen lesen die Einstellungen, bevor die alten Einstellungen in die Datenbank kommen
+            Ausfuehren(neu, "CREATE TABLE PayReminderLogs (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, Variablen memo, Felder memo)",
+                "CREATE TABLE PaymentsReminder (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, Typ smallint, Bezeichnung text(255), Vortext memo, Bedingungen memo, "
+                + "Frist smallint, Mahnspesen decimal(24,6), Verzugszinsen decimal(24,6))",
+                "INSERT INTO PaymentsReminder (Typ, Bezeichnung) VALUES (1, 'Erinnerung')");
+
+            DatenbankStart.Ausfuehren();
+
+            Assert.Equal(18, DatabaseUpdater.GetDbVersion(neu));
+            Assert.Equal(new object[] { "K-1", "K-2" }, Lesen(neu, "SELECT Nummer FROM Customer ORDER BY ID").Rows.Cast<DataRow>().Select(zeile => zeile[0]));
+            Assert.Equal("RE-2013-1", Lesen(neu, "SELECT Betreff FROM DokumentRechnung WHERE ID = 1").Rows[0][0]);
+            Assert.Equal("Rechnung 2013-", Settings.Instance.BetreffRechnung);
+            Assert.Equal("K-2", Settings.Instance.KundennummerNn);
+        }
+
+        [Fact]
         public void KundenOhneSpaltenDerLaufendenUpdatesKommenAuchLokalHinueber()
         {
             var alt = AlteDatenbank();

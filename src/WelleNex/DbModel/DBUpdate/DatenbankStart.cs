@@ -1,4 +1,5 @@
 using System.IO;
+using WelleNex.Einstellungen;
 using WelleNex.FileUtility;
 
 namespace WelleNex.DbModel.DBUpdate
@@ -17,10 +18,16 @@ namespace WelleNex.DbModel.DBUpdate
                 LeereDatenbank.Erstellen(pfad);
             }
             var version = DatabaseUpdater.GetDbVersion(pfad);
-            if (version < DbUpdateInfo.CurrentDbVersion)
+            if (version <= DbUpdateInfo.LastKb2013DbVersion)
+            {
+                DatabaseUpdater.UpdateDatabase(pfad, pfad, (prozent, meldung) => Logger.Information(prozent + " %: " + meldung, Logger.EmptyParameter), 0, 100, true);
+            }
+            else if (version < DbUpdateInfo.CurrentDbVersion)
             {
                 DatabaseUpdater.StartupDatabaseUpdate(pfad, version);
             }
+            // die Übernahme schreibt Einstellungen an der zwischengespeicherten Settings-Instanz vorbei
+            Settings.Instance.RefreshNummern();
         }
     }
 }
