@@ -287,6 +287,23 @@ namespace WelleNex.Tests
         }
 
         [Fact]
+        public void AlteInstallationVersion4BringtRechnungUndZahlungMit()
+        {
+            var neu = Path.Combine(Paths.DatabaseOrdner.AbsoluterPfad, Paths.DatabaseDatei.Name);
+            File.Copy(AlteDatenbank(), neu);
+            // Version 4: ohne die Spalten, die die Listen V4 (InRptHeads.Template) und V10 (Payments.KassenbuchEintragID, nach
+            // EingangsrechnungenZahlungen) anfügen
+            Ausfuehren(neu, "ALTER TABLE InRptHeads DROP COLUMN Template", "ALTER TABLE Payments DROP COLUMN KassenbuchEintragID",
+                "CREATE TABLE EingangsrechnungenZahlungen (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY)",
+                "UPDATE Settings SET [Val] = '4' WHERE [Section] = 'Database' AND [Key] = 'Version'");
+
+            DatenbankStart.Ausfuehren();
+
+            Assert.Equal("RE-2013-1", Lesen(neu, "SELECT Betreff FROM DokumentRechnung WHERE ID = 1").Rows[0][0]);
+            Assert.Equal(100m, Lesen(neu, "SELECT Betrag FROM Payment WHERE ID_DokumentRechnung = 1").Rows[0][0]);
+        }
+
+        [Fact]
         public void KundenOhneSpaltenDerLaufendenUpdatesKommenAuchLokalHinueber()
         {
             var alt = AlteDatenbank();

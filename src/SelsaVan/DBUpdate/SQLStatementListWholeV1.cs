@@ -5,7 +5,7 @@ namespace SelsaVan.DBUpdate
 {
     public class SQLStatementListWholeV1
     {
-        public static List<string> getSQLStatement()
+        public static List<string> getSQLStatement(string targetPath)
         {
             List<string> list = new List<string>();
 

@@ -4,7 +4,7 @@ namespace SelsaVan.DBUpdate
 {
     public class SQLStatementListWholeV10
     {
-        public static List<string> getSQLStatement()
+        public static List<string> getSQLStatement(string targetPath)
         {
             return new List<string>
                 {

@@ -6,7 +6,7 @@ namespace SelsaVan.DBUpdate
 {
     public class SQLStatementListWholeV2
     {
-        public static List<string> getSQLStatement()
+        public static List<string> getSQLStatement(string targetPath)
         {
             List<string> list = new List<string>();
 

@@ -5,7 +5,7 @@ namespace SelsaVan.DBUpdate
 {
     public class SQLStatementListWholeV4
     {
-        public static List<string> getSQLStatement()
+        public static List<string> getSQLStatement(string targetPath)
         {
             List<string> list = new List<string>();
             list.Add("Alter Table InRptHeads add column Template text(255)");

@@ -762,7 +762,7 @@ namespace WelleNex.DbModel.DBUpdate
                 using (var conn = new OleDbConnection(newConnectionString))
                 {
                     conn.Open();
-                    if (newPath != oldPath)
+                    if (report != null)
                     {
                         oldConn.Open();
                     }

@@ -19,37 +19,37 @@ namespace WelleNex.DbModel.DBUpdate
         {
             Updates = new Dictionary<int, Dictionary<string, UpdateType>>();
 
-            Dictionary<string, UpdateType> V0 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V0 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(0, V0);
 
-            Dictionary<string, UpdateType> V1 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V1 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(1, V1);
 
-            Dictionary<string, UpdateType> V2 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V2 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(2, V2);
 
-            Dictionary<string, UpdateType> V3 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V3 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(3, V3);
 
-            Dictionary<string, UpdateType> V4 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V4 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(4, V4);
             
-            Dictionary<string, UpdateType> V5 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V5 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(5, V5);
 
-            Dictionary<string, UpdateType> V6 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V6 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(6, V6);
 
-            Dictionary<string, UpdateType> V7 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V7 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(7, V7);
 
-            Dictionary<string, UpdateType> V8 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V8 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(8, V8);
 
-            Dictionary<string, UpdateType> V9 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V9 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(9, V9);
 
-            Dictionary<string, UpdateType> V10 = new Dictionary<string, UpdateType>() { { "ListWhole", UpdateType.SQLStatementList } };
+            Dictionary<string, UpdateType> V10 = new Dictionary<string, UpdateType>() { { "Whole", UpdateType.SQLStatementList } };
             Updates.Add(10, V10);
 
             Dictionary<string, UpdateType> V11 = new Dictionary<string, UpdateType>();
