@@ -125,7 +125,7 @@ namespace WelleNex.Tests
 
             Assert.Equal("Alt GmbH", Lesen(pfad, "SELECT Firma FROM Customer WHERE ID = 1").Rows[0][0]);
             Assert.Equal("Beratung", Lesen(pfad, "SELECT Artikelname FROM DokumentRechnungPosition").Rows[0][0]);
-            Assert.Equal(42, Lesen(pfad, "SELECT NaechsteNummer FROM KassenbuchKasse").Rows[0][0]);
+            Assert.Equal(42, Lesen(pfad, "SELECT NaechsteNummer FROM KassenbuchKasse WHERE Name = 'Hauptkasse'").Rows[0][0]);
             var rechnungen = Lesen(pfad, "SELECT ID, WiederholungStatus FROM DokumentRechnung ORDER BY ID");
             Assert.Equal(new object[] { false, true, false }, new[] { rechnungen.Rows[0][1], rechnungen.Rows[1][1], rechnungen.Rows[2][1] });
             Assert.Equal("18", Lesen(pfad, "SELECT [Val] FROM Setting WHERE [Section] = 'Database' AND [Key] = 'Version'").Rows[0][0]);

@@ -93,6 +93,7 @@ namespace WelleNex.Tests
                 Assert.True(File.Exists(Paths.DatabaseDatei.AbsoluterPfad));
                 Assert.Equal(18, DatabaseUpdater.GetDbVersion(Paths.DatabaseDatei.AbsoluterPfad));
                 Assert.Empty(DbModel.DAL.Customer.Get());
+                Assert.Equal("Standardkasse", Assert.Single(DbModel.DAL.KassenbuchKasse.Get()).Name);
             }
             finally
             {

@@ -1011,3 +1011,6 @@ CREATE TABLE Umsatzstatistikuvarechnung (
 
 -- Datenbankversion (DbUpdateInfo.CurrentDbVersion)
 INSERT INTO Setting ([Section],[Key],[Val]) VALUES ('Database','Version','18');
+
+-- Die Kasse, mit der die Uebernahme endet, wenn keine da ist (DatabaseUpdater, "Standardkasse")
+INSERT INTO KassenbuchKasse ([Name],[ResetStyle],[Anfangssaldo],[NaechsteNummer],[NaechsteNummerTimeStamp]) VALUES ('Standardkasse',0,0,1,Now());
