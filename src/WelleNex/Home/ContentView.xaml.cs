@@ -130,6 +130,11 @@ namespace WelleNex.Home
             Start.Instance.SwitchContent(Start.SwitchContentType.CarriersList);
         }
 
+        private void ButtonLieferanten_Click(object sender, RoutedEventArgs e)
+        {
+            Start.Instance.SwitchContent(Start.SwitchContentType.DistributorsList);
+        }
+
         private void ButtonKundenListe_Click(object sender, RoutedEventArgs e)
         {
             Start.Instance.SwitchContent(Start.SwitchContentType.CustomersList);
