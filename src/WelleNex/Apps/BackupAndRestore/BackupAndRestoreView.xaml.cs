@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
+using WelleNex._Resources.Languages;
 using WelleNex.ExceptionHandler;
 using WelleNex.FileUtility;
 
@@ -27,7 +28,7 @@ namespace WelleNex.Apps.BackupAndRestore
         private void TextBoxOrdner_TextChanged(object sender, TextChangedEventArgs e)
         {
             TextBlockSicherungHeute.Text = Backup.Backup.DoesBackupExist(TextBoxOrdner.Text)
-                ? "Die Sicherung von heute liegt in diesem Ordner und wird beim Sichern ersetzt."
+                ? Strings.DATENSICHERUNG_UEBERSCHREIBEN
                 : "In diesem Ordner liegt noch keine Sicherung von heute.";
         }
 
@@ -71,7 +72,7 @@ namespace WelleNex.Apps.BackupAndRestore
             ListBoxTeile.ItemsSource = _teile;
             if (_teile == null)
             {
-                MessageBox.Show(this, "Die Datei ist keine gültige Sicherung.");
+                MessageBox.Show(this, Strings.KEIN_GUELTIGES_KB2014_BACKUP);
             }
         }
 
@@ -85,7 +86,7 @@ namespace WelleNex.Apps.BackupAndRestore
             Mouse.OverrideCursor = Cursors.Wait;
             Backup.Backup.Restore(_teile.Where(teil => teil.IsSelected));
             Mouse.OverrideCursor = null;
-            MessageBox.Show(this, "Die gewählten Teile wurden wiederhergestellt. Bitte starten Sie das Programm neu.");
+            MessageBox.Show(this, Strings.WIEDERHERSTELLUNG_ERFOLGREICH + " " + Strings.NEUSTART_ERFORDERLICH);
         }
     }
 }
