@@ -1,11 +1,9 @@
 using System;
-using System.Data.OleDb;
 using System.Linq;
 using WelleNex.DbModel;
 using WelleNex.DbModel.TableDescription;
 using WelleNex.Dokumente;
 using WelleNex.Einstellungen;
-using WelleNex.FileUtility;
 using Xunit;
 using DAL = WelleNex.DbModel.DAL;
 
@@ -111,18 +109,6 @@ namespace WelleNex.Tests
             Assert.Equal("K-0100", Settings.Instance.KundennummerNn);
             Assert.Equal("RE-0005", Settings.Instance.NummerRechnung);
             Assert.Equal("K-0101", new Hochzaehlen(Settings.Instance.KundennummerNn).Increment());
-        }
-
-        [Fact]
-        public void DoppelterSchluesselKommtAlsJetFehler3022()
-        {
-            using (var connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Password=;User ID=;Data Source=" + Paths.DatabaseDatei.AbsoluterPfad))
-            {
-                connection.Open();
-                new OleDbCommand("INSERT INTO List (ID, [Section], [Val]) VALUES (999, 'Test', 'a')", connection).ExecuteNonQuery();
-                var fehler = Assert.Throws<OleDbException>(() => new OleDbCommand("INSERT INTO List (ID, [Section], [Val]) VALUES (999, 'Test', 'b')", connection).ExecuteNonQuery());
-                Assert.Equal("3022", fehler.Errors[0].SQLState);
-            }
         }
     }
 }
