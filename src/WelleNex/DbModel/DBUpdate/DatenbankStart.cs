@@ -5,13 +5,18 @@ using WelleNex.FileUtility;
 namespace WelleNex.DbModel.DBUpdate
 {
     /// <summary>
-    ///     Der Datenbankschritt beim Start: main.mdb des Mandanten aus dem Schema anlegen, wenn sie fehlt, und eine
-    ///     ältere auf die aktuelle Version bringen
+    ///     Der Datenbankschritt beim Start: fehlt main.mdb im Hauptordner, die Übernahme einer alten Installation
+    ///     anbieten; main.mdb des Mandanten aus dem Schema anlegen, wenn sie fehlt, und eine ältere auf die aktuelle
+    ///     Version bringen
     /// </summary>
     public static class DatenbankStart
     {
         public static void Ausfuehren()
         {
+            if (!File.Exists(Paths.DatabaseDatei.AbsoluterPfad) && Pfad.Root == Pfad.AppRoot)
+            {
+                UebernahmeAnbieten();
+            }
             var pfad = Paths.DatabaseDatei.AbsoluterPfad;
             if (!File.Exists(pfad))
             {
@@ -28,6 +33,11 @@ namespace WelleNex.DbModel.DBUpdate
             }
             // die Übernahme schreibt Einstellungen an der zwischengespeicherten Settings-Instanz vorbei
             Settings.Instance.RefreshNummern();
+        }
+
+        private static void UebernahmeAnbieten()
+        {
+            new MigrationView().ShowDialog();
         }
     }
 }
