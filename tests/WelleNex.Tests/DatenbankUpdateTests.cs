@@ -125,7 +125,7 @@ namespace WelleNex.Tests
 
             Assert.Equal("Alt GmbH", Lesen(pfad, "SELECT Firma FROM Customer WHERE ID = 1").Rows[0][0]);
             Assert.Equal("Beratung", Lesen(pfad, "SELECT Artikelname FROM DokumentRechnungPosition").Rows[0][0]);
-            Assert.Equal(42, Lesen(pfad, "SELECT NaechsteNummer FROM KassenbuchKasse").Rows[0][0]);
+            Assert.Equal(42, Lesen(pfad, "SELECT NaechsteNummer FROM KassenbuchKasse WHERE Name = 'Hauptkasse'").Rows[0][0]);
             var rechnungen = Lesen(pfad, "SELECT ID, WiederholungStatus FROM DokumentRechnung ORDER BY ID");
             Assert.Equal(new object[] { false, true, false }, new[] { rechnungen.Rows[0][1], rechnungen.Rows[1][1], rechnungen.Rows[2][1] });
             Assert.Equal("18", Lesen(pfad, "SELECT [Val] FROM Setting WHERE [Section] = 'Database' AND [Key] = 'Version'").Rows[0][0]);
@@ -264,6 +264,43 @@ namespace WelleNex.Tests
             Assert.Equal("S-2", einstellungen["Settings|SpediteursnummerNn"]);
             Assert.False(File.Exists(alt + ".migrationtemp"));
             Assert.Equal(100, meldungen.Last());
+        }
+
+        [Fact]
+        public void StartUebernimmtDatenbankVersion12AnIhremOrt()
+        {
+            var neu = Path.Combine(Paths.DatabaseOrdner.AbsoluterPfad, Paths.DatabaseDatei.Name);
+            File.Copy(AlteDatenbank(), neu);
+            // die Mahnstufen lesen die Einstellungen, bevor die alten Einstellungen in die Datenbank kommen
+            Ausfuehren(neu, "CREATE TABLE PayReminderLogs (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, Variablen memo, Felder memo)",
+                "CREATE TABLE PaymentsReminder (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, Typ smallint, Bezeichnung text(255), Vortext memo, Bedingungen memo, "
+                + "Frist smallint, Mahnspesen decimal(24,6), Verzugszinsen decimal(24,6))",
+                "INSERT INTO PaymentsReminder (Typ, Bezeichnung) VALUES (1, 'Erinnerung')");
+
+            DatenbankStart.Ausfuehren();
+
+            Assert.Equal(18, DatabaseUpdater.GetDbVersion(neu));
+            Assert.Equal(new object[] { "K-1", "K-2" }, Lesen(neu, "SELECT Nummer FROM Customer ORDER BY ID").Rows.Cast<DataRow>().Select(zeile => zeile[0]));
+            Assert.Equal("RE-2013-1", Lesen(neu, "SELECT Betreff FROM DokumentRechnung WHERE ID = 1").Rows[0][0]);
+            Assert.Equal("Rechnung 2013-", Settings.Instance.BetreffRechnung);
+            Assert.Equal("K-2", Settings.Instance.KundennummerNn);
+        }
+
+        [Fact]
+        public void AlteInstallationVersion4BringtRechnungUndZahlungMit()
+        {
+            var neu = Path.Combine(Paths.DatabaseOrdner.AbsoluterPfad, Paths.DatabaseDatei.Name);
+            File.Copy(AlteDatenbank(), neu);
+            // Version 4: ohne die Spalten, die die Listen V4 (InRptHeads.Template) und V10 (Payments.KassenbuchEintragID, nach
+            // EingangsrechnungenZahlungen) anfügen
+            Ausfuehren(neu, "ALTER TABLE InRptHeads DROP COLUMN Template", "ALTER TABLE Payments DROP COLUMN KassenbuchEintragID",
+                "CREATE TABLE EingangsrechnungenZahlungen (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY)",
+                "UPDATE Settings SET [Val] = '4' WHERE [Section] = 'Database' AND [Key] = 'Version'");
+
+            DatenbankStart.Ausfuehren();
+
+            Assert.Equal("RE-2013-1", Lesen(neu, "SELECT Betreff FROM DokumentRechnung WHERE ID = 1").Rows[0][0]);
+            Assert.Equal(100m, Lesen(neu, "SELECT Betrag FROM Payment WHERE ID_DokumentRechnung = 1").Rows[0][0]);
         }
 
         [Fact]
