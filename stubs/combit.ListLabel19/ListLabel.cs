@@ -1,6 +1,7 @@
 // Stand-in for combit.ListLabel19.ListLabel (the List & Label 19 report engine, a commercial renderer): it keeps
 // the data source, variables and fields the program registers and writes the data source and variables out as
-// plain text, into the preview control on Print and into the target file on Export. There is no report designer.
+// plain text, into the preview control on Print and into the target file on Export; an item's list property is
+// written as a table of its own, named after the property. There is no report designer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -114,7 +115,7 @@ namespace combit.ListLabel19
             return text.ToString();
         }
 
-        private static IEnumerable<DataTable> Tables(object dataSource)
+        private static IEnumerable<DataTable> Tables(object dataSource, string tableName = "")
         {
             var dataSet = dataSource as DataSet;
             if (dataSet != null)
@@ -133,18 +134,25 @@ namespace combit.ListLabel19
             }
 
             var list = items.Cast<object>().ToList();
-            var table = new DataTable();
+            var table = new DataTable(tableName);
             var properties = list.Count == 0 ? new System.Reflection.PropertyInfo[0]
                 : list[0].GetType().GetProperties().Where(property => property.GetIndexParameters().Length == 0).ToArray();
+            var childLists = properties.Where(property => property.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(property.PropertyType)).ToArray();
+            properties = properties.Except(childLists).ToArray();
             foreach (var property in properties)
             {
                 table.Columns.Add(property.Name);
             }
+            var tables = new List<DataTable> { table };
             foreach (var item in list)
             {
                 table.Rows.Add(properties.Select(property => Convert.ToString(property.GetValue(item), CultureInfo.CurrentCulture)).ToArray<object>());
+                foreach (var childList in childLists)
+                {
+                    tables.AddRange(Tables(childList.GetValue(item), childList.Name));
+                }
             }
-            return new[] { table };
+            return tables;
         }
     }
 
