@@ -112,7 +112,9 @@ namespace WelleNex.Tests
             Assert.Equal("Fällig GmbH", rechnung.KundeName);
             Assert.Equal(heute, rechnung.Datum);
             Assert.False(rechnung.WiederholungStatus);
-            Assert.Equal(2, DAL.DokumentRechnungWiederholung.GetOne(faellig).TotWiederholung);
+            var naechste = DAL.DokumentRechnungWiederholung.GetOne(faellig);
+            Assert.Equal(2, naechste.TotWiederholung);
+            Assert.Equal(heute.AddMonths(-1).AddMonths(2), naechste.NaechsteWiederholung);
             Assert.Equal(3, DAL.DokumentRechnungWiederholung.GetOne(ueberMax).TotWiederholung);
         }
 

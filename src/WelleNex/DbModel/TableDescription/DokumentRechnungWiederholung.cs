@@ -116,6 +116,7 @@ namespace WelleNex.DbModel.TableDescription
                 {
                     _totWiederholung = value;
                     OnPropertyChanged("TotWiederholung");
+                    OnPropertyChanged("NaechsteWiederholung");
                 }
             }
         }
@@ -188,12 +189,20 @@ namespace WelleNex.DbModel.TableDescription
         }
 
         /// <summary>
+        ///     Das Datum der nächsten Rechnung: DatumVon plus TotWiederholung mal Abstand Monate oder Jahre
+        /// </summary>
+        public DateTime? NaechsteWiederholung
+        {
+            get { return Zeit == ZeitJahre ? DatumVon?.Date.AddYears(TotWiederholung * Abstand) : DatumVon?.Date.AddMonths(TotWiederholung * Abstand); }
+        }
+
+        /// <summary>
         ///     Ob die nächste Rechnung fällig ist: ihr Datum (DatumVon plus TotWiederholung mal Abstand Monate oder Jahre)
         ///     ist erreicht und die Wiederholung läuft noch (BisGesamt 1: bis DatumBis, 0: insgesamt Max Mal)
         /// </summary>
         public bool IstFaellig(DateTime heute)
         {
-            var naechste = Zeit == ZeitJahre ? DatumVon?.Date.AddYears(TotWiederholung * Abstand) : DatumVon?.Date.AddMonths(TotWiederholung * Abstand);
+            var naechste = NaechsteWiederholung;
             return naechste <= heute && (BisGesamt == 1 ? naechste <= DatumBis : TotWiederholung < Max);
         }
 
