@@ -267,6 +267,19 @@ namespace WelleNex.Tests
         }
 
         [Fact]
+        public void ZweiKassenMitBuchungenAmSelbenLetztenTagBekommenJeIhreNaechsteNummer()
+        {
+            var alt = AlteDatenbank();
+            Ausfuehren(alt, "INSERT INTO BuchhaltungKassenbuchKasse (ID, Name, Anfangssaldo, ResetStyle) VALUES (2, 'Filialkasse', 0, 0)",
+                "INSERT INTO BuchhaltungKassenbuchEintrag (ID, Datum, Nummer, Kasse, Buchungstext, Einnahmen) VALUES (3, #6/3/2013#, 3, 2, 'Barverkauf', 5)");
+            var neu = Paths.DatabaseDatei.AbsoluterPfad;
+
+            DatabaseUpdater.UpdateDatabase(alt, neu, (prozent, meldung) => { }, 0, 100);
+
+            Assert.Equal(new object[] { 8, 4 }, Lesen(neu, "SELECT NaechsteNummer FROM KassenbuchKasse ORDER BY ID").Rows.Cast<DataRow>().Select(zeile => zeile[0]));
+        }
+
+        [Fact]
         public void StartUebernimmtDatenbankVersion12AnIhremOrt()
         {
             var neu = Path.Combine(Paths.DatabaseOrdner.AbsoluterPfad, Paths.DatabaseDatei.Name);
