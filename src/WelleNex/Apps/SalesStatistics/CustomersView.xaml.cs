@@ -58,7 +58,10 @@ namespace WelleNex.Apps.SalesStatistics
                     if (Int32.TryParse(TextBoxBestenKunden.Text, out tmpTest))
                     {
                         if (CheckBoxDatum.IsChecked != null && CheckBoxDatum.IsChecked.Value)
-                            UmsatzstatistikManager.Instance.ErstelleBesteKunden(Convert.ToInt32(TextBoxBestenKunden.Text)==0?1: Convert.ToInt32(TextBoxBestenKunden.Text), DatePickerVon.Value.Value, DatePickerBis.Value.Value);
+                        {
+                            if (DatePickerVon.Value != null && DatePickerBis.Value != null)
+                                UmsatzstatistikManager.Instance.ErstelleBesteKunden(Convert.ToInt32(TextBoxBestenKunden.Text)==0?1: Convert.ToInt32(TextBoxBestenKunden.Text), DatePickerVon.Value.Value, DatePickerBis.Value.Value);
+                        }
                         else
                             UmsatzstatistikManager.Instance.ErstelleBesteKunden(Convert.ToInt32(TextBoxBestenKunden.Text) == 0 ? 1 : Convert.ToInt32(TextBoxBestenKunden.Text));
                     }
