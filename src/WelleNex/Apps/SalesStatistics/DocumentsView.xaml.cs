@@ -56,8 +56,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteAusgangsrechnungen(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
@@ -68,8 +68,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteAuftraege(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
@@ -80,8 +80,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteEingangsrechnungen(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
@@ -92,8 +92,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteGutschriften(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
@@ -104,8 +104,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteBestellungen(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
@@ -116,8 +116,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteAngebote(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
@@ -128,8 +128,8 @@ namespace WelleNex.Apps.SalesStatistics
                     if (this.CheckBoxDatum.IsChecked == true)
                     {
                         UmsatzstatistikManager.Instance.CreateDokumenteLieferscheine(
-                            this.DatePickerVon.Value.Value,
-                            this.DatePickerBis.Value.Value);
+                            this.DatePickerVon.Value ?? new DateTime(2000, 1, 1),
+                            this.DatePickerBis.Value ?? DateTime.MaxValue);
                         break;
                     }
 
