@@ -86,6 +86,9 @@ namespace WelleNex.Apps.SalesStatistics
 
         private void CreatePayments()
         {
+            if (CheckBoxDatum.IsChecked == true && (!DatePickerVon.Value.HasValue || !DatePickerBis.Value.HasValue))
+                return;
+
             switch (CheckedRb)
             {
                 //Fall: 1 Liste für Offene Posten Kunden (ohne Datum), 2 Listen für Offene Posten Kunden (mit Datum), 3 Listen für einzelnen Offene Posten Kunden (ohne Datum), 4 Listen für einzelnen Offene Posten Kunden (mit Datum) 
@@ -261,10 +264,10 @@ namespace WelleNex.Apps.SalesStatistics
             GridRechnungssteller.Visibility = CheckBoxEinzelnerRechnungssteller.IsChecked == true
                 ? Visibility.Visible
                 : Visibility.Collapsed;
-            ListViewEinzelnerLieferant.Visibility = CheckBoxEinzelnerRechnungssteller.IsChecked == true
+            ListViewEinzelnerLieferant.Visibility = CheckBoxEinzelnerRechnungssteller.IsChecked == true && RbLieferant.IsChecked == true
                 ? Visibility.Visible
                 : Visibility.Collapsed;
-            CheckedRb = "RbLieferant";
+            CheckedRb = RbSpediteur.IsChecked == true ? "RbSpediteur" : RbKunde.IsChecked == true ? "RbKunde" : "RbLieferant";
             CreatePayments();
         }
 
