@@ -74,13 +74,14 @@ namespace WelleNex.Apps.SalesStatistics
                 BorderDatum.Visibility = Visibility.Visible;
                 ButtonGo.Visibility = Visibility.Visible;
 
-                UmsatzstatistikManager.Instance.CreateUmsatzTagesuebersicht((DateTime)DatePickerVon.Value, (DateTime)DatePickerBis.Value);
+                if (DatePickerVon.Value.HasValue && DatePickerBis.Value.HasValue)
+                    UmsatzstatistikManager.Instance.CreateUmsatzTagesuebersicht((DateTime)DatePickerVon.Value, (DateTime)DatePickerBis.Value);
             }
         }
 
         private void ButtonGo_Click(object sender, RoutedEventArgs e)
         {
-            if (RadioButtonTag.IsChecked == true)
+            if (RadioButtonTag.IsChecked == true && DatePickerVon.Value.HasValue && DatePickerBis.Value.HasValue)
             {
                 UmsatzstatistikManager.Instance.CreateUmsatzTagesuebersicht((DateTime) DatePickerVon.Value, (DateTime) DatePickerBis.Value);
             }
