@@ -151,7 +151,7 @@ namespace WelleNex.Apps.SalesStatistics
                     break;
 
                 case "RadioButtonEinzelnerArtikel":
-                    if (this.CheckBoxDatum.IsChecked.Value)
+                    if (this.CheckBoxDatum.IsChecked.Value && this.DatePickerVon.Value.HasValue && this.DatePickerBis.Value.HasValue)
                     {
                         if (this.ListViewArtikel.SelectedItem != null)
                         {
@@ -169,7 +169,7 @@ namespace WelleNex.Apps.SalesStatistics
                     break;
 
                 case "RadioButtonArtikelGruppeSummiert":
-                    if (this.CheckBoxDatum.IsChecked.Value)
+                    if (this.CheckBoxDatum.IsChecked.Value && this.DatePickerVon.Value.HasValue && this.DatePickerBis.Value.HasValue)
                     {
                         UmsatzstatistikManager.Instance.ErstelleGruppeArtikel(this.ComboBoxGruppe.Text, this.DatePickerVon.Value.Value, this.DatePickerBis.Value.Value);
                     }
@@ -181,7 +181,7 @@ namespace WelleNex.Apps.SalesStatistics
                     break;
 
                 case "RadioButtonArtikelProGruppe":
-                    if (this.CheckBoxDatum.IsChecked.Value)
+                    if (this.CheckBoxDatum.IsChecked.Value && this.DatePickerVon.Value.HasValue && this.DatePickerBis.Value.HasValue)
                     {
                         UmsatzstatistikManager.Instance.ErstelleArtikelProGruppe(this.ComboBoxGruppe.Text, this.DatePickerVon.Value.Value, this.DatePickerBis.Value.Value);
                     }
