@@ -382,7 +382,8 @@ namespace WelleNex.Backup
                 }
                 catch (Exception e)
                 {
-                    Logger.Warning(e.StackTrace);
+                    Logger.Error(e.ToString());
+                    throw;
                 }
             }
 

@@ -84,8 +84,14 @@ namespace WelleNex.Apps.BackupAndRestore
                 return;
             }
             Mouse.OverrideCursor = Cursors.Wait;
-            Backup.Backup.Restore(_teile.Where(teil => teil.IsSelected));
-            Mouse.OverrideCursor = null;
+            try
+            {
+                Backup.Backup.Restore(_teile.Where(teil => teil.IsSelected));
+            }
+            finally
+            {
+                Mouse.OverrideCursor = null;
+            }
             MessageBox.Show(this, Strings.WIEDERHERSTELLUNG_ERFOLGREICH + " " + Strings.NEUSTART_ERFORDERLICH);
         }
     }
