@@ -18,7 +18,7 @@ namespace WelleNex.Common
                 encoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, 100L);
                 if (File.Exists(jpgPath))
                     File.Delete(jpgPath);
-                if (photo.Size.Height > 800 || photo.Size.Width > 600)
+                if (photo.Size.Width > 800 || photo.Size.Height > 600)
                     using (var image = ScaleImage(photo, 800, 600))
                         image.Save(jpgPath, GetEncoder(ImageFormat.Jpeg), encoderParameters);
                 else
