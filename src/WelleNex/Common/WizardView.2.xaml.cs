@@ -98,7 +98,7 @@ namespace WelleNex.Common
                     _ll.Variables.Add(("Mahnung.OffenerBetrag"), _newDocument.OffeneBetrag.ToString(CultureBindingHelper.CurrentCulture));
                     _ll.Variables.Add(("Mahnung.Rechnungsbetrag"), _newDocument.SummeBrutto.ToString(CultureBindingHelper.CurrentCulture));
                     _ll.Variables.Add(("Mahnung.Rechnungsdatum"), _newDocument.Datum.ToString());
-                    _ll.Variables.Add(("Mahnung.SummeEingaenge"), eingangsSumme.ToString(CultureBindingHelper.CurrentCulture));
+                    _ll.Variables.Add(("Mahnung.SummeEingaenge"), (((DokumentRechnung) _newDocument).Payments != null ? ((DokumentRechnung) _newDocument).Payments.Sum(p => p.Betrag) : eingangsSumme).ToString(CultureBindingHelper.CurrentCulture));
                     _ll.Variables.Add(("Mahnung.Verzugszinsen"), _mahnungZuRechnung.Verzugszinsen.ToString(CultureBindingHelper.CurrentCulture));
                 }
                 else
@@ -179,11 +179,11 @@ namespace WelleNex.Common
             {
                 string beforeTitle = "";
 
-                foreach (var word in words)
+                for (var w = 0; w < words.Length; w++)
                 {
-                    if (word != words.Last())
+                    if (w != words.Length - 1)
                     {
-                        beforeTitle += word;
+                        beforeTitle += (w > 0 ? " " : "") + words[w];
 
                     }
                 }
@@ -249,7 +249,7 @@ namespace WelleNex.Common
                     foreach (var payment in _payments)
                     {
                         ausgangsText = ausgangsText + payment.Datum.Value.ToString("dd.MM.yyyy") + " " + payment.Bemerkungen + "\n";
-                        ausgangsWert = ausgangsWert + Settings.Instance.Waehrung + " " + payment.Betrag.ToString("N") + "\n";
+                        ausgangsWert = ausgangsWert + (_newDocument.CurCode ?? Settings.Instance.Waehrung) + " " + payment.Betrag.ToString("N") + "\n";
                         eingangsSumme += payment.Betrag;
                     }
                     _ll.Variables.Add(("AnzahlungText"), ausgangsText, LlFieldType.Text);
