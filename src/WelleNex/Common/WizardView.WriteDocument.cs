@@ -80,7 +80,7 @@ namespace WelleNex.Common
                     {
                         _ll.Fields.Add("Einzelpreis", Runde.Format(_newDocument.Positionen[_rows].EinzelpreisBrutto.Value));
                     }
-                    _ll.Fields.Add("Summe", Math.Round(PositionsBetrag(_newDocument.Positionen[_rows].EinzelpreisBrutto.Value, _newDocument.Positionen[_rows].Menge, _newDocument.Positionen[_rows].RabattProzent), 2, MidpointRounding.AwayFromZero));
+                    _ll.Fields.Add("Summe", Math.Round(PositionsBetrag(_newDocument.Positionen[_rows].EinzelpreisBrutto.GetValueOrDefault(), _newDocument.Positionen[_rows].Menge, _newDocument.Positionen[_rows].RabattProzent), 2, MidpointRounding.AwayFromZero));
                 }
                 else
                 {
