@@ -210,7 +210,7 @@ namespace WelleNex.Common
 				foreach (var p in rg)
 				{
 					zahlung += p.Datum.Value.ToString("dd.MM.yyyy") + " " + p.Bemerkungen + "\n";
-					zahlungbetrag += Einstellungen.Settings.Instance.Waehrung + " " + p.Betrag.ToString("N") + "\n";
+					zahlungbetrag += (newDocument.CurCode ?? Einstellungen.Settings.Instance.Waehrung) + " " + p.Betrag.ToString("N") + "\n";
 				}
 				_ll.Variables.Add("AnzahlungText", zahlung, LlFieldType.Text);
 				_ll.Variables.Add("AnzahlungWert", zahlungbetrag, LlFieldType.Text);
