@@ -106,7 +106,7 @@ namespace WelleNex
 
                 case "Schweiz":
                     result = new CountrySetting(3, 41, "Schweiz", "de-CH",
-                        new[] { new decimal(2.4), new decimal(7.6), new decimal(0) }, "CHF");
+                        new[] { new decimal(2.5), new decimal(8), new decimal(0) }, "CHF");
                     break;
 
                 case "Anders":
