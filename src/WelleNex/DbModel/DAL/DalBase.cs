@@ -98,7 +98,7 @@ namespace WelleNex.DbModel.DAL
 
                             if (parameters[i] is TimeSpan)
                             {
-                                parameters[i] = ((TimeSpan)parameters[i]).Minutes;
+                                parameters[i] = ((TimeSpan)parameters[i]).TotalMinutes;
                             }
 
                             if (parameters[i] is NumberString)
@@ -383,7 +383,7 @@ namespace WelleNex.DbModel.DAL
             {
                 columnStr += (columnStr == "" ? "" : ", ") + CmdColumnPrefix + columns[columnNum] + CmdColumnPostfix + " = " + CmdParameterPrefix + columnNum;
             }
-            var s = "UPDATE " + table + " SET " + columnStr + " WHERE ID = :" + columns.Length;
+            var s = "UPDATE " + table + " SET " + columnStr + " WHERE ID = " + CmdParameterPrefix + columns.Length;
             ExecuteNonQuery(s, bindParamsWithID);
         }
 
