@@ -79,7 +79,7 @@ namespace WelleNex.DbModel.DAL
         {
             angebot._DELETE = true;
 
-            DalBase.UpdateInsertDelete(table.TableName, angebot, false);
+            UpdateInsertDelete(angebot);
         }
 
         public static int UpdateInsertDelete(DbModel.TableDescription.DokumentAngebot angebot)
