@@ -71,7 +71,7 @@ namespace WelleNex.DbModel.DAL
         public static void Delete(TableDescription.DokumentBestellung bestellung)
         {
             bestellung._DELETE = true;
-            DalBase.UpdateInsertDelete(table.TableName, bestellung);
+            UpdateInsertDelete(bestellung);
         }
 
         public static int UpdateInsertDelete(TableDescription.DokumentBestellung bestellung)
