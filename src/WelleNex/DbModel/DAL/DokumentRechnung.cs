@@ -58,7 +58,7 @@ namespace WelleNex.DbModel.DAL
         public static void Delete(DbModel.TableDescription.DokumentRechnung rechnung)
         {
             rechnung._DELETE = true;
-            DalBase.UpdateInsertDelete(table.TableName, rechnung, false);
+            UpdateInsertDelete(rechnung);
         }
 
         public static int UpdateInsertDelete(DbModel.TableDescription.DokumentRechnung rechnung)
@@ -110,8 +110,8 @@ namespace WelleNex.DbModel.DAL
                                     {
                                         product.StockTot -= productMovementLocalCopy.Quantity;
                                     }
+                                    Product.UpdateInsertDelete(product);
                                 }));
-                                Product.UpdateInsertDelete(product);
                             }
                         }
                         ProductMovement.UpdateInsertDelete(movement);
@@ -133,13 +133,13 @@ namespace WelleNex.DbModel.DAL
                         DokumentRechnungPosition.UpdateInsertDelete((DbModel.TableDescription.DokumentRechnungPosition)position);
 
                         var positionLocalCopy = position;
-                        if (StaticTables.RechnungenPositionen.Collection.All(x => x.ID != positionLocalCopy.ID))
+                        worker.ReportProgress(0, (Action)(() =>
                         {
-                            worker.ReportProgress(0, (Action)(() =>
+                            if (StaticTables.RechnungenPositionen.Collection.All(x => x.ID != positionLocalCopy.ID))
                             {
                                 StaticTables.RechnungenPositionen.Collection.Add((DbModel.TableDescription.DokumentRechnungPosition)positionLocalCopy);
-                            }));
-                        }
+                            }
+                        }));
                     }
                     foreach (
                         var payment in rechnung.Payments.Where(payment => payment != null))
@@ -148,13 +148,13 @@ namespace WelleNex.DbModel.DAL
                         Payment.UpdateInsertDelete(payment);
 
                         var paymentLocalCopy = payment;
-                        if (StaticTables.Payments.Collection.All(x => x.ID != payment.ID))
+                        worker.ReportProgress(0, (Action)(() =>
                         {
-                            worker.ReportProgress(0, (Action)(() =>
+                            if (StaticTables.Payments.Collection.All(x => x.ID != paymentLocalCopy.ID))
                             {
                                 StaticTables.Payments.Collection.Add(paymentLocalCopy);
-                            }));
-                        }
+                            }
+                        }));
                     }
                     foreach (var logentry in rechnung.ActionLog.Where(position => position != null))
                     {
