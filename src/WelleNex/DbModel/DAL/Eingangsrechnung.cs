@@ -77,6 +77,12 @@ namespace WelleNex.DbModel.DAL
                 EingangsrechnungZahlung.UpdateInsertDelete(position);
             }
 
+            // Positionen und Zahlungsbelege zum Löschen markieren
+            foreach (var position in eingangsrechnung.EingangsrechnungenPositionen.Where(position => position != null))
+                position._DELETE = true;
+            foreach (var skonto in eingangsrechnung.EingangsrechnungenSkonto.Where(skonto => skonto != null))
+                skonto._DELETE = true;
+
             // Kopf löschen / Update DB
             UpdateInsertDelete(eingangsrechnung);
         }
