@@ -53,7 +53,10 @@ namespace WelleNex.DbModel.DAL
 			if(mahnung.Zahlungen != null)
 				foreach(var position in mahnung.Zahlungen.Where(mahnungsZahlung => mahnungsZahlung != null))
 				{
-					position.ID_PayReminderLog = ret;
+					if(mahnung._DELETE)
+						position._DELETE = true;
+					else
+						position.ID_PayReminderLog = ret;
 					PayReminderLogPayment.UpdateInsertDelete(position);
 				}
 
