@@ -552,7 +552,7 @@ namespace WelleNex.DbModel.DBUpdate
                                     string databasePath = Path.Combine(newsettings.GetSetting("NETWORK", "PATH"),
                                         Paths.DatabaseOrdner.Name, Paths.DatabaseDatei.Name);
                                     Pfad.Root = Path.Combine(mandantenpath, mandant.Nummer);
-                                    int DBversion = GetDbVersion(Paths.DatabaseDatei.AbsoluterPfad);
+                                    int DBversion = GetDbVersion(databasePath);
                                     CopyFiles(source, true, reportProgress, null);
 
                                     if (DBversion <= 12)
