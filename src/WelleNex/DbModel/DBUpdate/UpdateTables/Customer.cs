@@ -23,6 +23,8 @@ namespace WelleNex.DbModel.DBUpdate.UpdateTables
                 catch
                 {
                     db.Rollback();
+                    db.CloseConnection();
+                    throw;
                 }
             }
             if (!dt.Columns.Contains("Lieferantennummer"))
@@ -36,6 +38,8 @@ namespace WelleNex.DbModel.DBUpdate.UpdateTables
                 catch
                 {
                     db.Rollback();
+                    db.CloseConnection();
+                    throw;
                 }
             }
 
