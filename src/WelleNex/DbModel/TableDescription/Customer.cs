@@ -183,7 +183,9 @@ namespace WelleNex.DbModel.TableDescription {
 			set {
 				if (_idCarriers != value) {
 					_idCarriers = value;
+					_carriers = null;
 					OnPropertyChanged("ID_Carrier");
+					OnPropertyChanged("Carriers");
 				}
 			}
 		}
