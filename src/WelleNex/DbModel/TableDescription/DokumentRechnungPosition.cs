@@ -38,6 +38,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (value == _idDokumentRechnung)
                     return;
                 _idDokumentRechnung = value;
+                _dokument = null;
                 OnPropertyChanged("ID_DokumentRechnung");
                 OnPropertyChanged("Dokument");
             }
