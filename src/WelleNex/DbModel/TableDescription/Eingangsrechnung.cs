@@ -133,6 +133,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idEingangsrechnungenRechnungsarten != value)
                 {
                     _idEingangsrechnungenRechnungsarten = value;
+                    _eingangsrechnungenRechnungsarten = null;
                     OnPropertyChanged("ID_EingangsrechnungRechnungsart");
                 }
             }
@@ -170,6 +171,7 @@ namespace WelleNex.DbModel.TableDescription
                     _idDistributors = value;
                     ID_Carrier = 0;
                     ID_Customer = 0;
+                    _idDistributors = value;
                     Distributors = null;
                     OnPropertyChanged("ID_Distributor");
                 }
@@ -192,6 +194,7 @@ namespace WelleNex.DbModel.TableDescription
                     _idDistributors = value.ID;
                     ID_Carrier = 0;
                     ID_Customer = 0;
+                    _idDistributors = value.ID;
                 }
                 _distributors = value;
                 OnPropertyChanged("Distributors");
@@ -224,6 +227,7 @@ namespace WelleNex.DbModel.TableDescription
                     Carriers = null;
                     ID_Customer = 0;
                     ID_Distributor = 0;
+                    _idCarriers = value;
                     OnPropertyChanged("ID_Carrier");
                 }
             }
@@ -245,6 +249,7 @@ namespace WelleNex.DbModel.TableDescription
                     _idCarriers = value.ID;
                     ID_Customer = 0;
                     ID_Distributor = 0;
+                    _idCarriers = value.ID;
                 }
                 _carriers = value;
                 OnPropertyChanged("Carriers");
@@ -332,6 +337,7 @@ namespace WelleNex.DbModel.TableDescription
                     _idCustomers = value;
                     ID_Carrier = 0;
                     ID_Distributor = 0;
+                    _idCustomers = value;
                     Customers = null;
                     OnPropertyChanged("ID_Customer");
                 }
@@ -354,6 +360,7 @@ namespace WelleNex.DbModel.TableDescription
                     _idCustomers = value.ID;
                     ID_Carrier = 0;
                     ID_Distributor = 0;
+                    _idCustomers = value.ID;
                 }
                 _customers = value;
                 OnPropertyChanged("Customers");
