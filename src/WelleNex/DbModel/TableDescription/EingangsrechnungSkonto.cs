@@ -120,6 +120,10 @@ namespace WelleNex.DbModel.TableDescription
                 {
                     propertyInfo.SetValue(this, propertyInfo.GetValue(data));
                 }
+                _wert = data.Wert;
+                _prozentsatz = data.Prozentsatz;
+                OnPropertyChanged("Wert");
+                OnPropertyChanged("Prozentsatz");
                 return true;
             }
             return false;
