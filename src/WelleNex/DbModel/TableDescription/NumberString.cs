@@ -12,6 +12,11 @@ namespace WelleNex.DbModel.TableDescription
             _value = value;
         }
 
+        protected NumberString(SerializationInfo info, StreamingContext context)
+        {
+            _value = info.GetString("Value");
+        }
+
         public string Value
         {
             get { return _value; }
