@@ -52,6 +52,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idKassenbuchEintrag != value)
                 {
                     _idKassenbuchEintrag = value;
+                    _kassenbucheintrag = null;
                     OnPropertyChanged("ID_KassenbuchEintrag");
                 }
             }
