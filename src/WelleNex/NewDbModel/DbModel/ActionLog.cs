@@ -421,7 +421,10 @@ namespace WelleNex.NewDbModel.DbModel
             {
                 foreach (System.Reflection.PropertyInfo pi in typeof(ActionLog).GetProperties())
                 {
-                    pi.SetValue(this, pi.GetValue(actionLogInstance));
+                    if (pi.CanWrite)
+                    {
+                        pi.SetValue(this, pi.GetValue(actionLogInstance));
+                    }
                 }
             }
         }
