@@ -509,7 +509,8 @@ namespace WelleNex.NewDbModel.DbModel
 
                 foreach (PropertyInfo info in type.GetProperties())
                 {
-                    info.SetValue(this, info.GetValue(carrier));
+                    if (info.CanWrite)
+                        info.SetValue(this, info.GetValue(carrier));
                 }
             }
         }
