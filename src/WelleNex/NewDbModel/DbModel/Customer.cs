@@ -604,6 +604,7 @@ namespace WelleNex.NewDbModel.DbModel
 
                 foreach (PropertyInfo info in type.GetProperties())
                 {
+                    if (!info.CanWrite) continue;
                     info.SetValue(this, info.GetValue(customer));
                 }
             }
