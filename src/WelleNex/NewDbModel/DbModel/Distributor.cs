@@ -537,7 +537,7 @@ namespace WelleNex.NewDbModel.DbModel
         {
             var distributor = instance as Distributor;
             if (distributor != null)
-                foreach (var prop in typeof (Distributor).GetProperties())
+                foreach (var prop in typeof (Distributor).GetProperties().Where(p => p.CanWrite))
                     prop.SetValue(this, prop.GetValue(distributor));
         }
 
