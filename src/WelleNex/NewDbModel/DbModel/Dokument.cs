@@ -1133,6 +1133,10 @@ namespace WelleNex.NewDbModel.DbModel
             {
                 foreach (var propertyInfo in typeof (DokumentAngebot).GetProperties())
                 {
+                    if (!propertyInfo.CanWrite)
+                    {
+                        continue;
+                    }
                     propertyInfo.SetValue(this, propertyInfo.GetValue(angebot));
                 }
             }
