@@ -442,7 +442,7 @@ namespace WelleNex.NewDbModel.DbModel
             var dokumentPosition = instance as DokumentPosition;
             if (dokumentPosition != null)
             {
-                foreach (var prop in typeof (DokumentPosition).GetProperties())
+                foreach (var prop in typeof (DokumentPosition).GetProperties().Where(p => p.GetSetMethod() != null))
                 {
                     prop.SetValue(this, prop.GetValue(dokumentPosition));
                 }
