@@ -154,6 +154,8 @@ namespace WelleNex.NewDbModel.DbModel
                 return;
             foreach (var propertyInfo in typeof(DokumentRechnung).GetProperties())
             {
+                if (!propertyInfo.CanWrite)
+                    continue;
                 propertyInfo.SetValue(this, propertyInfo.GetValue(clone));
             }
         }
