@@ -121,8 +121,11 @@ namespace WelleNex.NewDbModel.DbModel
             {
                 if (_idDistributors == value)
                     return;
-                ID_Carrier = 0;
-                ID_Customer = 0;
+                if (value != 0)
+                {
+                    ID_Carrier = 0;
+                    ID_Customer = 0;
+                }
                 _idDistributors = value;
                 OnPropertyChanged("ID_Distributor");
             }
@@ -147,8 +150,11 @@ namespace WelleNex.NewDbModel.DbModel
             {
                 if (_idCarriers == value)
                     return;
-                ID_Customer = 0;
-                ID_Distributor = 0;
+                if (value != 0)
+                {
+                    ID_Customer = 0;
+                    ID_Distributor = 0;
+                }
                 _idCarriers = value;
                 OnPropertyChanged("ID_Carrier");
             }
@@ -221,8 +227,11 @@ namespace WelleNex.NewDbModel.DbModel
             {
                 if (_idCustomers == value)
                     return;
-                ID_Carrier = 0;
-                ID_Distributor = 0;
+                if (value != 0)
+                {
+                    ID_Carrier = 0;
+                    ID_Distributor = 0;
+                }
                 _idCustomers = value;
                 OnPropertyChanged("ID_Customer");
             }
