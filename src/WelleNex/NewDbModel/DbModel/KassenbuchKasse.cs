@@ -132,7 +132,7 @@ namespace WelleNex.NewDbModel.DbModel
             var model = instance as KassenbuchKasse;
             if (model != null)
             {
-                foreach (PropertyInfo property in typeof (KassenbuchKasse).GetProperties())
+                foreach (PropertyInfo property in typeof (KassenbuchKasse).GetProperties().Where(p => p.CanWrite))
                 {
                     property.SetValue(this, property.GetValue(model));
                 }
