@@ -641,7 +641,7 @@ namespace WelleNex.NewDbModel.DbModel
             if (product != null)
             {
                 var propinfo = typeof (Product).GetProperties();
-                foreach (var info in propinfo)
+                foreach (var info in propinfo.Where(p => p.CanWrite))
                 {
                     info.SetValue(this, info.GetValue(product));
                 }
