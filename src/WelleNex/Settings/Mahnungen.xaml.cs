@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using WelleNex.Einstellungen;
@@ -56,13 +57,23 @@ namespace WelleNex.Einstellungen.SubEinstellungen
 
         private void SetFieldsMahnTextBoxesAndContentControl(Int32 level)
         {
+            Int32 frist;
+            Decimal mahnspesen;
+            Decimal verzugszinsen;
+            if (!Int32.TryParse(TextBoxFrist.Text, NumberStyles.Integer, CultureBindingHelper.CurrentCulture, out frist)
+                || !Decimal.TryParse(TextBoxMahnspesen.Text, NumberStyles.Number, CultureBindingHelper.CurrentCulture, out mahnspesen)
+                || !Decimal.TryParse(TextBoxVerzugszinsen.Text, NumberStyles.Number, CultureBindingHelper.CurrentCulture, out verzugszinsen))
+            {
+                return;
+            }
+
             var mahnSchritt = new WelleNex.Mahnungen.Mahnschritt
             {
                 Level = level,
                 Bezeichnung = TextBoxMahnschrittBezeichnung.Text,
-                Frist = Convert.ToInt32(TextBoxFrist.Text),
-                Mahnspesen = Convert.ToDecimal(TextBoxMahnspesen.Text),
-                Verzugszinsen = Convert.ToDecimal(TextBoxVerzugszinsen.Text),
+                Frist = frist,
+                Mahnspesen = mahnspesen,
+                Verzugszinsen = verzugszinsen,
                 Vortext = ContentControlRtfVt.Text,
                 Bedingungen = ContentControlRtfZb.Text
             };
