@@ -67,16 +67,6 @@ namespace WelleNex.Wizard
             {
                 NewDocument.WiederholungStatus = value;
 
-                if (!value)
-                {
-                    var collection = (from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == NewDocument.ID select x).ToList();
-
-                    foreach (var item in collection)
-                    {
-                        DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
-                        StaticTables.DokumentRechnungWiederholung.Collection.Remove(item);
-                    }
-                }
                 OnPropertyChanged("WiederholungsStatus");
             }
         }
@@ -114,6 +104,17 @@ namespace WelleNex.Wizard
         private void Save(object o)
         {
             NewDocument.Wiederholung = NewDocument.WiederholungStatus ? RechnungWiederholung.DatumVon : (DateTime?)null;
+
+            if (!NewDocument.WiederholungStatus)
+            {
+                var collection = (from x in StaticTables.DokumentRechnungWiederholung.Collection where x.ID_DokumentRechnung == NewDocument.ID select x).ToList();
+
+                foreach (var item in collection)
+                {
+                    DbModel.DAL.DokumentRechnungWiederholung.Delete(item);
+                    StaticTables.DokumentRechnungWiederholung.Collection.Remove(item);
+                }
+            }
 
             _viewModel.SetWiederholung(NewDocument, RechnungWiederholung);     
         }
