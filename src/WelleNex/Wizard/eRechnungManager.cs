@@ -461,7 +461,7 @@ namespace WelleNex.Wizard
             var document = Dokument;
             var sum = DokumentRechner.Berechnung(document);
 
-            if (sum.SummeMwst <= 0)
+            if (sum.SummeMwst < 0)
             {
                 return null;
             }
