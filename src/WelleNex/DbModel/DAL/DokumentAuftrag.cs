@@ -88,7 +88,7 @@ namespace WelleNex.DbModel.DAL
         public static void Delete(DbModel.TableDescription.DokumentAuftrag oDokumentAuftrag)
 		{
 			oDokumentAuftrag._DELETE = true;
-		    DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftrag, false);
+		    UpdateInsertDelete(oDokumentAuftrag);
 		}
 
 

@@ -82,7 +82,7 @@ namespace WelleNex.DbModel.DAL
         public static void Delete(TableDescription.DokumentGutschrift oDokumentAuftrag)
         {
             oDokumentAuftrag._DELETE = true;
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftrag, false);
+            UpdateInsertDelete(oDokumentAuftrag);
         }
 
         /// <summary>

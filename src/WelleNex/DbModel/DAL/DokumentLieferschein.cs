@@ -69,7 +69,7 @@ namespace WelleNex.DbModel.DAL
         public static void Delete(DbModel.TableDescription.DokumentLieferschein oDokumentAuftrag)
         {
             oDokumentAuftrag._DELETE = true;
-            DalBase.UpdateInsertDelete<DbModel.TableDescription.DokumentLieferschein>(DokumentLieferschein.table.TableName, oDokumentAuftrag, false);
+            UpdateInsertDelete(oDokumentAuftrag);
         }
 
         public static int UpdateInsertDelete(DbModel.TableDescription.DokumentLieferschein lieferschein)
