@@ -45,6 +45,7 @@ namespace WelleNex.DbModel.TableDescription
             if (_idDokumentAngebot != value)
             {
                _idDokumentAngebot = value;
+               _dokument = null;
                OnPropertyChanged("ID_DokumentAngebot");
             }
          }

@@ -44,6 +44,7 @@ namespace WelleNex.DbModel.TableDescription
             if (_idDokumentAuftrag != value)
             {
                _idDokumentAuftrag = value;
+               _dokument = null;
                OnPropertyChanged("ID_DokumentAuftrag");
             }
          }

@@ -254,6 +254,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idDokumentBestellung != value)
                 {
                     _idDokumentBestellung = value;
+                    _dokument = null;
                     OnPropertyChanged("ID_DokumentBestellung");
                 }
             }

@@ -239,6 +239,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idDokumentGutschrift != value)
                 {
                     _idDokumentGutschrift = value;
+                    _dokument = null;
                     OnPropertyChanged("ID_DokumentGutschrift");
                 }
             }

@@ -38,6 +38,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idDokumentLieferschein != value)
                 {
                     _idDokumentLieferschein = value;
+                    _dokument = null;
                     OnPropertyChanged("ID_DokumentLieferschein");
                 }
             }

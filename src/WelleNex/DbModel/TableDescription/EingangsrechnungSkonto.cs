@@ -84,6 +84,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idEingangsrechnungen != value)
                 {
                     _idEingangsrechnungen = value;
+                    _eingangsrechnung = null;
                     OnPropertyChanged("ID_Eingangsrechnung");
                 }
             }
