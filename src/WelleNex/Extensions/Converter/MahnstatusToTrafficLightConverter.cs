@@ -31,6 +31,7 @@ namespace WelleNex.Extensions.Converter
                     default: img = WelleNex.Properties.Resources.ecp; break;
                 }
                 img.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                stream.Position = 0;
                 BitmapImage bmi = new BitmapImage();
                 bmi.BeginInit();
                 bmi.StreamSource = stream;

@@ -28,6 +28,7 @@ namespace WelleNex.Extensions.Converter
                     default: img = WelleNex.Properties.Resources.bullet_ball_glass_grey; break;
                 }
                 img.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                stream.Position = 0;
                 BitmapImage bmi = new BitmapImage();
                 bmi.BeginInit();
                 bmi.StreamSource = stream;

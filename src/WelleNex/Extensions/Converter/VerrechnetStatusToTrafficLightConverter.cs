@@ -29,6 +29,7 @@ namespace WelleNex.Extensions.Converter
             var memoryStream = new MemoryStream();
             (verrechnet ? Resources.bullet_ball_glass_green : Resources.bullet_ball_glass_yellow).Save(memoryStream,
                 ImageFormat.Png);
+            memoryStream.Position = 0;
 
             var bitmapImage = new BitmapImage();
             bitmapImage.BeginInit();
