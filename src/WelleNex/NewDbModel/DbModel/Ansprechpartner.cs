@@ -347,7 +347,7 @@ namespace WelleNex.NewDbModel.DbModel
         {
             var ansprechpartner = instance as Ansprechpartner;
             if (ansprechpartner != null)
-                foreach (var prop in typeof (Ansprechpartner).GetProperties())
+                foreach (var prop in typeof (Ansprechpartner).GetProperties().Where(p => p.CanWrite))
                     prop.SetValue(this, prop.GetValue(ansprechpartner));
         }
 

@@ -219,7 +219,7 @@ namespace WelleNex.NewDbModel.DbModel
         {
             var datensatzInfo = instance as DatensatzInformation;
             if (datensatzInfo != null)
-                foreach (var prop in typeof (DatensatzInformation).GetProperties())
+                foreach (var prop in typeof (DatensatzInformation).GetProperties().Where(p => p.CanWrite))
                     prop.SetValue(this, prop.GetValue(datensatzInfo));
         }
 

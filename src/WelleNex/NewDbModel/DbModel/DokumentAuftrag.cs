@@ -74,7 +74,7 @@ namespace WelleNex.NewDbModel.DbModel
             var auftrag = instance as DokumentAuftrag;
             if (auftrag != null)
             {
-                foreach (var prop in typeof (DokumentAuftrag).GetProperties())
+                foreach (var prop in typeof (DokumentAuftrag).GetProperties().Where(p => p.CanWrite))
                 {
                     prop.SetValue(this, prop.GetValue(auftrag));
                 }

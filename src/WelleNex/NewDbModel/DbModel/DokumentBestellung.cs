@@ -72,7 +72,7 @@ namespace WelleNex.NewDbModel.DbModel
             var bestellung = instance as DokumentBestellung;
             if (bestellung != null)
             {
-                foreach (var prop in typeof (DokumentBestellung).GetProperties())
+                foreach (var prop in typeof (DokumentBestellung).GetProperties().Where(p => p.CanWrite))
                 {
                     prop.SetValue(this, prop.GetValue(bestellung));
                 }

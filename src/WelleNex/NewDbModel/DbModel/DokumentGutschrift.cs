@@ -73,7 +73,7 @@ namespace WelleNex.NewDbModel.DbModel
             var gutschrift = instance as DokumentGutschrift;
             if (gutschrift != null)
             {
-                foreach (var prop in typeof (DokumentGutschrift).GetProperties())
+                foreach (var prop in typeof (DokumentGutschrift).GetProperties().Where(p => p.CanWrite))
                 {
                     prop.SetValue(this, prop.GetValue(gutschrift));
                 }

@@ -90,7 +90,7 @@ namespace WelleNex.NewDbModel.DbModel
             var clone = instance as DokumentLieferschein;
             if (clone == null)
                 return;
-            foreach (var propertyInfo in typeof(DokumentLieferschein).GetProperties())
+            foreach (var propertyInfo in typeof(DokumentLieferschein).GetProperties().Where(p => p.CanWrite))
             {
                 propertyInfo.SetValue(this, propertyInfo.GetValue(clone));
             }

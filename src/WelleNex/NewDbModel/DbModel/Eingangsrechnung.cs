@@ -316,7 +316,7 @@ namespace WelleNex.NewDbModel.DbModel
             var clone = instance as Eingangsrechnung;
             if (clone == null)
                 return;
-            foreach (var propertyInfo in typeof(Eingangsrechnung).GetProperties())
+            foreach (var propertyInfo in typeof(Eingangsrechnung).GetProperties().Where(p => p.CanWrite))
             {
                 propertyInfo.SetValue(this, propertyInfo.GetValue(clone));
             }

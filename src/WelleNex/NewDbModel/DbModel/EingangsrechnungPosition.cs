@@ -144,7 +144,7 @@ namespace WelleNex.NewDbModel.DbModel
             var clone = instance as EingangsrechnungPosition;
             if (clone == null)
                 return;
-            foreach (var propertyInfo in typeof(EingangsrechnungPosition).GetProperties())
+            foreach (var propertyInfo in typeof(EingangsrechnungPosition).GetProperties().Where(p => p.CanWrite))
             {
                 propertyInfo.SetValue(this, propertyInfo.GetValue(clone));
             }

@@ -63,7 +63,7 @@ namespace WelleNex.NewDbModel.DbModel
             var clone = instance as EingangsrechnungRechnungsart;
             if (clone == null)
                 return;
-            foreach (var propertyInfo in typeof(EingangsrechnungRechnungsart).GetProperties())
+            foreach (var propertyInfo in typeof(EingangsrechnungRechnungsart).GetProperties().Where(p => p.CanWrite))
             {
                 propertyInfo.SetValue(this, propertyInfo.GetValue(clone));
             }

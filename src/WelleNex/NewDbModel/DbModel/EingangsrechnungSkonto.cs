@@ -130,7 +130,7 @@ namespace WelleNex.NewDbModel.DbModel
             EingangsrechnungSkonto item = instance as EingangsrechnungSkonto;
             if (item != null)
             {
-                foreach (PropertyInfo property in typeof(EingangsrechnungSkonto).GetProperties())
+                foreach (PropertyInfo property in typeof(EingangsrechnungSkonto).GetProperties().Where(p => p.CanWrite))
                 {
                     property.SetValue(this, property.GetValue(item));
                 }

@@ -151,7 +151,7 @@ namespace WelleNex.NewDbModel.DbModel
             EingangsrechnungZahlung item = instance as EingangsrechnungZahlung;
             if (item != null)
             {
-                foreach (PropertyInfo property in typeof(EingangsrechnungZahlung).GetProperties())
+                foreach (PropertyInfo property in typeof(EingangsrechnungZahlung).GetProperties().Where(p => p.CanWrite))
                 {
                     property.SetValue(this, property.GetValue(item));
                 }

@@ -220,7 +220,7 @@ namespace WelleNex.NewDbModel.DbModel
             var model = instance as KassenbuchEintrag;
             if (model != null)
             {
-                foreach (PropertyInfo property in typeof (KassenbuchEintrag).GetProperties())
+                foreach (PropertyInfo property in typeof (KassenbuchEintrag).GetProperties().Where(p => p.CanWrite))
                 {
                     property.SetValue(this, property.GetValue(model));
                 }

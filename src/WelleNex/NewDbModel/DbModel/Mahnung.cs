@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using WelleNex.NewDbModel.Collections;
 using WelleNex.NewDbModel.DbDescription;
 using WelleNex.NewDbModel.Manager;
@@ -976,7 +977,7 @@ namespace WelleNex.NewDbModel.DbModel
 
             if (mahnung == null) return;
 
-            foreach (var property in typeof(Mahnung).GetProperties())
+            foreach (var property in typeof(Mahnung).GetProperties().Where(p => p.CanWrite))
             {
                 property.SetValue(this, property.GetValue(mahnung));
             }

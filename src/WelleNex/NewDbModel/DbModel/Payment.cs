@@ -212,7 +212,7 @@ namespace WelleNex.NewDbModel.DbModel
 
             if (payment == null) return;
 
-            foreach (var property in typeof(Payment).GetProperties())
+            foreach (var property in typeof(Payment).GetProperties().Where(p => p.CanWrite))
             {
                 property.SetValue(this, property.GetValue(payment));
             }

@@ -183,7 +183,7 @@ namespace WelleNex.NewDbModel.DbModel
             var productMovement = instance as ProductMovement;
             if (productMovement != null)
             {
-                var propinfo = typeof (ProductMovement).GetProperties();
+                var propinfo = typeof (ProductMovement).GetProperties().Where(p => p.CanWrite);
                 foreach (var info in propinfo)
                 {
                     info.SetValue(this, info.GetValue(productMovement));

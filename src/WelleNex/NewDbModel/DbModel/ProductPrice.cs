@@ -263,7 +263,7 @@ namespace WelleNex.NewDbModel.DbModel
             var productPrice = instance as ProductPrice;
             if (productPrice != null)
             {
-                var propinfo = typeof(ProductPrice).GetProperties();
+                var propinfo = typeof(ProductPrice).GetProperties().Where(p => p.CanWrite);
                 foreach (var info in propinfo)
                 {
                     info.SetValue(this, info.GetValue(productPrice));
