@@ -84,6 +84,7 @@ namespace WelleNex.DbModel.TableDescription
                 if (_idEingangsrechnungen != value)
                 {
                     _idEingangsrechnungen = value;
+                    _eingangsrechnung = null;
                     OnPropertyChanged("ID_Eingangsrechnung");
                 }
             }
@@ -120,6 +121,10 @@ namespace WelleNex.DbModel.TableDescription
                 {
                     propertyInfo.SetValue(this, propertyInfo.GetValue(data));
                 }
+                _wert = data.Wert;
+                _prozentsatz = data.Prozentsatz;
+                OnPropertyChanged("Wert");
+                OnPropertyChanged("Prozentsatz");
                 return true;
             }
             return false;
