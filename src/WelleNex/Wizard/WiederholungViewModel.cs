@@ -20,7 +20,7 @@ namespace WelleNex.Wizard
 
             if (string.IsNullOrEmpty(RechnungWiederholung.Zeit))
             {
-                RechnungWiederholung.Zeit = "Monate";
+                RechnungWiederholung.Zeit = DokumentRechnungWiederholung.ZeitMonate;
             }
             
             SaveCommand = new RelayCommand(Save);

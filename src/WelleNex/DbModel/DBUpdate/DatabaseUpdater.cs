@@ -555,7 +555,7 @@ namespace WelleNex.DbModel.DBUpdate
                                     int DBversion = GetDbVersion(databasePath);
                                     CopyFiles(source, true, reportProgress, null);
 
-                                    if (DBversion <= 12)
+                                    if (DBversion <= DbUpdateInfo.LastKb2013DbVersion)
                                     {
                                         // Migrate Database Files 
                                         UpdateDatabase(databasePath, databasePath, reportProgress,
@@ -629,7 +629,7 @@ namespace WelleNex.DbModel.DBUpdate
                     // Migrate Database Files 
                     int DBversion = GetDbVersion(newdatabasePath);
 
-                    if (DBversion <= 12)
+                    if (DBversion <= DbUpdateInfo.LastKb2013DbVersion)
                     {
                         Pfad.Root = Pfad.AppRoot;
                         UpdateDatabase(newdatabasePath, (newdatabasePath == dbPath) ? Paths.DatabaseDatei.AbsoluterPfad : newdatabasePath, reportProgress,
@@ -771,7 +771,7 @@ namespace WelleNex.DbModel.DBUpdate
                     {
                         Logger.Information("Applying DB Patch for Version " + i, Logger.EmptyParameter);
 
-                        if (i == 12)
+                        if (i == DbUpdateInfo.LastKb2013DbVersion)
                         {
                             if (report != null)
                             {
@@ -921,7 +921,7 @@ namespace WelleNex.DbModel.DBUpdate
                 if (report != null)
                     report.Invoke(statementProgress, "Aktualisiere Tabellen");
 
-                if (dbVersion <= 12)
+                if (dbVersion <= DbUpdateInfo.LastKb2013DbVersion)
                 {
                     if (File.Exists(Path.Combine(Paths.ReportsInUseOrdner.AbsoluterPfad, "Druckvorlage13.lst")))
                     {
