@@ -9,12 +9,11 @@ namespace SelsaVan.DBUpdate
 
         public static List<String> getSQLStatement(string targetPath)
         {
-            string target = targetPath;
             List<string> list = new List<string>();
             for (int i = 1; i <= 6; i++)
             {
                 list.Add(SQLStatementCopyAll.getRenameStatement("ID, Entry_ID, Community_ID",
-                    "ID, ID_ProjectManagementEntries, ID_" + getTyp(i), "TeamworkZuordnung", "ProjectManagementClassifications", target) +
+                    "ID, ID_ProjectManagementEntries, ID_" + getTyp(i), "TeamworkZuordnung", "ProjectManagementClassifications", targetPath) +
                     "WHERE Token = " + i);
             }
             return list;

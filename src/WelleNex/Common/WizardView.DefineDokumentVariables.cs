@@ -134,17 +134,16 @@ namespace WelleNex.Common
                     foreach (var ausgangsAufteilung in sum.Aufteilungen)
                     {
                         i++;
-                        var a = i;
-                        _ll.Variables.Add(("MwSt.NettoSumme" + a), ausgangsAufteilung.NettoBetragGerundet.ToString("0.00"));
-                        _ll.Variables.Add(("MwSt.Wert" + a), ausgangsAufteilung.MwStBetragGerundet.ToString("0.00"));
+                        _ll.Variables.Add(("MwSt.NettoSumme" + i), ausgangsAufteilung.NettoBetragGerundet.ToString("0.00"));
+                        _ll.Variables.Add(("MwSt.Wert" + i), ausgangsAufteilung.MwStBetragGerundet.ToString("0.00"));
 
                         if (ausgangsAufteilung.NettoBetragGerundet != 0)
                         {
-                            _ll.Variables.Add(("MwSt.Text" + a), ausgangsAufteilung.MwStSatz.ToString("0.##") + "% " + Strings.VAT + " auf " + ausgangsAufteilung.NettoBetragGerundet + " = " + ausgangsAufteilung.MwStBetragGerundet.ToString("0.00"));
+                            _ll.Variables.Add(("MwSt.Text" + i), ausgangsAufteilung.MwStSatz.ToString("0.##") + "% " + Strings.VAT + " auf " + ausgangsAufteilung.NettoBetragGerundet + " = " + ausgangsAufteilung.MwStBetragGerundet.ToString("0.00"));
                         }
                         else
                         {
-                            _ll.Variables.Add(("MwSt.Text" + a), "");
+                            _ll.Variables.Add(("MwSt.Text" + i), "");
                         }
                     }
                 }

@@ -568,16 +568,16 @@ namespace WelleNex.Apps.SalesStatistics
             var forecastMgusV0 = ((decimal)eingangsrechnungenAusgaenge.Rows[0][0] / DateTime.Now.Day) * 30;
             var forecastGuV0 = ((decimal)gutschriften.Rows[0][0] / DateTime.Now.Day) * 30;
             var forecastR2 = UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year);
-            var forecastR2V1 = (float)forecastR2 / DateTime.Now.DayOfYear * 365f;
+            var forecastR2V1 = forecastR2 / DateTime.Now.DayOfYear * 365f;
 
             var forecastGU = UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year);
-            var forecastGUV0 = (float)forecastGU / DateTime.Now.DayOfYear * 365f;
+            var forecastGUV0 = forecastGU / DateTime.Now.DayOfYear * 365f;
 
             var forecastMGUS = UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year);
-            var forecastMGUSV0 = (float)forecastMGUS / DateTime.Now.DayOfYear * 365f;
+            var forecastMGUSV0 = forecastMGUS / DateTime.Now.DayOfYear * 365f;
 
             var forecastGS = UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year);
-            var forecastGSV0 = (float)forecastGS / DateTime.Now.DayOfYear * 365f;
+            var forecastGSV0 = forecastGS / DateTime.Now.DayOfYear * 365f;
 
 
             var ds4 = new DataTable("PrognoseVorausschau");
