@@ -26,9 +26,9 @@ namespace WelleNex.DbModel.DAL
             return new TrulyObservableCollection<T>(ret);
         }
 
-        public int UpdateInsertDelete(T oDokumentAuftragPositionen)
+        public int UpdateInsertDelete(T element)
         {
-            return oDokumentAuftragPositionen == null ? 0 : DalBase.UpdateInsertDelete(TableName, oDokumentAuftragPositionen);
+            return element == null ? 0 : DalBase.UpdateInsertDelete(TableName, element);
         }
 
         public List<T> GetIdHigherThan(int x)

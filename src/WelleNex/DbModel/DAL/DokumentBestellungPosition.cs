@@ -38,10 +38,10 @@ namespace WelleNex.DbModel.DAL
             return new TrulyObservableCollection<TableDescription.DokumentBestellungPosition>(result);
         }
 
-        public static void Delete(TableDescription.DokumentBestellungPosition oDokumentAuftragPositionen)
+        public static void Delete(TableDescription.DokumentBestellungPosition position)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            position._DELETE = true;
+            UpdateInsertDelete(position);
         }
 
         public static int UpdateInsertDelete(TableDescription.DokumentBestellungPosition position)

@@ -79,10 +79,10 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Beim Löschen einer Gutschrift,wird das _DELETE flag gesetzt
         /// </summary>
-        public static void Delete(TableDescription.DokumentGutschrift oDokumentAuftrag)
+        public static void Delete(TableDescription.DokumentGutschrift gutschrift)
         {
-            oDokumentAuftrag._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftrag);
+            gutschrift._DELETE = true;
+            UpdateInsertDelete(gutschrift);
         }
 
         /// <summary>

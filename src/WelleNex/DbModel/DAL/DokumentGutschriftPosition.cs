@@ -43,11 +43,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Beim Löschen einer Gutschriftposition, wird nur das _DELETE flag gesetzt
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">Gutschriftposition</param>
-        public static void Delete(TableDescription.DokumentGutschriftPosition oDokumentAuftragPositionen)
+        /// <param name="position">Gutschriftposition</param>
+        public static void Delete(TableDescription.DokumentGutschriftPosition position)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            position._DELETE = true;
+            UpdateInsertDelete(position);
         }
 
         /// <summary>

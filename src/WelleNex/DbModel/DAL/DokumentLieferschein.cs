@@ -66,10 +66,10 @@ namespace WelleNex.DbModel.DAL
             return new TrulyObservableCollection<DbModel.TableDescription.DokumentLieferschein>(source);
         }
 
-        public static void Delete(DbModel.TableDescription.DokumentLieferschein oDokumentAuftrag)
+        public static void Delete(DbModel.TableDescription.DokumentLieferschein lieferschein)
         {
-            oDokumentAuftrag._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftrag);
+            lieferschein._DELETE = true;
+            UpdateInsertDelete(lieferschein);
         }
 
         public static int UpdateInsertDelete(DbModel.TableDescription.DokumentLieferschein lieferschein)

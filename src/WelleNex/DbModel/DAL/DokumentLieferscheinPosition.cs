@@ -36,10 +36,10 @@ namespace WelleNex.DbModel.DAL
             return new TrulyObservableCollection<DbModel.TableDescription.DokumentLieferscheinPosition>((IEnumerable<DbModel.TableDescription.DokumentLieferscheinPosition>)DalBase.SQL_select<DbModel.TableDescription.DokumentLieferscheinPosition>("SELECT * FROM " + DokumentLieferscheinPosition.table.TableName));
         }
 
-        public static void Delete(DbModel.TableDescription.DokumentLieferscheinPosition oDokumentAuftragPositionen)
+        public static void Delete(DbModel.TableDescription.DokumentLieferscheinPosition position)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            DokumentLieferscheinPosition.UpdateInsertDelete(oDokumentAuftragPositionen);
+            position._DELETE = true;
+            DokumentLieferscheinPosition.UpdateInsertDelete(position);
         }
 
         public static int UpdateInsertDelete(DbModel.TableDescription.DokumentLieferscheinPosition position)

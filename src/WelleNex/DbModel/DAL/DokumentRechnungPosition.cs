@@ -43,10 +43,10 @@ namespace WelleNex.DbModel.DAL
             return new TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungPosition>(auftragListe);
         }
 
-        public static void Delete(DbModel.TableDescription.DokumentRechnungPosition oDokumentAuftragPositionen)
+        public static void Delete(DbModel.TableDescription.DokumentRechnungPosition position)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            DokumentRechnungPosition.UpdateInsertDelete(oDokumentAuftragPositionen);
+            position._DELETE = true;
+            DokumentRechnungPosition.UpdateInsertDelete(position);
         }
 
         public static int UpdateInsertDelete(DbModel.TableDescription.DokumentRechnungPosition position)

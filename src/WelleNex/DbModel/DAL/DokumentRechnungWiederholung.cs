@@ -30,21 +30,21 @@ namespace WelleNex.DbModel.DAL
             return new TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungWiederholung>(auftragListe);
         }
 
-        public static void Delete(DbModel.TableDescription.DokumentRechnungWiederholung oDokumentAuftragPositionen)
+        public static void Delete(DbModel.TableDescription.DokumentRechnungWiederholung wiederholung)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            DokumentRechnungWiederholung.UpdateInsertDelete(oDokumentAuftragPositionen);
+            wiederholung._DELETE = true;
+            DokumentRechnungWiederholung.UpdateInsertDelete(wiederholung);
         }
 
-        public static int UpdateInsertDelete(DbModel.TableDescription.DokumentRechnungWiederholung oDokumentAuftragPositionen)
+        public static int UpdateInsertDelete(DbModel.TableDescription.DokumentRechnungWiederholung wiederholung)
         {
-            if (oDokumentAuftragPositionen == null)
+            if (wiederholung == null)
             {
                 return 0;
             }
 
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen, false);
-            return oDokumentAuftragPositionen.ID;
+            DalBase.UpdateInsertDelete(table.TableName, wiederholung, false);
+            return wiederholung.ID;
         }
 
         public static DbModel.TableDescription.DokumentRechnungWiederholung GetOne(int id)

@@ -58,11 +58,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Deletes the passed PrintingRecord in the database. (not really because _DELETE}
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to delete.</param>
-        public static void Delete(TableDescription.EingangsrechnungPosition oDokumentAuftragPositionen)
+        /// <param name="position">PrintingRecord to delete.</param>
+        public static void Delete(TableDescription.EingangsrechnungPosition position)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            EingangsrechnungPosition.UpdateInsertDelete(oDokumentAuftragPositionen);
+            position._DELETE = true;
+            EingangsrechnungPosition.UpdateInsertDelete(position);
         }
 
         /// <summary>
@@ -70,15 +70,15 @@ namespace WelleNex.DbModel.DAL
         /// If ID == 0, it inserts a new row into the database with the 'ID_*' column
         /// If ID != 0, it checks if Fields._DELETE is set, and will DELETE the entity in the database.
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to update/insert/delete</param>
-        public static int UpdateInsertDelete(TableDescription.EingangsrechnungPosition oDokumentAuftragPositionen)
+        /// <param name="position">PrintingRecord to update/insert/delete</param>
+        public static int UpdateInsertDelete(TableDescription.EingangsrechnungPosition position)
         {
             /* Falle für die speicherung*/
-            if (oDokumentAuftragPositionen == null)
+            if (position == null)
                 return 0;
 
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen, false);
-            return oDokumentAuftragPositionen.ID;
+            DalBase.UpdateInsertDelete(table.TableName, position, false);
+            return position.ID;
         }
 
         /// <summary>

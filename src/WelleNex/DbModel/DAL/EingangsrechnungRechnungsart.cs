@@ -50,11 +50,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Deletes the passed PrintingRecord in the database. (not really because _DELETE}
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to delete.</param>
-        public static void Delete(TableDescription.EingangsrechnungRechnungsart oDokumentAuftragPositionen)
+        /// <param name="rechnungsart">PrintingRecord to delete.</param>
+        public static void Delete(TableDescription.EingangsrechnungRechnungsart rechnungsart)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            rechnungsart._DELETE = true;
+            UpdateInsertDelete(rechnungsart);
         }
 
         /// <summary>
@@ -62,15 +62,15 @@ namespace WelleNex.DbModel.DAL
         /// If ID == 0, it inserts a new row into the database with the 'ID_*' column
         /// If ID != 0, it checks if Fields._DELETE is set, and will DELETE the entity in the database.
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to update/insert/delete</param>
-        public static int UpdateInsertDelete(TableDescription.EingangsrechnungRechnungsart oDokumentAuftragPositionen)
+        /// <param name="rechnungsart">PrintingRecord to update/insert/delete</param>
+        public static int UpdateInsertDelete(TableDescription.EingangsrechnungRechnungsart rechnungsart)
         {
             /* Falle für die speicherung*/
-            if (oDokumentAuftragPositionen == null)
+            if (rechnungsart == null)
                 return 0;
 
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen, false);
-            return oDokumentAuftragPositionen.ID;
+            DalBase.UpdateInsertDelete(table.TableName, rechnungsart, false);
+            return rechnungsart.ID;
         }
 
         /// <summary>

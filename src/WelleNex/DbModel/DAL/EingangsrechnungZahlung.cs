@@ -50,11 +50,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Deletes the passed PrintingRecord in the database. (not really because _DELETE}
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to delete.</param>
-        public static void Delete(TableDescription.EingangsrechnungZahlung oDokumentAuftragPositionen)
+        /// <param name="zahlung">PrintingRecord to delete.</param>
+        public static void Delete(TableDescription.EingangsrechnungZahlung zahlung)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            zahlung._DELETE = true;
+            UpdateInsertDelete(zahlung);
         }
 
         /// <summary>
@@ -62,15 +62,15 @@ namespace WelleNex.DbModel.DAL
         /// If ID == 0, it inserts a new row into the database with the 'ID_*' column
         /// If ID != 0, it checks if Fields._DELETE is set, and will DELETE the entity in the database.
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to update/insert/delete</param>
-        public static int UpdateInsertDelete(TableDescription.EingangsrechnungZahlung oDokumentAuftragPositionen)
+        /// <param name="zahlung">PrintingRecord to update/insert/delete</param>
+        public static int UpdateInsertDelete(TableDescription.EingangsrechnungZahlung zahlung)
         {
             /* Falle für die speicherung*/
-            if (oDokumentAuftragPositionen == null)
+            if (zahlung == null)
                 return 0;
 
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen, false);
-            return oDokumentAuftragPositionen.ID;
+            DalBase.UpdateInsertDelete(table.TableName, zahlung, false);
+            return zahlung.ID;
         }
 
         /// <summary>

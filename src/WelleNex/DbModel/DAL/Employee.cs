@@ -51,11 +51,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Deletes the passed PrintingRecord in the database. (not really because _DELETE}
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to delete.</param>
-        public static void Delete(TableDescription.Employee oDokumentAuftragPositionen)
+        /// <param name="employee">PrintingRecord to delete.</param>
+        public static void Delete(TableDescription.Employee employee)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            employee._DELETE = true;
+            UpdateInsertDelete(employee);
         }
 
         /// <summary>
@@ -63,17 +63,17 @@ namespace WelleNex.DbModel.DAL
         /// If ID == 0, it inserts a new row into the database with the 'ID_*' column
         /// If ID != 0, it checks if Fields._DELETE is set, and will DELETE the entity in the database.
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to update/insert/delete</param>
-        public static int UpdateInsertDelete(TableDescription.Employee oDokumentAuftragPositionen)
+        /// <param name="employee">PrintingRecord to update/insert/delete</param>
+        public static int UpdateInsertDelete(TableDescription.Employee employee)
         {
             /* Falle für die speicherung*/
-            if (oDokumentAuftragPositionen == null)
+            if (employee == null)
                 return 0;
 
-            oDokumentAuftragPositionen.CHECK();
+            employee.CHECK();
 
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen, false);
-            return oDokumentAuftragPositionen.ID;
+            DalBase.UpdateInsertDelete(table.TableName, employee, false);
+            return employee.ID;
         }
 
         /// <summary>

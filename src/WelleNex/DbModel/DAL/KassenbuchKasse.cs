@@ -49,11 +49,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Deletes the passed PrintingRecord in the database. (not really because _DELETE}
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to delete.</param>
-        public static void Delete(TableDescription.KassenbuchKasse oDokumentAuftragPositionen)
+        /// <param name="kasse">PrintingRecord to delete.</param>
+        public static void Delete(TableDescription.KassenbuchKasse kasse)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            kasse._DELETE = true;
+            UpdateInsertDelete(kasse);
         }
 
         /// <summary>

@@ -50,11 +50,11 @@ namespace WelleNex.DbModel.DAL
         /// <summary>
         /// Deletes the passed PrintingRecord in the database. (not really because _DELETE}
         /// </summary>
-        /// <param name="oDokumentAuftragPositionen">PrintingRecord to delete.</param>
-        public static void Delete(TableDescription.List oDokumentAuftragPositionen)
+        /// <param name="liste">PrintingRecord to delete.</param>
+        public static void Delete(TableDescription.List liste)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            liste._DELETE = true;
+            UpdateInsertDelete(liste);
         }
 
         /// <summary>

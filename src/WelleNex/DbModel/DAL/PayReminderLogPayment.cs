@@ -37,20 +37,20 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.MahnungsZahlung>(ret);
 		}
 
-		public static void Delete(TableDescription.MahnungsZahlung oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.MahnungsZahlung zahlung)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			zahlung._DELETE = true;
+			UpdateInsertDelete(zahlung);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.MahnungsZahlung oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.MahnungsZahlung zahlung)
 		{
-			if(oDokumentAuftragPositionen == null)
+			if(zahlung == null)
 				return 0;
 
-			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
+			DalBase.UpdateInsertDelete(table.TableName, zahlung);
 
-			return oDokumentAuftragPositionen.ID;
+			return zahlung.ID;
 		}
 
 		public static TableDescription.MahnungsZahlung GetOne(int id)

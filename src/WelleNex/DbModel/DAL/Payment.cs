@@ -37,20 +37,20 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.Payment>(ret);
 		}
 
-		public static void Delete(TableDescription.Payment oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.Payment payment)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			payment._DELETE = true;
+			UpdateInsertDelete(payment);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.Payment oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.Payment payment)
 		{
-			if(oDokumentAuftragPositionen == null)
+			if(payment == null)
 				return 0;
 
-			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
+			DalBase.UpdateInsertDelete(table.TableName, payment);
 
-			return oDokumentAuftragPositionen.ID;
+			return payment.ID;
 		}
 
 		public static TableDescription.Payment GetOne(int id)

@@ -40,10 +40,10 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.Product>(ret);
 		}
 
-		public static void Delete(TableDescription.Product oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.Product product)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			product._DELETE = true;
+			UpdateInsertDelete(product);
 		}
 
 		public static void ClearTable()

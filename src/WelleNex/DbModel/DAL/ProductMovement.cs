@@ -37,20 +37,20 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.ProductMovement>(ret);
 		}
 
-		public static void Delete(TableDescription.ProductMovement oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.ProductMovement movement)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			movement._DELETE = true;
+			UpdateInsertDelete(movement);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.ProductMovement oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.ProductMovement movement)
 		{
-			if(oDokumentAuftragPositionen == null || (oDokumentAuftragPositionen.ID > 0 && !oDokumentAuftragPositionen._DELETE))
+			if(movement == null || (movement.ID > 0 && !movement._DELETE))
 				return 0;
 
-			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
+			DalBase.UpdateInsertDelete(table.TableName, movement);
 
-			return oDokumentAuftragPositionen.ID;
+			return movement.ID;
 		}
 
 		public static TableDescription.ProductMovement GetOne(int id)

@@ -37,20 +37,20 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.ProductPrice>(ret);
 		}
 
-		public static void Delete(TableDescription.ProductPrice oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.ProductPrice productPrice)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			productPrice._DELETE = true;
+			UpdateInsertDelete(productPrice);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.ProductPrice oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.ProductPrice productPrice)
 		{
-			if(oDokumentAuftragPositionen == null)
+			if(productPrice == null)
 				return 0;
 
-			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
+			DalBase.UpdateInsertDelete(table.TableName, productPrice);
 
-			return oDokumentAuftragPositionen.ID;
+			return productPrice.ID;
 		}
 
 		public static TableDescription.ProductPrice GetOne(int id)

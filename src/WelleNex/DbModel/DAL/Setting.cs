@@ -37,10 +37,10 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.Setting>(ret);
 		}
 
-		public static void Delete(TableDescription.Setting oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.Setting setting)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			setting._DELETE = true;
+			UpdateInsertDelete(setting);
 		}
 
 		public static int UpdateInsertDelete(TableDescription.Setting setting, bool dontCheck = false)

@@ -37,20 +37,20 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.StandardText>(ret);
 		}
 
-		public static void Delete(TableDescription.StandardText oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.StandardText standardText)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			standardText._DELETE = true;
+			UpdateInsertDelete(standardText);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.StandardText oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.StandardText standardText)
 		{
-			if(oDokumentAuftragPositionen == null)
+			if(standardText == null)
 				return 0;
 
-			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
+			DalBase.UpdateInsertDelete(table.TableName, standardText);
 
-			return oDokumentAuftragPositionen.ID;
+			return standardText.ID;
 		}
 
 		public static TableDescription.StandardText GetOne(int id)

@@ -37,18 +37,18 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.Umsatzstatistikuva>(ret);
 		}
 
-		public static void Delete(TableDescription.Umsatzstatistikuva oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.Umsatzstatistikuva uva)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			uva._DELETE = true;
+			UpdateInsertDelete(uva);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.Umsatzstatistikuva oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.Umsatzstatistikuva uva)
 		{
-			if(oDokumentAuftragPositionen == null)
+			if(uva == null)
 				return 0;
-            DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
-			return oDokumentAuftragPositionen.ID;
+            DalBase.UpdateInsertDelete(table.TableName, uva);
+			return uva.ID;
 		}
 
 		static readonly DalTable<TableDescription.Umsatzstatistikuva> table = new DalTable<TableDescription.Umsatzstatistikuva>("Umsatzstatistikuva");

@@ -37,20 +37,20 @@ namespace WelleNex.DbModel.DAL
 			return new TrulyObservableCollection<TableDescription.Umsatzstatistikuvaeingangsrechnung>(ret);
 		}
 
-		public static void Delete(TableDescription.Umsatzstatistikuvaeingangsrechnung oDokumentAuftragPositionen)
+		public static void Delete(TableDescription.Umsatzstatistikuvaeingangsrechnung uva)
 		{
-			oDokumentAuftragPositionen._DELETE = true;
-			UpdateInsertDelete(oDokumentAuftragPositionen);
+			uva._DELETE = true;
+			UpdateInsertDelete(uva);
 		}
 
-		public static int UpdateInsertDelete(TableDescription.Umsatzstatistikuvaeingangsrechnung oDokumentAuftragPositionen)
+		public static int UpdateInsertDelete(TableDescription.Umsatzstatistikuvaeingangsrechnung uva)
 		{
-			if(oDokumentAuftragPositionen == null)
+			if(uva == null)
 				return 0;
 
-			DalBase.UpdateInsertDelete(table.TableName, oDokumentAuftragPositionen);
+			DalBase.UpdateInsertDelete(table.TableName, uva);
 
-			return oDokumentAuftragPositionen.ID;
+			return uva.ID;
 		}
 
 		static readonly DalTable<TableDescription.Umsatzstatistikuvaeingangsrechnung> table = new DalTable<TableDescription.Umsatzstatistikuvaeingangsrechnung>("Umsatzstatistikuvaeingangsrechnung");

@@ -47,22 +47,22 @@ namespace WelleNex.DbModel.DAL
 
         #region Insert/Update Data public
 
-        public static void Delete(TableDescription.Umsatzstatistikuvarechnung oDokumentAuftragPositionen)
+        public static void Delete(TableDescription.Umsatzstatistikuvarechnung uva)
         {
-            oDokumentAuftragPositionen._DELETE = true;
-            UpdateInsertDelete(oDokumentAuftragPositionen);
+            uva._DELETE = true;
+            UpdateInsertDelete(uva);
         }
 
-        public static int UpdateInsertDelete(TableDescription.Umsatzstatistikuvarechnung oDokumentAuftragPositionen)
+        public static int UpdateInsertDelete(TableDescription.Umsatzstatistikuvarechnung uva)
         {
             // Abort if Element is Null
-            if (oDokumentAuftragPositionen == null)
+            if (uva == null)
                 return 0;
 
             // Save/Update Object
-            DalBase.UpdateInsertDelete(table.TableName, (oDokumentAuftragPositionen), false);
+            DalBase.UpdateInsertDelete(table.TableName, (uva), false);
 
-            return oDokumentAuftragPositionen.ID;
+            return uva.ID;
         }
         #endregion
     }
