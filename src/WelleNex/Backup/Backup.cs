@@ -77,10 +77,10 @@ namespace WelleNex.Backup
             Pfad.Root = oldRoot;
         }
 
-        public static void DoBackup(string targetFolder, bool kncb)
+        public static void DoBackup(string targetFolder, bool mitKingNotes)
         {
             KbBackup(targetFolder);
-            if (kncb)
+            if (mitKingNotes)
             {
                 KnBackup(targetFolder);
             }
@@ -274,9 +274,9 @@ namespace WelleNex.Backup
 
             public bool IsSelected { get; set; }
 
-            private string GetTypeString(BackupAndRestoreType bart)
+            private string GetTypeString(BackupAndRestoreType type)
             {
-                switch (bart)
+                switch (type)
                 {
                     case BackupAndRestoreType.Daten:
                         return Strings.DATEN;

@@ -63,8 +63,8 @@ namespace WelleNex.DbModel.DAL
                 sqlSearch += " WHERE ID = " + id;
             }
 
-            List<TableDescription.DokumentBestellung> dokumentRechnungsList = DalBase.SQL_select<TableDescription.DokumentBestellung>(sqlSearch);
-            var result = new TrulyObservableCollection<TableDescription.DokumentBestellung>(dokumentRechnungsList);
+            List<TableDescription.DokumentBestellung> bestellungen = DalBase.SQL_select<TableDescription.DokumentBestellung>(sqlSearch);
+            var result = new TrulyObservableCollection<TableDescription.DokumentBestellung>(bestellungen);
             return result;
         }
 
@@ -156,10 +156,10 @@ namespace WelleNex.DbModel.DAL
                         });
                     }
 
-                    foreach (TableDescription.ActionLog position in bestellung.ActionLog.Where(position => (position != null)))
+                    foreach (TableDescription.ActionLog logentry in bestellung.ActionLog.Where(logentry => (logentry != null)))
                     {
-                        ActionLog.UpdateInsertDelete(position);
-                        var logentryLocalCopy = position;
+                        ActionLog.UpdateInsertDelete(logentry);
+                        var logentryLocalCopy = logentry;
                         Application.Current.Dispatcher.Invoke(delegate
                         {
                             if (!logentryLocalCopy._DELETE)
@@ -179,10 +179,10 @@ namespace WelleNex.DbModel.DAL
                         });
                     }
 
-                    foreach (TableDescription.DatensatzInformation position in bestellung.DokumentStatus.Where(status => (status != null)))
+                    foreach (TableDescription.DatensatzInformation status in bestellung.DokumentStatus.Where(status => (status != null)))
                     {
-                        DatensatzInformation.UpdateInsertDelete(position);
-                        var statusLocalCopy = position;
+                        DatensatzInformation.UpdateInsertDelete(status);
+                        var statusLocalCopy = status;
                         Application.Current.Dispatcher.Invoke(delegate
                         {
                             if (!statusLocalCopy._DELETE)

@@ -39,8 +39,8 @@ namespace WelleNex.DbModel.DAL
 
         public static TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungPosition> Get()
         {
-            var auftragListe = DalBase.SQL_select<DbModel.TableDescription.DokumentRechnungPosition>("SELECT * FROM " + table.TableName);
-            return new TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungPosition>(auftragListe);
+            var positionen = DalBase.SQL_select<DbModel.TableDescription.DokumentRechnungPosition>("SELECT * FROM " + table.TableName);
+            return new TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungPosition>(positionen);
         }
 
         public static void Delete(DbModel.TableDescription.DokumentRechnungPosition position)

@@ -26,8 +26,8 @@ namespace WelleNex.DbModel.DAL
 
         public static TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungWiederholung> Get()
         {
-            var auftragListe = DalBase.SQL_select<DbModel.TableDescription.DokumentRechnungWiederholung>("SELECT * FROM " + table.TableName);
-            return new TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungWiederholung>(auftragListe);
+            var wiederholungen = DalBase.SQL_select<DbModel.TableDescription.DokumentRechnungWiederholung>("SELECT * FROM " + table.TableName);
+            return new TrulyObservableCollection<DbModel.TableDescription.DokumentRechnungWiederholung>(wiederholungen);
         }
 
         public static void Delete(DbModel.TableDescription.DokumentRechnungWiederholung wiederholung)

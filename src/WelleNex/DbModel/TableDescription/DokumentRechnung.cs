@@ -335,21 +335,21 @@ namespace WelleNex.DbModel.TableDescription
             }
             if (lieferscheine.Any())
             {
-                DokumentLieferschein firstLieferschein = lieferscheine.FirstOrDefault();
-                if (firstLieferschein != null)
+                DokumentLieferschein ersteRechnung = lieferscheine.FirstOrDefault();
+                if (ersteRechnung != null)
                 {
-                    rechnung.ID_Customer = firstLieferschein.ID_Customer;
-                    rechnung.KundeNummer = firstLieferschein.KundeNummer;
-                    rechnung.KundeAnrede = firstLieferschein.KundeAnrede;
-                    rechnung.KundeTitel = firstLieferschein.KundeTitel;
-                    rechnung.KundeName = firstLieferschein.KundeName;
-                    rechnung.KundeAdresse = firstLieferschein.KundeAdresse;
-                    rechnung.KundePLZ = firstLieferschein.KundePLZ;
-                    rechnung.KundeOrt = firstLieferschein.KundeOrt;
-                    rechnung.KundeLand = firstLieferschein.KundeLand;
-                    rechnung.KundeEmail = firstLieferschein.KundeEmail;
-                    rechnung.KundeTelefon = firstLieferschein.KundeTelefon;
-                    rechnung.UID = firstLieferschein.UID;
+                    rechnung.ID_Customer = ersteRechnung.ID_Customer;
+                    rechnung.KundeNummer = ersteRechnung.KundeNummer;
+                    rechnung.KundeAnrede = ersteRechnung.KundeAnrede;
+                    rechnung.KundeTitel = ersteRechnung.KundeTitel;
+                    rechnung.KundeName = ersteRechnung.KundeName;
+                    rechnung.KundeAdresse = ersteRechnung.KundeAdresse;
+                    rechnung.KundePLZ = ersteRechnung.KundePLZ;
+                    rechnung.KundeOrt = ersteRechnung.KundeOrt;
+                    rechnung.KundeLand = ersteRechnung.KundeLand;
+                    rechnung.KundeEmail = ersteRechnung.KundeEmail;
+                    rechnung.KundeTelefon = ersteRechnung.KundeTelefon;
+                    rechnung.UID = ersteRechnung.UID;
                 }
             }
             return rechnung;
@@ -442,21 +442,21 @@ namespace WelleNex.DbModel.TableDescription
             }
             if (rechnungen.Any())
             {
-                DokumentRechnung firstLieferschein = rechnungen.FirstOrDefault();
-                if (firstLieferschein != null)
+                DokumentRechnung ersteRechnung = rechnungen.FirstOrDefault();
+                if (ersteRechnung != null)
                 {
-                    rechnung.ID_Customer = firstLieferschein.ID_Customer;
-                    rechnung.KundeNummer = firstLieferschein.KundeNummer;
-                    rechnung.KundeAnrede = firstLieferschein.KundeAnrede;
-                    rechnung.KundeTitel = firstLieferschein.KundeTitel;
-                    rechnung.KundeName = firstLieferschein.KundeName;
-                    rechnung.KundeAdresse = firstLieferschein.KundeAdresse;
-                    rechnung.KundePLZ = firstLieferschein.KundePLZ;
-                    rechnung.KundeOrt = firstLieferschein.KundeOrt;
-                    rechnung.KundeLand = firstLieferschein.KundeLand;
-                    rechnung.KundeEmail = firstLieferschein.KundeEmail;
-                    rechnung.KundeTelefon = firstLieferschein.KundeTelefon;
-                    rechnung.UID = firstLieferschein.UID;
+                    rechnung.ID_Customer = ersteRechnung.ID_Customer;
+                    rechnung.KundeNummer = ersteRechnung.KundeNummer;
+                    rechnung.KundeAnrede = ersteRechnung.KundeAnrede;
+                    rechnung.KundeTitel = ersteRechnung.KundeTitel;
+                    rechnung.KundeName = ersteRechnung.KundeName;
+                    rechnung.KundeAdresse = ersteRechnung.KundeAdresse;
+                    rechnung.KundePLZ = ersteRechnung.KundePLZ;
+                    rechnung.KundeOrt = ersteRechnung.KundeOrt;
+                    rechnung.KundeLand = ersteRechnung.KundeLand;
+                    rechnung.KundeEmail = ersteRechnung.KundeEmail;
+                    rechnung.KundeTelefon = ersteRechnung.KundeTelefon;
+                    rechnung.UID = ersteRechnung.UID;
                 }
             }
             return rechnung;

@@ -96,11 +96,11 @@ namespace WelleNex.ListViews.Documents
 				{
 					if (InvoicesListView.Instance.SelectedRechnung.Status != 2)
 					{
-						DokumentRechnung offer = (DokumentRechnung)InvoicesListView.Instance.SelectedRechnung.Clone();
-						offer.Status = 2;
-						offer.WiederholungStatus = false;
-						InvoicesListView.Instance.Helper.DoInsertUpdateDelete(offer, ElementAction.Update, InvoicesListView.Instance.SelectedRechnung);
-						InvoicesListView.Instance.SelectedRechnung = offer;
+						DokumentRechnung stornoRechnung = (DokumentRechnung)InvoicesListView.Instance.SelectedRechnung.Clone();
+						stornoRechnung.Status = 2;
+						stornoRechnung.WiederholungStatus = false;
+						InvoicesListView.Instance.Helper.DoInsertUpdateDelete(stornoRechnung, ElementAction.Update, InvoicesListView.Instance.SelectedRechnung);
+						InvoicesListView.Instance.SelectedRechnung = stornoRechnung;
 					}
 					else
 					{
