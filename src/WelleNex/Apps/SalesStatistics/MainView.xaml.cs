@@ -450,42 +450,42 @@ namespace WelleNex.Apps.SalesStatistics
 
             #region DataTable half-yearly-overview
 
-            var ds2 = new DataTable("PrognoseVergleichMonate");
-            ds2.Columns.Add("Spalte1", typeof(string));
-            ds2.Columns.Add("Spalte2", typeof(string));
-            ds2.Columns.Add("Spalte3", typeof(string));
-            ds2.Columns.Add("Spalte4", typeof(string));
-            ds2.Columns.Add("Spalte5", typeof(string));
-            ds2.Columns.Add("Spalte6", typeof(string));
+            var vergleichMonate = new DataTable("PrognoseVergleichMonate");
+            vergleichMonate.Columns.Add("Spalte1", typeof(string));
+            vergleichMonate.Columns.Add("Spalte2", typeof(string));
+            vergleichMonate.Columns.Add("Spalte3", typeof(string));
+            vergleichMonate.Columns.Add("Spalte4", typeof(string));
+            vergleichMonate.Columns.Add("Spalte5", typeof(string));
+            vergleichMonate.Columns.Add("Spalte6", typeof(string));
 
-            var row = ds2.NewRow();
+            var row = vergleichMonate.NewRow();
             row["Spalte1"] = "";
             row["Spalte2"] = DateTime.Now.ToString("MMMM");
             row["Spalte3"] = DateTime.Now.AddMonths(-1).ToString("MMMM");
             row["Spalte4"] = DateTime.Now.AddMonths(-2).ToString("MMMM");
             row["Spalte5"] = DateTime.Now.AddMonths(-3).ToString("MMMM");
             row["Spalte6"] = DateTime.Now.AddMonths(-4).ToString("MMMM");
-            ds2.Rows.Add(row);
+            vergleichMonate.Rows.Add(row);
 
-            var row1 = ds2.NewRow();
+            var row1 = vergleichMonate.NewRow();
             row1["Spalte1"] = "Ausgangsrechnungen";
             row1["Spalte2"] = ((decimal)ausgangsrechnungen.Rows[0][0]).ToString("N2");
             row1["Spalte3"] = ((decimal)ausgangsrechnungen.Rows[1][0]).ToString("N2");
             row1["Spalte4"] = ((decimal)ausgangsrechnungen.Rows[2][0]).ToString("N2");
             row1["Spalte5"] = ((decimal)ausgangsrechnungen.Rows[3][0]).ToString("N2");
             row1["Spalte6"] = ((decimal)ausgangsrechnungen.Rows[4][0]).ToString("N2");
-            ds2.Rows.Add(row1);
+            vergleichMonate.Rows.Add(row1);
 
-            var row2 = ds2.NewRow();
+            var row2 = vergleichMonate.NewRow();
             row2["Spalte1"] = "Eingangsrechnungen";
             row2["Spalte2"] = ((decimal)eingangsrechnungen.Rows[0][0] - (decimal)eingangsrechnungenEinnahmen.Rows[0][0]).ToString("N2");
             row2["Spalte3"] = ((decimal)eingangsrechnungen.Rows[1][0] - (decimal)eingangsrechnungenEinnahmen.Rows[1][0]).ToString("N2");
             row2["Spalte4"] = ((decimal)eingangsrechnungen.Rows[2][0] - (decimal)eingangsrechnungenEinnahmen.Rows[2][0]).ToString("N2");
             row2["Spalte5"] = ((decimal)eingangsrechnungen.Rows[3][0] - (decimal)eingangsrechnungenEinnahmen.Rows[3][0]).ToString("N2");
             row2["Spalte6"] = ((decimal)eingangsrechnungen.Rows[4][0] - (decimal)eingangsrechnungenEinnahmen.Rows[4][0]).ToString("N2");
-            ds2.Rows.Add(row2);
+            vergleichMonate.Rows.Add(row2);
 
-            var row3 = ds2.NewRow();
+            var row3 = vergleichMonate.NewRow();
             row3["Spalte1"] = "Ergebnis";
             row3["Spalte2"] = ((decimal)ausgangsrechnungen.Rows[0][0] - (decimal)eingangsrechnungen.Rows[0][0] +
                                 (decimal)eingangsrechnungenEinnahmen.Rows[0][0])
@@ -502,52 +502,52 @@ namespace WelleNex.Apps.SalesStatistics
             row3["Spalte6"] = ((decimal)ausgangsrechnungen.Rows[4][0] - (decimal)eingangsrechnungen.Rows[4][0] +
                                 (decimal)eingangsrechnungenEinnahmen.Rows[4][0])
                 .ToString("N2");
-            ds2.Rows.Add(row3);
+            vergleichMonate.Rows.Add(row3);
 
-            var row4 = ds2.NewRow();
+            var row4 = vergleichMonate.NewRow();
             row4["Spalte1"] = "Einnahmen";
             row4["Spalte2"] = ((decimal)ausgangsrechnungenEingaenge.Rows[0][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[0][0]).ToString("N2");
             row4["Spalte3"] = ((decimal)ausgangsrechnungenEingaenge.Rows[1][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[1][0]).ToString("N2");
             row4["Spalte4"] = ((decimal)ausgangsrechnungenEingaenge.Rows[2][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[2][0]).ToString("N2");
             row4["Spalte5"] = ((decimal)ausgangsrechnungenEingaenge.Rows[3][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[3][0]).ToString("N2");
             row4["Spalte6"] = ((decimal)ausgangsrechnungenEingaenge.Rows[4][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[4][0]).ToString("N2");
-            ds2.Rows.Add(row4);
+            vergleichMonate.Rows.Add(row4);
 
-            var row5 = ds2.NewRow();
+            var row5 = vergleichMonate.NewRow();
             row5["Spalte1"] = "Ausgaben";
             row5["Spalte2"] = ((decimal)eingangsrechnungenAusgaenge.Rows[0][0] * -1).ToString("N2");
             row5["Spalte3"] = ((decimal)eingangsrechnungenAusgaenge.Rows[1][0] * -1).ToString("N2");
             row5["Spalte4"] = ((decimal)eingangsrechnungenAusgaenge.Rows[2][0] * -1).ToString("N2");
             row5["Spalte5"] = ((decimal)eingangsrechnungenAusgaenge.Rows[3][0] * -1).ToString("N2");
             row5["Spalte6"] = ((decimal)eingangsrechnungenAusgaenge.Rows[4][0] * -1).ToString("N2");
-            ds2.Rows.Add(row5);
+            vergleichMonate.Rows.Add(row5);
 
-            var row6 = ds2.NewRow();
+            var row6 = vergleichMonate.NewRow();
             row6["Spalte1"] = "Ergebnis";
             row6["Spalte2"] = ((decimal)ausgangsrechnungenEingaenge.Rows[0][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[0][0] - (decimal)eingangsrechnungenAusgaenge.Rows[0][0]).ToString("N2");
             row6["Spalte3"] = ((decimal)ausgangsrechnungenEingaenge.Rows[1][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[1][0] - (decimal)eingangsrechnungenAusgaenge.Rows[1][0]).ToString("N2");
             row6["Spalte4"] = ((decimal)ausgangsrechnungenEingaenge.Rows[2][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[2][0] - (decimal)eingangsrechnungenAusgaenge.Rows[2][0]).ToString("N2");
             row6["Spalte5"] = ((decimal)ausgangsrechnungenEingaenge.Rows[3][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[3][0] - (decimal)eingangsrechnungenAusgaenge.Rows[3][0]).ToString("N2");
             row6["Spalte6"] = ((decimal)ausgangsrechnungenEingaenge.Rows[4][0] + (decimal)eingangsrechnungenEinnahmenZahlungen.Rows[4][0] - (decimal)eingangsrechnungenAusgaenge.Rows[4][0]).ToString("N2");
-            ds2.Rows.Add(row6);
+            vergleichMonate.Rows.Add(row6);
 
-            ds.Tables.Add(ds2);
+            ds.Tables.Add(vergleichMonate);
 
             #endregion DataTable half-yearly-overview
 
             #region DataTable turnover-overview
 
-            var ds3 = new DataTable("PrognoseUmsatzentwicklung");
-            ds3.Columns.Add("Monate", typeof(string));
-            ds3.Columns.Add("Umsätze", typeof(decimal));
-            ds3.Columns.Add("Eingänge", typeof(decimal));
-            ds3.Columns.Add("Ausgänge", typeof(decimal));
-            ds3.Columns.Add("Gutschriften", typeof(decimal));
-            ds3.Columns.Add("Offen", typeof(decimal));
+            var umsatzentwicklung = new DataTable("PrognoseUmsatzentwicklung");
+            umsatzentwicklung.Columns.Add("Monate", typeof(string));
+            umsatzentwicklung.Columns.Add("Umsätze", typeof(decimal));
+            umsatzentwicklung.Columns.Add("Eingänge", typeof(decimal));
+            umsatzentwicklung.Columns.Add("Ausgänge", typeof(decimal));
+            umsatzentwicklung.Columns.Add("Gutschriften", typeof(decimal));
+            umsatzentwicklung.Columns.Add("Offen", typeof(decimal));
 
             for (var index = 12; index > 0; index--)
             {
-                var entwicklungRow = ds3.NewRow();
+                var entwicklungRow = umsatzentwicklung.NewRow();
                 entwicklungRow["Monate"] = new DateTime(Convert.ToInt32(ausgangsrechnungen.Rows[index][1]),
                     Convert.ToInt32(ausgangsrechnungen.Rows[index][2]), 1).ToString("MMM");
                 entwicklungRow["Umsätze"] = ((decimal)ausgangsrechnungen.Rows[index][0]).ToString("N2");
@@ -555,103 +555,103 @@ namespace WelleNex.Apps.SalesStatistics
                 entwicklungRow["Ausgänge"] = ((decimal)eingangsrechnungenAusgaenge.Rows[index][0]).ToString("N2");
                 entwicklungRow["Gutschriften"] = ((decimal)gutschriften.Rows[index][0]).ToString("N2");
                 entwicklungRow["Offen"] = ((decimal)ausgangsrechnungenEingaengeOffen.Rows[index][0]).ToString("N2");
-                ds3.Rows.Add(entwicklungRow);
+                umsatzentwicklung.Rows.Add(entwicklungRow);
             }
-            ds.Tables.Add(ds3);
+            ds.Tables.Add(umsatzentwicklung);
 
             #endregion DataTable turnover-overview
 
             #region DataTable prediction
 
-            var forecastR2V0 = ((decimal)ausgangsrechnungen.Rows[0][0] / DateTime.Now.Day) * 30;
-            var forecastMguvV0 = ((decimal)ausgangsrechnungenEingaenge.Rows[0][0] / DateTime.Now.Day) * 30;
-            var forecastMgusV0 = ((decimal)eingangsrechnungenAusgaenge.Rows[0][0] / DateTime.Now.Day) * 30;
-            var forecastGuV0 = ((decimal)gutschriften.Rows[0][0] / DateTime.Now.Day) * 30;
-            var forecastR2 = UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year);
-            var forecastR2V1 = forecastR2 / DateTime.Now.DayOfYear * 365f;
+            var prognoseMonatUmsatz = ((decimal)ausgangsrechnungen.Rows[0][0] / DateTime.Now.Day) * 30;
+            var prognoseMonatEingaenge = ((decimal)ausgangsrechnungenEingaenge.Rows[0][0] / DateTime.Now.Day) * 30;
+            var prognoseMonatAusgaenge = ((decimal)eingangsrechnungenAusgaenge.Rows[0][0] / DateTime.Now.Day) * 30;
+            var prognoseMonatGutschriften = ((decimal)gutschriften.Rows[0][0] / DateTime.Now.Day) * 30;
+            var jahrUmsatz = UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year);
+            var prognoseJahrUmsatz = jahrUmsatz / DateTime.Now.DayOfYear * 365f;
 
-            var forecastGU = UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year);
-            var forecastGUV0 = forecastGU / DateTime.Now.DayOfYear * 365f;
+            var jahrEingaenge = UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year);
+            var prognoseJahrEingaenge = jahrEingaenge / DateTime.Now.DayOfYear * 365f;
 
-            var forecastMGUS = UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year);
-            var forecastMGUSV0 = forecastMGUS / DateTime.Now.DayOfYear * 365f;
+            var jahrAusgaenge = UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year);
+            var prognoseJahrAusgaenge = jahrAusgaenge / DateTime.Now.DayOfYear * 365f;
 
-            var forecastGS = UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year);
-            var forecastGSV0 = forecastGS / DateTime.Now.DayOfYear * 365f;
+            var jahrGutschriften = UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year);
+            var prognoseJahrGutschriften = jahrGutschriften / DateTime.Now.DayOfYear * 365f;
 
 
-            var ds4 = new DataTable("PrognoseVorausschau");
-            ds4.Columns.Add("Spalte1", typeof(string));
-            ds4.Columns.Add("Spalte2", typeof(string));
-            ds4.Columns.Add("Spalte3", typeof(string));
-            ds4.Columns.Add("Spalte4", typeof(string));
-            ds4.Columns.Add("Spalte5", typeof(string));
+            var vorausschau = new DataTable("PrognoseVorausschau");
+            vorausschau.Columns.Add("Spalte1", typeof(string));
+            vorausschau.Columns.Add("Spalte2", typeof(string));
+            vorausschau.Columns.Add("Spalte3", typeof(string));
+            vorausschau.Columns.Add("Spalte4", typeof(string));
+            vorausschau.Columns.Add("Spalte5", typeof(string));
 
-            var row7 = ds4.NewRow();
+            var row7 = vorausschau.NewRow();
             row7["Spalte1"] = "";
             row7["Spalte2"] = "Monat " + DateTime.Now.ToString("MMMM");
             row7["Spalte3"] = "";
             row7["Spalte4"] = "Jahr " + DateTime.Now.Year;
             row7["Spalte5"] = "";
-            ds4.Rows.Add(row7);
+            vorausschau.Rows.Add(row7);
 
-            var row8 = ds4.NewRow();
+            var row8 = vorausschau.NewRow();
             row8["Spalte1"] = "Umsätze";
-            row8["Spalte2"] = forecastR2V0.ToString("N2");
+            row8["Spalte2"] = prognoseMonatUmsatz.ToString("N2");
             if ((decimal)ausgangsrechnungen.Rows[1][0] > 0)
-                row8["Spalte3"] = (((forecastR2V0 / (decimal)ausgangsrechnungen.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
+                row8["Spalte3"] = (((prognoseMonatUmsatz / (decimal)ausgangsrechnungen.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
             else
                 row8["Spalte3"] = "";
-            row8["Spalte4"] = forecastR2V1.ToString("N2");
+            row8["Spalte4"] = prognoseJahrUmsatz.ToString("N2");
             if (UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year - 1) > 0)
-                row8["Spalte5"] = (((forecastR2V1 / UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
+                row8["Spalte5"] = (((prognoseJahrUmsatz / UmsatzstatistikManager.ProgHoJahrGetTotalUmsatz(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row8["Spalte5"] = "";
-            ds4.Rows.Add(row8);
+            vorausschau.Rows.Add(row8);
 
-            var row9 = ds4.NewRow();
+            var row9 = vorausschau.NewRow();
             row9["Spalte1"] = "Eingänge";
-            row9["Spalte2"] = forecastMguvV0.ToString("N2");
+            row9["Spalte2"] = prognoseMonatEingaenge.ToString("N2");
             if ((decimal)ausgangsrechnungenEingaenge.Rows[1][0] > 0)
-                row9["Spalte3"] = (((forecastMguvV0 / (decimal)ausgangsrechnungenEingaenge.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
+                row9["Spalte3"] = (((prognoseMonatEingaenge / (decimal)ausgangsrechnungenEingaenge.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
             else
                 row9["Spalte3"] = "";
-            row9["Spalte4"] = forecastGUV0.ToString("N2");
+            row9["Spalte4"] = prognoseJahrEingaenge.ToString("N2");
             if (UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year - 1) > 0)
-                row9["Spalte5"] = (((forecastGUV0 / UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
+                row9["Spalte5"] = (((prognoseJahrEingaenge / UmsatzstatistikManager.ProgHoJahrGetTotalEingaenge(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row9["Spalte5"] = "";
-            ds4.Rows.Add(row9);
+            vorausschau.Rows.Add(row9);
 
-            var row10 = ds4.NewRow();
+            var row10 = vorausschau.NewRow();
             row10["Spalte1"] = "Ausgänge";
-            row10["Spalte2"] = forecastMgusV0.ToString("N2");
+            row10["Spalte2"] = prognoseMonatAusgaenge.ToString("N2");
             if ((decimal)eingangsrechnungenAusgaenge.Rows[1][0] > 0)
-                row10["Spalte3"] = (((forecastMgusV0 / (decimal)eingangsrechnungenAusgaenge.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
+                row10["Spalte3"] = (((prognoseMonatAusgaenge / (decimal)eingangsrechnungenAusgaenge.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
             else
                 row10["Spalte3"] = "";
-            row10["Spalte4"] = forecastMGUSV0.ToString("N2");
+            row10["Spalte4"] = prognoseJahrAusgaenge.ToString("N2");
             if (UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year - 1) > 0)
-                row10["Spalte5"] = (((forecastMGUSV0 / UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
+                row10["Spalte5"] = (((prognoseJahrAusgaenge / UmsatzstatistikManager.ProgHoJahrGetTotalAusgaenge(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row10["Spalte5"] = "";
-            ds4.Rows.Add(row10);
+            vorausschau.Rows.Add(row10);
 
-            var row11 = ds4.NewRow();
+            var row11 = vorausschau.NewRow();
             row11["Spalte1"] = "Gutschriften";
-            row11["Spalte2"] = forecastGuV0.ToString("N2");
+            row11["Spalte2"] = prognoseMonatGutschriften.ToString("N2");
             if ((decimal)gutschriften.Rows[1][0] > 0)
-                row11["Spalte3"] = (((forecastGuV0 / (decimal)gutschriften.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
+                row11["Spalte3"] = (((prognoseMonatGutschriften / (decimal)gutschriften.Rows[1][0]) - 1) * 100).ToString("N0") + "%";
             else
                 row11["Spalte3"] = "";
-            row11["Spalte4"] = forecastGSV0.ToString("N2");
+            row11["Spalte4"] = prognoseJahrGutschriften.ToString("N2");
             if (UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year - 1) > 0)
-                row11["Spalte5"] = (((forecastGSV0 / UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
+                row11["Spalte5"] = (((prognoseJahrGutschriften / UmsatzstatistikManager.ProgHoJahrGetTotalGutschriften(DateTime.Now.Year - 1)) - 1) * 100).ToString("N0") + "%";
             else
                 row11["Spalte5"] = "";
-            ds4.Rows.Add(row11);
+            vorausschau.Rows.Add(row11);
 
-            ds.Tables.Add(ds4);
+            ds.Tables.Add(vorausschau);
 
 
             #endregion DataTable prediction
