@@ -54,14 +54,14 @@ namespace WelleNex.DbModel.DAL
 		
         public static DbModel.TableDescription.DokumentAngebot First(int id)
         {
-            var x = Get(id);
-            DbModel.TableDescription.DokumentAngebot xx = null;
-            if (x.Count > 0)
+            var treffer = Get(id);
+            DbModel.TableDescription.DokumentAngebot angebot = null;
+            if (treffer.Count > 0)
             {
-                xx = x[0];
+                angebot = treffer[0];
             }
 
-            return xx;
+            return angebot;
         }
 
         public static TrulyObservableCollection<DbModel.TableDescription.DokumentAngebot> Get(int id) {

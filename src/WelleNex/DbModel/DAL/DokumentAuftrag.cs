@@ -55,14 +55,14 @@ namespace WelleNex.DbModel.DAL
 
         public static DbModel.TableDescription.DokumentAuftrag First(int id)
         {
-            var x = Get(id);
-            DbModel.TableDescription.DokumentAuftrag xx = null;
-            if (x.Count > 0)
+            var treffer = Get(id);
+            DbModel.TableDescription.DokumentAuftrag auftrag = null;
+            if (treffer.Count > 0)
             {
-                xx = x[0];
+                auftrag = treffer[0];
             }
 
-            return xx;
+            return auftrag;
         }
 
 		/// <summary>
