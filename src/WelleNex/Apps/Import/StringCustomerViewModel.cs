@@ -25,26 +25,26 @@ namespace WelleNex.Apps.Import
             if (string.IsNullOrEmpty(Eingabe)) return false;
 
             // sicherstellen: Die Daten haben das erwartete Format
-            var temp = Eingabe.Split(';');
-            return temp.Length == 11;
+            var felder = Eingabe.Split(';');
+            return felder.Length == 11;
         }
         private void SaveExecute(object o)
         {
-            var temp = Eingabe.Split(';');
+            var felder = Eingabe.Split(';');
 
             Customer = new Customer
                 {
-                    Anrede = temp[0],
-                    Firma = temp[1],
-                    Kontaktperson = temp[2],
-                    Straße = temp[3],
-                    PLZ = temp[4],
-                    Ort = temp[5],
-                    Land = temp[6],
-                    TelefonFirma = temp[7],
-                    Email = temp[8],
-                    UID = temp[9],
-                    Kommentar = temp[10]
+                    Anrede = felder[0],
+                    Firma = felder[1],
+                    Kontaktperson = felder[2],
+                    Straße = felder[3],
+                    PLZ = felder[4],
+                    Ort = felder[5],
+                    Land = felder[6],
+                    TelefonFirma = felder[7],
+                    Email = felder[8],
+                    UID = felder[9],
+                    Kommentar = felder[10]
                 };
 
             CloseCommand.Execute(null);

@@ -198,14 +198,14 @@ namespace WelleNex.DbModel.TableDescription
 
 		public override bool Refresh()
 		{
-			KassenbuchEintrag dummy = WelleNex.DbModel.DAL.KassenbuchEintrag.GetOne(ID);
+			KassenbuchEintrag data = WelleNex.DbModel.DAL.KassenbuchEintrag.GetOne(ID);
 			
-			if (dummy != null)
+			if (data != null)
 			{
-				System.Collections.Generic.IEnumerable<PropertyInfo> propertyCollection = dummy.GetType().GetProperties().Where(x => x.CanRead && x.CanWrite && DalBase.IsDataBaseSupportedType(x.PropertyType));
+				System.Collections.Generic.IEnumerable<PropertyInfo> propertyCollection = data.GetType().GetProperties().Where(x => x.CanRead && x.CanWrite && DalBase.IsDataBaseSupportedType(x.PropertyType));
 				
 				foreach(PropertyInfo pi in propertyCollection)
-					pi.SetValue(this, pi.GetValue(dummy));
+					pi.SetValue(this, pi.GetValue(data));
 					
 				return true;
 			}
