@@ -408,7 +408,7 @@ namespace WelleNex.Einstellungen
 
         public string Standardvorlage
         {
-            get { return Get("Settings", "Standardvorlage", "Druckvorlage.lst"); }
+            get { return Get("Settings", "Standardvorlage", Paths.MainReportDatei.Name); }
             set { Set("Settings", "Standardvorlage", value); }
         }
 
