@@ -285,7 +285,9 @@ namespace WelleNex.Tests
             var neu = Path.Combine(Paths.DatabaseOrdner.AbsoluterPfad, Paths.DatabaseDatei.Name);
             File.Copy(AlteDatenbank(), neu);
             // die Mahnstufen lesen die Einstellungen, bevor die alten Einstellungen in die Datenbank kommen
-            Ausfuehren(neu, "CREATE TABLE PayReminderLogs (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, Variablen memo, Felder memo)",
+            Ausfuehren(neu, "CREATE TABLE PayReminderLogs (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, REID long, KundeID long, Datum DATETIME, Betreff text(255), "
+                + "Bezeichnung text(255), Kommentar memo, Versandtyp smallint, Status smallint, Variablen memo, Felder memo)",
+                "INSERT INTO PayReminderLogs (ID, REID, KundeID, Datum, Felder) VALUES (1, 1, 1, #7/1/2013#, '2013-07-05♦10.5♥2013-07-20♦20')",
                 "CREATE TABLE PaymentsReminder (ID COUNTER CONSTRAINT PrimaryKey PRIMARY KEY, Typ smallint, Bezeichnung text(255), Vortext memo, Bedingungen memo, "
                 + "Frist smallint, Mahnspesen decimal(24,6), Verzugszinsen decimal(24,6))",
                 "INSERT INTO PaymentsReminder (Typ, Bezeichnung) VALUES (1, 'Erinnerung')");
@@ -297,6 +299,8 @@ namespace WelleNex.Tests
             Assert.Equal("RE-2013-1", Lesen(neu, "SELECT Betreff FROM DokumentRechnung WHERE ID = 1").Rows[0][0]);
             Assert.Equal("Rechnung 2013-", Settings.Instance.BetreffRechnung);
             Assert.Equal("K-2", Settings.Instance.KundennummerNn);
+            // jedes Paar Datum/Betrag der alten Mahnung wird eine eigene Zahlung
+            Assert.Equal(new object[] { 10.5m, 20m }, Lesen(neu, "SELECT Betrag FROM PayReminderLogPayment WHERE ID_PayReminderLog = 1 ORDER BY Datum").Rows.Cast<DataRow>().Select(zeile => zeile[0]));
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace SelsaVan.DBUpdate.V12
         const char VariablesDelimiter = '♥';
         const char KeyValueDelimiter = '♦';
 
-        public static MahnungsZahlung ConvertRowToMahnungsZahlung(OleDbDataReader dbReader)
+        public static List<MahnungsZahlung> ConvertRowToMahnungsZahlungen(OleDbDataReader dbReader)
         {
             try
             {
@@ -22,7 +22,7 @@ namespace SelsaVan.DBUpdate.V12
                 if (value == DBNull.Value) return null;
 
                 int id = Convert.ToInt32(value);
-                MahnungsZahlung zahlung = null;
+                var zahlungen = new List<MahnungsZahlung>();
 
                 value = dbReader["Felder"];
                 if (value != DBNull.Value)
@@ -36,16 +36,16 @@ namespace SelsaVan.DBUpdate.V12
 
                         if (!string.IsNullOrEmpty(key) && !string.IsNullOrEmpty(scalar))
                         {
-                            zahlung = new MahnungsZahlung
+                            zahlungen.Add(new MahnungsZahlung
                             {
                                 ID_PayReminderLog = id,
                                 Datum = Convert.ToDateTime(key),
                                 Betrag = Convert.ToDecimal(scalar, CultureInfo.InvariantCulture)
-                            };
+                            });
                         }
                     }
                 }
-                return zahlung;
+                return zahlungen;
             }
             catch (Exception ex)
             {

@@ -1140,10 +1140,10 @@ namespace WelleNex.DbModel.DBUpdate
                             PayReminderLog.UpdateInsertDelete(mahnung);
                         }
 
-                        var mahnzahlung = MahnungsConverter.ConvertRowToMahnungsZahlung(dbreader2);
-                        if (mahnzahlung != null)
+                        var mahnzahlungen = MahnungsConverter.ConvertRowToMahnungsZahlungen(dbreader2);
+                        if (mahnzahlungen != null)
                         {
-                            PayReminderLogPayment.UpdateInsertDelete(mahnzahlung);
+                            mahnzahlungen.ForEach(mahnzahlung => PayReminderLogPayment.UpdateInsertDelete(mahnzahlung));
                         }
                         count++;
                     }
