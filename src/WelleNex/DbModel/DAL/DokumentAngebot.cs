@@ -104,6 +104,7 @@ namespace WelleNex.DbModel.DAL
             //erst Angebot. Wichtig! ID holen
             var id = DalBase.UpdateInsertDelete(table.TableName, angebot, false);
             
+            var snapshotPositionen = angebot.Positionen.ToList();
             BackgroundWorker bgWorker = new BackgroundWorker();
 
             bgWorker.DoWork += delegate
@@ -113,7 +114,7 @@ namespace WelleNex.DbModel.DAL
                                        BackgroundWorkerHandler.Activate();
 
                                        //jetzt aufspalten auf Dokumentenpositionen & ActionLog
-                                       foreach (var position in angebot.Positionen.Where(m => m != null))
+                                       foreach (var position in snapshotPositionen.Where(m => m != null))
                                        {
                                             DbModel.TableDescription.DokumentAngebotPosition dokumentAngebotPosition = (DbModel.TableDescription.DokumentAngebotPosition) position;
 
@@ -203,7 +204,7 @@ namespace WelleNex.DbModel.DAL
 		                               foreach (var altePosition in
                                            alteDokumentPositionen.Where(
                                            altePosition =>
-                                               angebot.Positionen.All(
+                                               snapshotPositionen.All(
                                                    neuePosition =>
                                                        (neuePosition).ID !=
                                                        (altePosition).ID)))

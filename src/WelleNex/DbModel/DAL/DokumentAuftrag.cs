@@ -116,6 +116,7 @@ namespace WelleNex.DbModel.DAL
 			//erst Auftrag. Wichtig! ID holen
             var id = DalBase.UpdateInsertDelete(table.TableName, auftrag, false);
             
+            var snapshotPositionen = auftrag.Positionen.ToList();
             var bgWorker = new BackgroundWorker();
             bgWorker.DoWork += delegate
                                {
@@ -124,7 +125,7 @@ namespace WelleNex.DbModel.DAL
                                    try
                                    {
                                        //jetzt aufspalten auf Dokumentenpositionen & ActionLog
-                                       foreach (var position in auftrag.Positionen.Where(position => position != null))
+                                       foreach (var position in snapshotPositionen.Where(position => position != null))
                                        {
                                             DbModel.TableDescription.DokumentAuftragPosition dokumentAuftragPosition = (DbModel.TableDescription.DokumentAuftragPosition) position;
 
@@ -216,7 +217,7 @@ namespace WelleNex.DbModel.DAL
 		                               foreach (var altePosition in
                                            alteDokumentPositionen.Where(
 		                                   altePosition =>
-		                                       auftrag.Positionen.All(
+		                                       snapshotPositionen.All(
 		                                           neuePosition =>
 		                                               (neuePosition).ID !=
 		                                               (altePosition).ID)))

@@ -100,6 +100,7 @@ namespace WelleNex.DbModel.DAL
             var rabbatte = bestellung.Positionen;
 
 
+            var snapshotPositionen = bestellung.Positionen.ToList();
             var bw = new BackgroundWorker();
             bw.DoWork += delegate(object sender, DoWorkEventArgs args)
             {
@@ -108,7 +109,7 @@ namespace WelleNex.DbModel.DAL
                     BackgroundWorkerHandler.Activate();
 
 
-                    foreach (DokumentPosition position in bestellung.Positionen.Where(position => (position != null)))
+                    foreach (DokumentPosition position in snapshotPositionen.Where(position => (position != null)))
                     {
                         ((TableDescription.DokumentBestellungPosition)position).SetDokumentBestellung(id);
                         DokumentBestellungPosition.UpdateInsertDelete((TableDescription.DokumentBestellungPosition)position);
@@ -227,7 +228,7 @@ namespace WelleNex.DbModel.DAL
                     TrulyObservableCollection<DokumentPosition> originalPositions = original.Positionen;
 
                     foreach (DokumentPosition position in originalPositions.Where(altePosition => 
-                        bestellung.Positionen.All(neuePosition => neuePosition.ID != altePosition.ID)))
+                        snapshotPositionen.All(neuePosition => neuePosition.ID != altePosition.ID)))
                     {
                         position._DELETE = true;
                         DokumentBestellungPosition.UpdateInsertDelete((TableDescription.DokumentBestellungPosition)position);

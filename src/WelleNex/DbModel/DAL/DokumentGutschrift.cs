@@ -120,6 +120,7 @@ namespace WelleNex.DbModel.DAL
 
             // Speichern der eigentlichen Gutschrift.
             var id = DalBase.UpdateInsertDelete(table.TableName, gutschrift, false);
+            var snapshotPositionen = gutschrift.Positionen.ToList();
 
             // Starte Task um die zugehörigen Objekte, wie Produkte, ProductMovements, Gutschriftpositionen, ActionLog und DatensatzInformationen abzuspeichern.
             var worker = new BackgroundWorker();
@@ -176,7 +177,7 @@ namespace WelleNex.DbModel.DAL
 
 
                     // Speichern der Positionen. 
-                    foreach (TableDescription.DokumentPosition position in gutschrift.Positionen.Where(position => !ReferenceEquals(position, null)))
+                    foreach (TableDescription.DokumentPosition position in snapshotPositionen.Where(position => !ReferenceEquals(position, null)))
                     {
                         //Die ID der Gutschrift wird den Positionen zugewiesen. Somit ist ein iterativer Aufbau gewehrleistet
                         ((TableDescription.DokumentGutschriftPosition)position).SetIdDokumentGutschrift(id);
@@ -277,7 +278,7 @@ namespace WelleNex.DbModel.DAL
                     var delDokPos = dbGutschrift.Positionen
                         .Where(
                             altePosition =>
-                                gutschrift.Positionen.All(
+                                snapshotPositionen.All(
                                         neuePosition =>
                                             neuePosition.ID != altePosition.ID));
 

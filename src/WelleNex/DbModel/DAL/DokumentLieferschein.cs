@@ -94,14 +94,15 @@ namespace WelleNex.DbModel.DAL
             int id = DalBase.UpdateInsertDelete<DbModel.TableDescription.DokumentLieferschein>(DokumentLieferschein.table.TableName, lieferschein, false);
 
             //Alle dazugehörigen Daten werden in einem neuen Thread verarbeitet
+            List<DbModel.TableDescription.DokumentPosition> snapshotPositionen = lieferschein.Positionen.ToList();
             BackgroundWorker backgroundWorker = new BackgroundWorker();
-            backgroundWorker.DoWork += (sender, args) => DokumentLieferschein.SaveDependentData(lieferschein, id, isInsert, isDelete);
+            backgroundWorker.DoWork += (sender, args) => DokumentLieferschein.SaveDependentData(lieferschein, snapshotPositionen, id, isInsert, isDelete);
             backgroundWorker.RunWorkerCompleted += (sender, args) => BackgroundWorkerHandler.End();
             backgroundWorker.RunWorkerAsync();
             return lieferschein.ID;
         }
 
-        private static void SaveDependentData(DbModel.TableDescription.DokumentLieferschein lieferschein, int id, bool isInsert, bool isDelete)
+        private static void SaveDependentData(DbModel.TableDescription.DokumentLieferschein lieferschein, List<DbModel.TableDescription.DokumentPosition> snapshotPositionen, int id, bool isInsert, bool isDelete)
         {
             try
             {
@@ -135,7 +136,7 @@ namespace WelleNex.DbModel.DAL
 
                 lieferschein.IsSaving = false;
 
-                foreach (DbModel.TableDescription.DokumentPosition position in lieferschein.Positionen.Where(p => p != null))
+                foreach (DbModel.TableDescription.DokumentPosition position in snapshotPositionen.Where(p => p != null))
                 {
                     DbModel.TableDescription.DokumentLieferscheinPosition lieferscheinPosition = (DbModel.TableDescription.DokumentLieferscheinPosition)position;
                     lieferscheinPosition.SetDokumentLieferschein(id);
@@ -202,7 +203,7 @@ namespace WelleNex.DbModel.DAL
                 }
 
                 DbModel.TableDescription.DokumentLieferschein gespeicherterLieferschein = DokumentLieferschein.First(lieferschein.ID);
-                foreach (DbModel.TableDescription.DokumentPosition altePosition in gespeicherterLieferschein.Positionen.Where(alte => lieferschein.Positionen.All(neue => neue.ID != alte.ID)))
+                foreach (DbModel.TableDescription.DokumentPosition altePosition in gespeicherterLieferschein.Positionen.Where(alte => snapshotPositionen.All(neue => neue.ID != alte.ID)))
                 {
                     altePosition._DELETE = true;
                     DbModel.TableDescription.DokumentLieferscheinPosition lieferscheinPosition = (DbModel.TableDescription.DokumentLieferscheinPosition)altePosition;

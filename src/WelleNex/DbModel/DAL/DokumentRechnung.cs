@@ -84,6 +84,7 @@ namespace WelleNex.DbModel.DAL
             }
 
             int id = DalBase.UpdateInsertDelete(table.TableName, rechnung, false);
+            var snapshotPositionen = rechnung.Positionen.ToList();
             var worker = new BackgroundWorker { WorkerReportsProgress = true };
             worker.DoWork += (sender, args) =>
             {
@@ -127,7 +128,7 @@ namespace WelleNex.DbModel.DAL
                     rechnung.IsSaving = false;
 
                     foreach (var position in
-                        rechnung.Positionen.Where(position => position != null))
+                        snapshotPositionen.Where(position => position != null))
                     {
                         ((DbModel.TableDescription.DokumentRechnungPosition)position).SetIdDokumentRechnungFromBackground(id);
                         DokumentRechnungPosition.UpdateInsertDelete((DbModel.TableDescription.DokumentRechnungPosition)position);
@@ -241,7 +242,7 @@ namespace WelleNex.DbModel.DAL
                     var rechnungFromDatabase = DokumentRechnung.First(rechnung.ID);
                     foreach (var alteRechnungPosition in from altePosition in rechnungFromDatabase.Positionen
                                                          let foundNeuePosition =
-                                                             rechnung.Positionen.All(
+                                                             snapshotPositionen.All(
                                                                  neuePosition => neuePosition.ID != altePosition.ID)
                                                          where foundNeuePosition
                                                          select altePosition)
