@@ -1143,7 +1143,10 @@ namespace WelleNex.DbModel.DBUpdate
                         var mahnzahlungen = MahnungsConverter.ConvertRowToMahnungsZahlungen(dbreader2);
                         if (mahnzahlungen != null)
                         {
-                            mahnzahlungen.ForEach(mahnzahlung => PayReminderLogPayment.UpdateInsertDelete(mahnzahlung));
+                            foreach (var mahnzahlung in mahnzahlungen)
+                            {
+                                PayReminderLogPayment.UpdateInsertDelete(mahnzahlung);
+                            }
                         }
                         count++;
                     }
